@@ -1,0 +1,83 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using NLib;
+using DG.Tweening;
+using Newtonsoft.Json.Linq;
+
+/// <summary>
+/// 바닷속 상자 UI 알림
+/// </summary>
+public class UIPlayChestNotificator : UILayoutGroup
+{
+    /// <summary>
+    /// Lists one notification item per chest the user holds, using the prefab index from the chest
+    /// table.
+    /// </summary>
+    [SerializeField] private CanvasGroup m_canvasGroup;
+    
+    void Awake()
+    {
+        Console.assert(m_canvasGroup != null);
+    }
+    
+    public override void initialize(UILayoutGroupCreateData createData)
+    {
+        base.initialize(createData);
+
+        var e = User.instance.userChest.getEnumerator();
+        while (e.MoveNext())
+        {
+            var row = GameTableManager.instance.getRow<ChestRow>((int)eTable.Chest, e.Current.Value.tableId);
+            var itemCreateData = new UIPlayChestNotificatorItemCreateData();
+            itemCreateData.uid = e.Current.Value.uid;
+            itemCreateData.tableId = e.Current.Value.tableId;
+            itemCreateData.itemPrefabIndex = row.notificatorPrefabIndex;
+            addItem<UIPlayChestNotificatorItem>(itemCreateData);
+        }
+    }
+
+    /// <summary>
+    /// Removes only the first item with a matching uid; an unknown uid does nothing.
+    /// </summary>
+    public void removeItem(int uid)
+    {
+        var e = getEnumerator();
+        while (e.MoveNext())
+        {
+            var item = e.Current as UIPlayChestNotificatorItem;
+            if (item.uid == uid)
+            {
+                removeItem(item);
+                break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Disabled items are dimmed to 0.3 alpha rather than hidden, so chests stay visible during
+    /// fishing.
+    /// </summary>
+    public void interactable(bool active, bool isFade)
+    {
+        var e = getEnumerator();
+        while (e.MoveNext())
+        {
+            var item = e.Current as UIPlayChestNotificatorItem;
+            item.interactable = active;
+        }
+
+        if (active == true && isFade == true)
+        {
+            TweenHelper.fadeCanvasGroup(m_canvasGroup, 0.3f, 1, 0.2f);
+        }
+        else if (active == false && isFade == true)
+        {
+            TweenHelper.fadeCanvasGroup(m_canvasGroup, 1, 0.3f, 0.2f);
+        }
+        else
+        {
+            m_canvasGroup.alpha = active ? 1 : 0.3f;
+        }
+    }
+}
