@@ -154,7 +154,7 @@ public class UIAquariumFishLayoutGroupItem : UILayoutGroupItem
     m_aquariumSlot = createData.aquariumSlot;
 
     // The work is looked up by slot uid, so aquariumSlot must not be null here.
-    m_scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(GameSchedulerManager.eType.AUTOFISHING, m_aquariumSlot.uid);
+    m_scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.AutoFishing, m_aquariumSlot.uid);
 
     if (m_scheduleWork == null)
     {

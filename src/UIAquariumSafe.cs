@@ -2,6 +2,7 @@ using NLib;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Console = NLib.Console;
 
 /// <summary>
 /// Aquarium safe panel for the current aquarium: shows stored gold and the feeding timer, collects

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 
 using NLib;
 using DG.Tweening;
+using Console = NLib.Console;
 
 /// <summary>
 /// Bottom aquarium panel: a fish slot list with a toggle to slide it down out of view and a button

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using NLib;
+using Console = NLib.Console;
 
 /// <summary>
 /// Top aquarium panel holding the safe widget and a shortcut to the shop.
@@ -29,7 +30,7 @@ public class UIAquariumTop : NLib.UIPanel
     {
         var createData = new UIShopWindowCreateData();
         // Opens the shop on its decoration tab.
-        createData.tabId = (int)eShop.Decoration;
+        createData.tabId = (int)eShopTab.Decoration;
         MonoSingleton<GameUIManager>.instance.openShopWindow(createData);
     }
 }

@@ -231,7 +231,7 @@ public class UIBoatLayoutGroupItem : UILayoutGroupItem
     else
     {
       // Shows the shortfall: a price of 500 with 320 gold on hand reports 180.
-      MonoSingleton<GameUIManager>.instance.openNotEnoughGoldWindow(Mathf.Abs((boatRow.price - NonMonoSingleton<User>.instance.userCurrency.gold)));
+      MonoSingleton<GameUIManager>.instance.openNotEnoughGoldWindow(System.Math.Abs((boatRow.price - NonMonoSingleton<User>.instance.userCurrency.gold)));
     }
   }
 

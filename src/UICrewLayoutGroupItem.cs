@@ -179,7 +179,7 @@ public class UICrewLayoutGroupItem : UILayoutGroupItem
     else
     {
       // Shows the shortfall: a price of 500 with 320 gold on hand reports 180.
-      MonoSingleton<GameUIManager>.instance.openNotEnoughGoldWindow(Mathf.Abs((crewRow.price - NonMonoSingleton<User>.instance.userCurrency.gold)));
+      MonoSingleton<GameUIManager>.instance.openNotEnoughGoldWindow(System.Math.Abs((crewRow.price - NonMonoSingleton<User>.instance.userCurrency.gold)));
     }
   }
 

@@ -40,7 +40,7 @@ public class UIFishInfoWindow : UIGameWindow
         m_tableId = windowCreateData.tableId;
 
         FishRow row
-            = NonMonoSingleton<GameTableManager>.instance.getRow<FishRow>(eGameTable.Fish, m_tableId);
+            = NonMonoSingleton<GameTableManager>.instance.getRow<FishRow>(eTable.Fish, m_tableId);
 
         m_textPrice.text = row.price.intComma();
         m_textName.text = StringHelper.get(row.nameId);

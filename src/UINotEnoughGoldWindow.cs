@@ -49,8 +49,8 @@ public class UINotEnoughGoldWindow : UIGameWindow
 
         // The reward range shown comes from the same table rows used to pay out in onAdsGold, so
         // the text matches the payout.
-        AdsSystemRow row = NonMonoSingleton<GameTableManager>.instance.getRow<AdsSystemRow>(eGameTable.AdsSystem, (int)eAdsSystem.ShopFreeGold);
-        RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eGameTable.Reward, row.rewardId);
+        AdsSystemRow row = NonMonoSingleton<GameTableManager>.instance.getRow<AdsSystemRow>(eTable.AdsSystem, (int)eAdsSystem.ShopFreeGold);
+        RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
         m_textReward.text = string.Format("{0} ~ {1}", rewardRow.minCount.intComma(), rewardRow.maxCount.intComma());
 
         if (NonMonoSingleton<User>.instance.userInfo.isNoAds)
@@ -66,7 +66,7 @@ public class UINotEnoughGoldWindow : UIGameWindow
     private void OnEnable()
     {
         ScheduleWork freeGoldScheduleWork
-            = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eScheduler.Shop, (int)eShopSchedulerType.FreeGold);
+            = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.Shop, (int)eAdsSystem.ShopFreeGold);
 
         if (freeGoldScheduleWork != null)
         {
@@ -83,7 +83,7 @@ public class UINotEnoughGoldWindow : UIGameWindow
         while (true)
         {
             ScheduleWork freeGoldScheduleWork
-                = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eScheduler.Shop, (int)eShopSchedulerType.FreeGold);
+                = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.Shop, (int)eAdsSystem.ShopFreeGold);
 
             // The schedule disappears when the cooldown ends, which stops the loop and clears the
             // text.
@@ -126,7 +126,7 @@ public class UINotEnoughGoldWindow : UIGameWindow
     public void onAdsGold()
     {
         ScheduleWork freeGoldScheduleWork 
-            = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eScheduler.Shop, (int)eShopSchedulerType.FreeGold);
+            = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.Shop, (int)eAdsSystem.ShopFreeGold);
 
         // While the cooldown schedule exists, the tap does nothing.
         if (freeGoldScheduleWork == null)
@@ -143,10 +143,10 @@ public class UINotEnoughGoldWindow : UIGameWindow
                         "AdsRewardShopFreeGold");
 
                     AdsSystemRow row
-                        = NonMonoSingleton<GameTableManager>.instance.getRow<AdsSystemRow>(eGameTable.AdsSystem, (int)eAdsSystem.ShopFreeGold);
+                        = NonMonoSingleton<GameTableManager>.instance.getRow<AdsSystemRow>(eTable.AdsSystem, (int)eAdsSystem.ShopFreeGold);
 
                     RewardRow rewardRow
-                        = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eGameTable.Reward, row.rewardId);
+                        = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
 
                     // Gold is drawn from minCount to maxCount of the reward row; whether maxCount
                     // can be drawn depends on SystemRandom.range.
@@ -158,7 +158,7 @@ public class UINotEnoughGoldWindow : UIGameWindow
 
                     // Starts the cooldown of intervalTime seconds from now and saves it, so the
                     // countdown carries over a restart.
-                    MonoSingleton<GameSchedulerManager>.instance.CreateScheduler(eScheduler.Shop, (int)eShopSchedulerType.FreeGold, System.DateTime.Now, TimeSpan.FromSeconds(remainTime), (int result) => { });
+                    MonoSingleton<GameSchedulerManager>.instance.CreateScheduler(eSchedulerType.Shop, (int)eAdsSystem.ShopFreeGold, System.DateTime.Now, TimeSpan.FromSeconds(remainTime), (int result) => { });
                     MonoSingleton<GameSchedulerManager>.instance.saveShopScheduler();
 
                     MonoSingleton<GameUIManager>.instance.openGoldToastWindow(

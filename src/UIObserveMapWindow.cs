@@ -39,7 +39,7 @@ public class UIObserveMapWindow : UIGameWindow
                 GameObject pathRootDummy = new GameObject("ObserveFishPathRootDummy");
                 pathRootDummy.transform.position = defaultPos;
 
-                MapRow mapRow = NonMonoSingleton<GameTableManager>.instance.getRow<MapRow>(eGameTable.Map, NonMonoSingleton<User>.instance.userMap.curMapId);
+                MapRow mapRow = NonMonoSingleton<GameTableManager>.instance.getRow<MapRow>(eTable.Map, NonMonoSingleton<User>.instance.userMap.curMapId);
 
                 DOTweenPath path = MonoSingleton<ResourceManager>.instance.instantiate<DOTweenPath>(mapRow.observeMapPathResId, pathRootDummy.transform);                
                 // Each frame the camera dummy follows the path; on completion it returns to its

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using NLib;
 using Newtonsoft.Json.Linq;
 using DG.Tweening;
+using Console = NLib.Console;
 
 /// <summary>
 /// Bottom bar of the play scene: upgrade levels, alert markers, window buttons and the fishing
@@ -182,7 +183,7 @@ public class UIPlayBottom : NLib.UIPanel
         
         if (isFishEmpty == false)
         {
-            var scheduler = MonoSingleton<GameSchedulerManager>.instance.GetScheduler((int)eScheduleType.SpeedUp);
+            var scheduler = MonoSingleton<GameSchedulerManager>.instance.GetScheduler((int)eSchedulerType.SpeedUp);
             // With fish present but no speed-up scheduler, the marker keeps whatever state it had.
             if (scheduler != null)
             {

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using NLib;
+using Console = NLib.Console;
 
 /// <summary>
 /// 바다에서 낚싯대로 캐스팅할때 사용되는 UI

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using NLib;
 using DG.Tweening;
 using Newtonsoft.Json.Linq;
+using Console = NLib.Console;
 
 /// <summary>
 /// 바닷속 상자 UI 알림

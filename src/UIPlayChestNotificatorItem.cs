@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using NLib;
+using Console = NLib.Console;
 
 
 /// <summary>

@@ -3,6 +3,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using NLib;
+using Console = NLib.Console;
 
 /// <summary>
 /// Fishing button that switches between casting and reeling.

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using NLib;
+using Console = NLib.Console;
 
 public class UIPlayInfo : NLib.UIPanel
 {
@@ -41,7 +42,7 @@ public class UIPlayInfo : NLib.UIPanel
     public void onOpenShopWindow()
     {
         var createData = new UIShopWindowCreateData();
-        createData.tabId = (int)eShop.Decoration;
+        createData.tabId = (int)eShopTab.Decoration;
         MonoSingleton<GameUIManager>.instance.openShopWindow(createData);
     }
     

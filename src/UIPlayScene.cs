@@ -56,7 +56,7 @@ public class UIPlayScene : UIScene
         m_uiAreaTitle.setActive(false);
         uiPlayCastingPowerGauge.gameObject.SetActive(false);
         // Until the side-scroll tutorial is completed, the move guide starts hidden.
-        if (false == User.instance.userTutorial.isCompleted(UserInfo.eTutorialKey.Tutorial_SideScroll_End))
+        if (false == User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
         {
             m_uiMoveGuide.gameObject.SetActive(false);
         }
@@ -100,7 +100,7 @@ public class UIPlayScene : UIScene
         m_uiMoveGuide.gameObject.SetActive(active);
         // The tutorial check runs after the guide is set, so it overrides it. The guide stays
         // hidden until the side-scroll tutorial is done.
-        if (false == User.instance.userTutorial.isCompleted(UserInfo.eTutorialKey.Tutorial_SideScroll_End))
+        if (false == User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
         {
             m_uiMoveGuide.gameObject.SetActive(false);
         }
@@ -114,7 +114,7 @@ public class UIPlayScene : UIScene
         m_uiPlayTop.setActivePanelByFishing(active, isFade, 0.2f);
         m_uiTipWordBubble.gameObject.SetActive(active);
         m_uiMoveGuide.gameObject.SetActive(active);
-        if(false == User.instance.userTutorial.isCompleted(UserInfo.eTutorialKey.Tutorial_SideScroll_End))
+        if(false == User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
         {
             m_uiMoveGuide.gameObject.SetActive(false);
         }

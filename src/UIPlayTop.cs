@@ -36,7 +36,7 @@ public class UIPlayTop : UIPanel
         m_uiQuestMiniLayoutGroup.initialize(new UILayoutGroupCreateData());
         // Until the side-scroll tutorial is completed, the whole top panel starts hidden with no
         // fade.
-        if (false == User.instance.userTutorial.isCompleted(UserInfo.eTutorialKey.Tutorial_SideScroll_End))
+        if (false == User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
         {
             setActivePanel(false, false);
         }
@@ -79,7 +79,7 @@ public class UIPlayTop : UIPanel
         }
         // This check runs last, so the play info stays hidden before the tutorial is completed,
         // whichever branch ran.
-        if (false == User.instance.userTutorial.isCompleted(UserInfo.eTutorialKey.Tutorial_SideScroll_End))
+        if (false == User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
         {
             m_uiPlayInfo.gameObject.SetActive(false);
         }
@@ -110,7 +110,7 @@ public class UIPlayTop : UIPanel
             m_uiPlayInfo.gameObject.SetActive(active);
             m_uiPlayChestNotificator.interactable(active, false);
         }
-        if (false == User.instance.userTutorial.isCompleted(UserInfo.eTutorialKey.Tutorial_SideScroll_End))
+        if (false == User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
         {
             m_uiPlayInfo.gameObject.SetActive(false);
         }

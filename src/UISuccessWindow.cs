@@ -59,11 +59,11 @@ public class UISuccessWindow : UIGameWindow
         // texts and fish item as they were.
         if (0 < m_tableId)
         {
-            FishRow fishRow = NonMonoSingleton<GameTableManager>.instance.getRow<FishRow>(eGameTableName.Fish, m_tableId);
+            FishRow fishRow = NonMonoSingleton<GameTableManager>.instance.getRow<FishRow>(eTable.Fish, m_tableId);
             m_textName.text = StringHelper.get(fishRow.nameId);
             m_textPrice.text = ExtensionHelper.intComma(fishRow.price);
 
-            CrewRow crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eGameTableName.Crew, NonMonoSingleton<User>.instance.userCrew.equipId);
+            CrewRow crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eTable.Crew, NonMonoSingleton<User>.instance.userCrew.equipId);
             if (crewRow.goldBonusRate <= 0.0f)
             {
                 m_textBonusPrice.text = string.Empty;

@@ -3,6 +3,7 @@ using NLib;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Console = NLib.Console;
 
 /// <summary>
 /// One row of the upgrade list, showing and buying one of the three upgrades selected by m_type;

@@ -185,7 +185,7 @@ public class UIUpgradeWindow : UIGameWindow
         {
             NonMonoSingleton<User>.instance.userInfo.fishingFailed = false;
 
-            if (eFishSizeType.None != NonMonoSingleton<User>.instance.userStatus.eBaitSize)
+            if (eSizeType.None != NonMonoSingleton<User>.instance.userStatus.eBaitSize)
             {
                 MonoSingleton<GameUIManager>.instance.openFailedWindow(new UIGameWindowCreateData());
             }
