@@ -1,0 +1,5 @@
+public enum eChestType
+{
+    Normal,
+    Ads,
+}

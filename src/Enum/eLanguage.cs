@@ -1,0 +1,5 @@
+public enum eLanguage
+{
+    En,
+    Ko,
+}

@@ -1,0 +1,5 @@
+public enum eQuestSlot
+{
+    Normal,
+    Hard,
+}

@@ -1,0 +1,6 @@
+public enum eResource
+{
+    BgmCartoon,
+    SeFishFlap,
+    SeUpgrade,
+}

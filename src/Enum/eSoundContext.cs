@@ -1,0 +1,5 @@
+public enum eSoundContext
+{
+    Default = 0,
+    UI = 1,
+}

@@ -1,0 +1,6 @@
+public enum eSprite
+{
+    IconRod,
+    IconReel,
+    IconFishLine,
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json.Linq;
+using NLib;
+using UnityEngine;
+using Console = NLib.Console;
+
+/// <summary>
+/// Timed works by kind and key on real time. Each frame, works whose time is up leave their
+/// scheduler (loop works start over) and then get their callback. Shop works (ad cooldowns) are
+/// saved to scheduler.json beside the save and restored at start.
+/// </summary>
+public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
+{
+    private const string ShopFileName = "scheduler.json";
+
+    private readonly Dictionary<int, Scheduler> m_schedulers = createSchedulers();
+
+    private static Dictionary<int, Scheduler> createSchedulers()
+    {
+        Dictionary<int, Scheduler> schedulers = new Dictionary<int, Scheduler>();
+        foreach (eSchedulerType type in Enum.GetValues(typeof(eSchedulerType)))
+        {
+            schedulers.Add((int)type, new Scheduler((int)type));
+        }
+        return schedulers;
+    }
+
+    private static string shopFilePath
+        => Path.Combine(Application.persistentDataPath, ShopFileName);
+
+    private void Update()
+    {
+        List<ScheduleWork> ended = new List<ScheduleWork>();
+        List<Scheduler> endedSchedulers = new List<Scheduler>();
+
+        foreach (Scheduler scheduler in m_schedulers.Values)
+        {
+            int count = ended.Count;
+            scheduler.collectEndedWorks(ended);
+            for (int i = count; i < ended.Count; i++)
+            {
+                endedSchedulers.Add(scheduler);
+            }
+        }
+
+        // Every ended work leaves first, so a callback may create a new work under the same key.
+        for (int i = 0; i < ended.Count; i++)
+        {
+            if (ended[i].isLoop)
+            {
+                ended[i].restart(ended[i].endTime);
+            }
+            else
+            {
+                endedSchedulers[i].removeWork(ended[i]);
+            }
+        }
+
+        for (int i = 0; i < ended.Count; i++)
+        {
+            ended[i].invokeCallback();
+        }
+    }
+
+    public Scheduler GetScheduler(int type)
+    {
+        Scheduler scheduler;
+        m_schedulers.TryGetValue(type, out scheduler);
+        return scheduler;
+    }
+
+    public ScheduleWork GetScheduleWork(int type, int key)
+    {
+        Scheduler scheduler = GetScheduler(type);
+        return scheduler != null ? scheduler.GetScheduleWork(key) : null;
+    }
+
+    public ScheduleWork GetScheduleWork(eSchedulerType type, int key)
+    {
+        return GetScheduleWork((int)type, key);
+    }
+
+    /// <summary>
+    /// Starts a work of the kind under key, replacing one already there. The callback gets the
+    /// key when the work ends; a loop work then starts over.
+    /// </summary>
+    public ScheduleWork CreateScheduler(int type, int key, DateTime start, TimeSpan duration, Action<int> callback, bool isLoop = false)
+    {
+        Scheduler scheduler = GetScheduler(type);
+        if (scheduler == null)
+        {
+            scheduler = new Scheduler(type);
+            m_schedulers.Add(type, scheduler);
+        }
+
+        ScheduleWork work = new ScheduleWork(key, start, duration, callback, isLoop);
+        scheduler.addWork(work);
+        return work;
+    }
+
+    public ScheduleWork CreateScheduler(eSchedulerType type, int key, DateTime start, TimeSpan duration, Action<int> callback, bool isLoop = false)
+    {
+        return CreateScheduler((int)type, key, start, duration, callback, isLoop);
+    }
+
+    public void saveShopScheduler()
+    {
+        JArray works = new JArray();
+        Dictionary<int, ScheduleWork>.Enumerator enumerator = GetScheduler((int)eSchedulerType.Shop).getEnumerator();
+        while (enumerator.MoveNext())
+        {
+            ScheduleWork work = enumerator.Current.Value;
+            JObject item = new JObject();
+            item["key"] = work.key;
+            item["startTicks"] = work.start.Ticks;
+            item["durationTicks"] = work.duration.Ticks;
+            works.Add(item);
+        }
+
+        Directory.CreateDirectory(Application.persistentDataPath);
+        File.WriteAllText(shopFilePath, works.ToString());
+    }
+
+    /// <summary>
+    /// Brings back the saved Shop works that are still running (their callbacks were not saved).
+    /// </summary>
+    public void restoreShopScheduler()
+    {
+        if (!File.Exists(shopFilePath))
+        {
+            return;
+        }
+
+        JArray works;
+        try
+        {
+            works = JArray.Parse(File.ReadAllText(shopFilePath));
+        }
+        catch (Exception e)
+        {
+            Console.error("Cannot read " + shopFilePath + ": " + e.Message);
+            return;
+        }
+
+        foreach (JToken item in works)
+        {
+            DateTime start = new DateTime((long)item["startTicks"]);
+            TimeSpan duration = new TimeSpan((long)item["durationTicks"]);
+            if (DateTime.Now < start + duration)
+            {
+                CreateScheduler(eSchedulerType.Shop, (int)item["key"], start, duration, null);
+            }
+        }
+    }
+}

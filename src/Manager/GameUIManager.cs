@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using NLib;
+using NLib.Constants;
+using UnityEngine;
+
+/// <summary>
+/// Opens windows from "UI/Window/{Name}/{Name}" under a window canvas and keeps them on a stack
+/// until their close takes them off. A new window's prevWindow is the top one unless the caller
+/// gave one. The canvas belongs to the scene: a scene load destroys it with its windows.
+/// </summary>
+public class GameUIManager : MonoSingleton<GameUIManager>
+{
+    private class WindowEntry
+    {
+        public string path;
+        public UIWindow window;
+    }
+
+    private readonly List<WindowEntry> m_windows = new List<WindowEntry>();
+    private GameObject m_windowCanvas;
+
+    /// <summary>
+    /// Windows open, counting one whose closing fade still runs.
+    /// </summary>
+    public int windowCount
+    {
+        get
+        {
+            removeDestroyed();
+            return m_windows.Count;
+        }
+    }
+
+    public UIWindow topWindow
+    {
+        get
+        {
+            removeDestroyed();
+            return 0 < m_windows.Count ? m_windows[m_windows.Count - 1].window : null;
+        }
+    }
+
+    private Transform windowCanvas
+    {
+        get
+        {
+            if (m_windowCanvas == null)
+            {
+                m_windowCanvas = new GameObject("UIWindowCanvas");
+                m_windowCanvas.AddComponent<Canvas>();
+            }
+            return m_windowCanvas.transform;
+        }
+    }
+
+    private void removeDestroyed()
+    {
+        m_windows.RemoveAll(entry => entry.window == null);
+    }
+
+    public bool isOpenedByPath(string path)
+    {
+        return getWindowByPath<UIWindow>(path) != null;
+    }
+
+    /// <summary>
+    /// The topmost open window of that path, or null.
+    /// </summary>
+    public T getWindowByPath<T>(string path) where T : UIWindow
+    {
+        removeDestroyed();
+        for (int i = m_windows.Count - 1; 0 <= i; i--)
+        {
+            if (m_windows[i].path == path)
+            {
+                return m_windows[i].window as T;
+            }
+        }
+        return null;
+    }
+
+    public T openWindow<T>(UIWindowCreateData createData) where T : UIWindow
+    {
+        string path = WindowPath.get(typeof(T).Name);
+        UIGameWindow prevWindow = topWindow as UIGameWindow;
+
+        T window = ResourceManager.instance.instantiate<T>(path, windowCanvas);
+        if (window == null)
+        {
+            return null;
+        }
+
+        UIGameWindowCreateData gameWindowCreateData = createData as UIGameWindowCreateData;
+        if (gameWindowCreateData != null && gameWindowCreateData.prevWindow == null)
+        {
+            gameWindowCreateData.prevWindow = prevWindow;
+        }
+
+        WindowEntry entry = new WindowEntry();
+        entry.path = path;
+        entry.window = window;
+        m_windows.Add(entry);
+
+        window.initialize(createData);
+        return window;
+    }
+
+    /// <summary>
+    /// Called by UIWindow when it closes or is destroyed.
+    /// </summary>
+    public void removeWindow(UIWindow window)
+    {
+        m_windows.RemoveAll(entry => entry.window == window);
+    }
+
+    public UIToastWindow openToastWindow(string desc)
+    {
+        return openToastWindow(desc, null);
+    }
+
+    public UIToastWindow openToastWindow(string desc, Action closeCallback)
+    {
+        UIToastWindowCreateData createData = new UIToastWindowCreateData();
+        createData.desc = desc;
+        createData.closeCallback = closeCallback;
+        return openWindow<UIToastWindow>(createData);
+    }
+
+    public UIGoldToastWindow openGoldToastWindow(string desc, long gold, Action closeCallback = null)
+    {
+        UIGoldToastWindowCreateData createData = new UIGoldToastWindowCreateData();
+        createData.desc = desc;
+        createData.gold = gold;
+        createData.closeCallback = closeCallback;
+        return openWindow<UIGoldToastWindow>(createData);
+    }
+
+    public UIImageToastWindow openImageToastWindow(string desc, string spriteName, Action closeCallback = null)
+    {
+        UIImageToastWindowCreateData createData = new UIImageToastWindowCreateData();
+        createData.desc = desc;
+        createData.spriteName = spriteName;
+        createData.closeCallback = closeCallback;
+        return openWindow<UIImageToastWindow>(createData);
+    }
+
+    /// <summary>
+    /// A text toast with one "acquired" line per gold or no-ads reward of the package.
+    /// </summary>
+    public UIToastWindow openPackageToastWindow(int rewardPackageId)
+    {
+        RewardPackageRow packageRow = GameTableManager.instance.getRow<RewardPackageRow>(eTable.RewardPackage, rewardPackageId);
+        StringBuilder desc = new StringBuilder();
+        var enumerator = packageRow.getPackageEnumerator();
+        while (enumerator.MoveNext())
+        {
+            RewardRow rewardRow = GameTableManager.instance.getRow<RewardRow>(eTable.Reward, enumerator.Current.rewardItemId);
+            string reward = null;
+            if (rewardRow.rewardType == eRewardType.Gold)
+            {
+                reward = StringHelper.get(eString.Gold) + " " + rewardRow.maxCount.intComma();
+            }
+            else if (rewardRow.rewardType == eRewardType.NoAds)
+            {
+                reward = StringHelper.get(eString.NoAds);
+            }
+
+            if (reward != null)
+            {
+                if (0 < desc.Length)
+                {
+                    desc.AppendLine();
+                }
+                desc.Append(StringHelper.get(eString.MsgAcquire, reward));
+            }
+        }
+        return openToastWindow(desc.ToString());
+    }
+
+    public UIMessageWindow openMessageWindow(UIMessageWindow.eType messageType, string desc, Action yesCallback = null, Action noCallback = null, Action closeCallback = null, float closeToastDuration = 1f)
+    {
+        UIMessageWindowCreateData createData = new UIMessageWindowCreateData();
+        createData.messageType = messageType;
+        createData.desc = desc;
+        createData.yesCallback = yesCallback;
+        createData.noCallback = noCallback;
+        createData.closeCallback = closeCallback;
+        createData.closeToastDuration = closeToastDuration;
+        return openWindow<UIMessageWindow>(createData);
+    }
+
+    public UINotEnoughGoldWindow openNotEnoughGoldWindow(long notEnoughGold)
+    {
+        UINotEnoughGoldWindowCreateData createData = new UINotEnoughGoldWindowCreateData();
+        createData.notEnoughGold = notEnoughGold;
+        return openWindow<UINotEnoughGoldWindow>(createData);
+    }
+
+    public UIDailyReserveWindow openDailyReserveWindow(UIDailyReserveWindow.eReserveType reserveType)
+    {
+        UIDailyReserveWindowCreateData createData = new UIDailyReserveWindowCreateData();
+        createData.reserveType = reserveType;
+        return openWindow<UIDailyReserveWindow>(createData);
+    }
+
+    public UICarryWindow openCarryWindow(UIGameWindowCreateData createData)
+        => openWindow<UICarryWindow>(createData);
+
+    public UISuccessWindow openSuccessWindow(UISuccessWindowCreateData createData)
+        => openWindow<UISuccessWindow>(createData);
+
+    public UIFailedWindow openFailedWindow(UIGameWindowCreateData createData)
+        => openWindow<UIFailedWindow>(createData);
+
+    public UIUpgradeWindow openUpgradeWindow(UIGameWindowCreateData createData)
+        => openWindow<UIUpgradeWindow>(createData);
+
+    public UIShopWindow openShopWindow(UIShopWindowCreateData createData)
+        => openWindow<UIShopWindow>(createData);
+
+    public UIBookWindow openBookWindow(UIBookWindowCreateData createData)
+        => openWindow<UIBookWindow>(createData);
+
+    public UIBoxMenuWindow openBoxMenuWindow(UIBoxMenuWindowCreateData createData)
+        => openWindow<UIBoxMenuWindow>(createData);
+
+    public UIOptionWindow openOptionWindow(UIOptionWindowCreateData createData)
+        => openWindow<UIOptionWindow>(createData);
+
+    public UIReviewWindow openReviewWindow(UIGameWindowCreateData createData)
+        => openWindow<UIReviewWindow>(createData);
+
+    public UISellWindow openSellWindow(UISellWindowCreateData createData)
+        => openWindow<UISellWindow>(createData);
+
+    public UIBuyWindow openBuyWindow(UIBuyWindowCreateData createData)
+        => openWindow<UIBuyWindow>(createData);
+
+    public UIBaitTipWindow openBaitTipWindow(UIBaitTipWindowCreateData createData)
+        => openWindow<UIBaitTipWindow>(createData);
+
+    public UIFishInfoWindow openFishInfoWindow(UIFishInfoWindowCreateData createData)
+        => openWindow<UIFishInfoWindow>(createData);
+
+    public UIChestOpenWindow openChestOpenWindow(UIChestOpenWindowCreateData createData)
+        => openWindow<UIChestOpenWindow>(createData);
+
+    public UIChestInfoWindow openChestInfoWindow(UIChestInfoWindowCreateData createData)
+        => openWindow<UIChestInfoWindow>(createData);
+
+    public UIObserveMapWindow openObserveMapWindow(UIGameWindowCreateData createData)
+        => openWindow<UIObserveMapWindow>(createData);
+
+    public UITutorialSkipWindow openTutorialSkipWindow(UIGameWindowCreateData createData)
+        => openWindow<UITutorialSkipWindow>(createData);
+}

@@ -1,0 +1,9 @@
+public class MsgSetActiveBlur : GameMsg
+{
+    public readonly bool active;
+
+    public MsgSetActiveBlur(bool active)
+    {
+        this.active = active;
+    }
+}

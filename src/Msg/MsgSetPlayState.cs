@@ -1,0 +1,9 @@
+public class MsgSetPlayState : GameMsg
+{
+    public readonly PlayStateMachine.eCase playState;
+
+    public MsgSetPlayState(PlayStateMachine.eCase playState)
+    {
+        this.playState = playState;
+    }
+}

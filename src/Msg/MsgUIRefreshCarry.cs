@@ -1,0 +1,6 @@
+/// <summary>
+/// The fishnet (carry) changed: the HUD redraws its carry count and gauge.
+/// </summary>
+public class MsgUIRefreshCarry : GameMsg
+{
+}

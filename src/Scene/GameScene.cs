@@ -1,0 +1,52 @@
+using System.Collections;
+using NLib;
+using UnityEngine;
+
+/// <summary>
+/// Base of the scene components. A scene registers itself as current when it wakes and
+/// initializes its UI scene on Start; GameMsgManager hands it the queued messages.
+/// </summary>
+public abstract class GameScene : MonoBehaviour
+{
+    public abstract eScene sceneType { get; }
+
+    /// <summary>
+    /// The scene's UI, a [SerializeField] of each subclass.
+    /// </summary>
+    protected abstract UIScene uiScene { get; }
+
+    protected virtual void Awake()
+    {
+        Console.assert(uiScene != null);
+        MonoSingleton<GameSceneManager>.instance.register(this);
+    }
+
+    protected virtual void Start()
+    {
+        uiScene.initialize();
+    }
+
+    public T getUI<T>() where T : UIScene
+    {
+        return uiScene as T;
+    }
+
+    public virtual void onMsg(GameMsg msg)
+    {
+        Console.trace(sceneType + " scene ignores " + msg.GetType().Name);
+    }
+
+    /// <summary>
+    /// Loads the next scene after the given scaled time.
+    /// </summary>
+    protected void loadSceneAfter(eScene next, float seconds)
+    {
+        StartCoroutine(coLoadSceneAfter(next, seconds));
+    }
+
+    private IEnumerator coLoadSceneAfter(eScene next, float seconds)
+    {
+        yield return new WaitForSeconds(seconds);
+        MonoSingleton<GameSceneManager>.instance.loadScene(next);
+    }
+}

@@ -1,0 +1,4 @@
+public class CommonRow : GameTableRow
+{
+    public float value;
+}

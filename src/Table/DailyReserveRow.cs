@@ -1,0 +1,5 @@
+public class DailyReserveRow : GameTableRow
+{
+    public int rewardId;
+    public int nextId;
+}

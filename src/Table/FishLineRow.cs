@@ -1,0 +1,4 @@
+public class FishLineRow : UpgradeRow
+{
+    public int length;
+}

@@ -1,0 +1,4 @@
+public class InAppRow : GameTableRow
+{
+    public string productId;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The Reward rows (read through the GameTable members).
+/// </summary>
+public class RewardTable : GameTable
+{
+}

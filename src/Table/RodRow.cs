@@ -1,0 +1,4 @@
+public class RodRow : UpgradeRow
+{
+    public float power;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The Shop rows (read through the GameTable members).
+/// </summary>
+public class ShopTable : GameTable
+{
+}

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using NLib;
+using UnityEngine;
+
+/// <summary>
+/// The shop, one tab per eShopTab: the special list, the boats and crew, and the option items.
+/// Rows are redrawn when a buy or an equip changes the user's gold or equipment.
+/// </summary>
+public class UIShopWindow : UIGameWindow
+{
+    /// <summary>
+    /// Its tab items are in eShopTab order.
+    /// </summary>
+    [SerializeField]
+    private UIWindowTab m_uiWindowTab;
+    [SerializeField]
+    private UIShopLayoutGroup m_uiShopLayoutGroup;
+    [SerializeField]
+    private UIBoatLayoutGroup m_uiBoatLayoutGroup;
+    [SerializeField]
+    private UICrewLayoutGroup m_uiCrewLayoutGroup;
+    [SerializeField]
+    private UILayoutGroup m_uiOptionItemLayoutGroup;
+
+    private List<int> m_optionItemIds = new List<int>();
+    private string m_userState = string.Empty;
+
+    private void Awake()
+    {
+        Console.assert(m_uiWindowTab != null);
+        Console.assert(m_uiShopLayoutGroup != null);
+        Console.assert(m_uiBoatLayoutGroup != null);
+        Console.assert(m_uiCrewLayoutGroup != null);
+        Console.assert(m_uiOptionItemLayoutGroup != null);
+    }
+
+    public override void initialize(UIWindowCreateData createData)
+    {
+        base.initialize(createData);
+
+        UIShopWindowCreateData shopCreateData = createData as UIShopWindowCreateData;
+
+        m_uiShopLayoutGroup.initialize(new UILayoutGroupCreateData());
+        m_uiBoatLayoutGroup.initialize(new UILayoutGroupCreateData());
+        m_uiCrewLayoutGroup.initialize(new UILayoutGroupCreateData());
+
+        m_uiOptionItemLayoutGroup.initialize(new UILayoutGroupCreateData());
+        var enumerator = NonMonoSingleton<GameTableManager>.instance.getTable<OptionItemTable>(eTable.OptionItem).getEnumerator();
+        while (enumerator.MoveNext())
+        {
+            UIOptionItemLayoutGroupItemCreateData itemCreateData = new UIOptionItemLayoutGroupItemCreateData();
+            itemCreateData.tableId = enumerator.Current.Key;
+            m_uiOptionItemLayoutGroup.addItem<UIOptionItemLayoutGroupItem>(itemCreateData);
+            m_optionItemIds.Add(itemCreateData.tableId);
+        }
+
+        setTab((eShopTab)shopCreateData.tabId);
+
+        m_userState = getUserState();
+    }
+
+    /// <summary>
+    /// Selects the tab through the window tab, which fades the other tab's list out; the tab
+    /// already selected stays as it is.
+    /// </summary>
+    public void setTab(eShopTab tab)
+    {
+        m_uiWindowTab.select((int)tab);
+    }
+
+    /// <summary>
+    /// The rows change only through the user's gold, equipped boat and crew, and option item
+    /// counts and equips, so a change of these redraws them.
+    /// </summary>
+    private void Update()
+    {
+        string userState = getUserState();
+        if (userState != m_userState)
+        {
+            m_userState = userState;
+            refreshRows();
+        }
+    }
+
+    private string getUserState()
+    {
+        User user = NonMonoSingleton<User>.instance;
+        System.Text.StringBuilder state = new System.Text.StringBuilder();
+        state.Append(user.userCurrency.gold).Append('/');
+        state.Append(user.userBoat.equipId).Append('/');
+        state.Append(user.userCrew.equipId);
+
+        for (int i = 0; i < m_optionItemIds.Count; ++i)
+        {
+            state.Append('/').Append(user.userOptionItem.getCount(m_optionItemIds[i]));
+            state.Append(user.userOptionItem.isEquip(m_optionItemIds[i]) ? 'E' : '-');
+        }
+
+        return state.ToString();
+    }
+
+    private void refreshRows()
+    {
+        m_uiBoatLayoutGroup.refresh();
+        m_uiCrewLayoutGroup.refresh();
+        m_uiOptionItemLayoutGroup.refresh();
+        m_uiWindowTab.refreshMarker();
+
+        // The HUD's equipped items and the shop marker follow the same change.
+        PlayScene playScene;
+        if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene<PlayScene>(eScene.Play, out playScene))
+        {
+            UIPlayScene uiPlayScene = playScene.getUI<UIPlayScene>();
+            if (uiPlayScene != null)
+            {
+                uiPlayScene.uiPlayTop.uiEquippedOptionItemLayoutGroup.refresh();
+            }
+        }
+
+        MonoSingleton<GameMsgManager>.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
+    }
+}

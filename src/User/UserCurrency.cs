@@ -1,0 +1,55 @@
+using NLib;
+
+/// <summary>
+/// The player's gold. Each change is saved and counted on the gold texts.
+/// </summary>
+public class UserCurrency
+{
+    private UserCurrencyData.Data m_data = new UserCurrencyData.Data();
+
+    public long gold { get { return m_data.gold; } }
+
+    public void initialize()
+    {
+        m_data = new UserCurrencyData.Data();
+        m_data.gold = (long)GameTableManager.instance.getCommonFloatValue(eCommon.StartGold);
+    }
+
+    public void setData(UserCurrencyData data)
+    {
+        if (data == null)
+        {
+            initialize();
+            return;
+        }
+        m_data = data.data;
+    }
+
+    public void saveData()
+    {
+        UserDataSerializer.save(eUserDataKey.Currency, m_data);
+    }
+
+    public bool canDecreaseGold(long amount)
+    {
+        return m_data.gold >= amount;
+    }
+
+    public void increaseGold(long amount)
+    {
+        setGold(m_data.gold + amount);
+    }
+
+    public void decreaseGold(long amount)
+    {
+        setGold(m_data.gold - amount);
+    }
+
+    private void setGold(long value)
+    {
+        long old = m_data.gold;
+        m_data.gold = value;
+        saveData();
+        MonoSingleton<TextCounterManager>.instance.run<GoldTextCounterListener>(old, value);
+    }
+}

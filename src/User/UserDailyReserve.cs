@@ -1,0 +1,53 @@
+using System;
+using System.Globalization;
+
+/// <summary>
+/// The daily gift: the DailyReserve row to be paid (curTableId), when the reserved gift is ready
+/// (reserveEndTime, round-trip date text, empty when none) and whether it was taken.
+/// </summary>
+public class UserDailyReserve
+{
+    private UserDailyReserveData.Data m_data = new UserDailyReserveData.Data();
+
+    public int curTableId { get { return m_data.curTableId; } }
+    public string reserveEndTime { get { return m_data.reserveEndTime; } set { m_data.reserveEndTime = value; saveData(); } }
+    public bool isGetReward { get { return m_data.isGetReward; } set { m_data.isGetReward = value; saveData(); } }
+
+    public void initialize()
+    {
+        m_data = new UserDailyReserveData.Data();
+        var enumerator = GameTableManager.instance.getTable<DailyReserveTable>(eTable.DailyReserve).getEnumerator();
+        if (enumerator.MoveNext())
+        {
+            m_data.curTableId = enumerator.Current.Key;
+        }
+    }
+
+    public void setData(UserDailyReserveData data)
+    {
+        if (data == null)
+        {
+            initialize();
+            return;
+        }
+        m_data = data.data;
+    }
+
+    public void saveData()
+    {
+        UserDataSerializer.save(eUserDataKey.DailyReserve, m_data);
+    }
+
+    /// <summary>
+    /// Books the next gift: the current row moves to its nextId and the gift is ready after the
+    /// common DailyReserveSeconds.
+    /// </summary>
+    public void reserve()
+    {
+        DailyReserveRow row = GameTableManager.instance.getTable<DailyReserveTable>(eTable.DailyReserve).getRow<DailyReserveRow>(m_data.curTableId);
+        m_data.curTableId = row.nextId;
+        double seconds = GameTableManager.instance.getCommonFloatValue(eCommon.DailyReserveSeconds);
+        m_data.reserveEndTime = DateTime.Now.AddSeconds(seconds).ToString("o", CultureInfo.InvariantCulture);
+        saveData();
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+public class UserDailyReserveData : UserData<UserDailyReserveData.Data>
+{
+    public class Data
+    {
+        public int curTableId;
+        public string reserveEndTime = string.Empty;
+        public bool isGetReward;
+    }
+}

@@ -1,0 +1,86 @@
+/// <summary>
+/// Option items: a count per item and one equipped item per ability.
+/// </summary>
+public class UserOptionItem
+{
+    private UserOptionItemData.Data m_data = new UserOptionItemData.Data();
+
+    public void initialize()
+    {
+        m_data = new UserOptionItemData.Data();
+    }
+
+    public void setData(UserOptionItemData data)
+    {
+        if (data == null)
+        {
+            initialize();
+            return;
+        }
+        m_data = data.data;
+    }
+
+    public void saveData()
+    {
+        UserDataSerializer.save(eUserDataKey.OptionItem, m_data);
+    }
+
+    public int getCount(int id)
+    {
+        int count;
+        return m_data.counts.TryGetValue(id, out count) ? count : 0;
+    }
+
+    public void acquire(int id, int count)
+    {
+        m_data.counts[id] = getCount(id) + count;
+        saveData();
+    }
+
+    /// <summary>
+    /// The equipped item id of the ability, 0 when none.
+    /// </summary>
+    public int getEquipId(eAbilityType abilityType)
+    {
+        int id;
+        return m_data.equips.TryGetValue((int)abilityType, out id) ? id : 0;
+    }
+
+    public bool isEquip(int id)
+    {
+        return m_data.equips.ContainsValue(id);
+    }
+
+    /// <summary>
+    /// Replaces the item equipped for the ability; the bait grade is recomputed.
+    /// </summary>
+    public void equip(eAbilityType abilityType, int id)
+    {
+        m_data.equips[(int)abilityType] = id;
+        saveData();
+        User.instance.userStatus.calculate();
+    }
+
+    public void unequip(eAbilityType abilityType)
+    {
+        m_data.equips.Remove((int)abilityType);
+        saveData();
+    }
+
+    /// <summary>
+    /// True when the gold buys an item the player has none of.
+    /// </summary>
+    public bool canAcquires()
+    {
+        var enumerator = GameTableManager.instance.getTable<GameTable>(eTable.OptionItem).getEnumerator();
+        while (enumerator.MoveNext())
+        {
+            OptionItemRow row = enumerator.Current.Value as OptionItemRow;
+            if (getCount(row.id) <= 0 && User.instance.userCurrency.canDecreaseGold(row.price))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}
