@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using Newtonsoft.Json.Linq;
 using NLib;
 using UnityEngine;
 using Console = NLib.Console;
@@ -9,12 +7,10 @@ using Console = NLib.Console;
 /// <summary>
 /// Timed works by kind and key on real time. Each frame, works whose time is up leave their
 /// scheduler (loop works start over) and then get their callback. Shop works (ad cooldowns) are
-/// saved to scheduler.json beside the save and restored at start.
+/// saved in the user's save (UserShopFreeGold) and restored at start.
 /// </summary>
 public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
 {
-    private const string ShopFileName = "scheduler.json";
-
     private readonly Dictionary<int, Scheduler> m_schedulers = createSchedulers();
 
     private static Dictionary<int, Scheduler> createSchedulers()
@@ -26,9 +22,6 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
         }
         return schedulers;
     }
-
-    private static string shopFilePath
-        => Path.Combine(Application.persistentDataPath, ShopFileName);
 
     private void Update()
     {
@@ -107,20 +100,13 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
 
     public void saveShopScheduler()
     {
-        JArray works = new JArray();
+        Dictionary<int, DateTime> endTimes = new Dictionary<int, DateTime>();
         Dictionary<int, ScheduleWork>.Enumerator enumerator = GetScheduler((int)eSchedulerType.Shop).getEnumerator();
         while (enumerator.MoveNext())
         {
-            ScheduleWork work = enumerator.Current.Value;
-            JObject item = new JObject();
-            item["key"] = work.key;
-            item["startTicks"] = work.start.Ticks;
-            item["durationTicks"] = work.duration.Ticks;
-            works.Add(item);
+            endTimes.Add(enumerator.Current.Key, enumerator.Current.Value.endTime);
         }
-
-        Directory.CreateDirectory(Application.persistentDataPath);
-        File.WriteAllText(shopFilePath, works.ToString());
+        User.instance.userShopFreeGold.setEndTimes(endTimes);
     }
 
     /// <summary>
@@ -128,29 +114,13 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
     /// </summary>
     public void restoreShopScheduler()
     {
-        if (!File.Exists(shopFilePath))
+        Dictionary<int, DateTime>.Enumerator enumerator = User.instance.userShopFreeGold.getEnumerator();
+        while (enumerator.MoveNext())
         {
-            return;
-        }
-
-        JArray works;
-        try
-        {
-            works = JArray.Parse(File.ReadAllText(shopFilePath));
-        }
-        catch (Exception e)
-        {
-            Console.error("Cannot read " + shopFilePath + ": " + e.Message);
-            return;
-        }
-
-        foreach (JToken item in works)
-        {
-            DateTime start = new DateTime((long)item["startTicks"]);
-            TimeSpan duration = new TimeSpan((long)item["durationTicks"]);
-            if (DateTime.Now < start + duration)
+            DateTime now = DateTime.Now;
+            if (now < enumerator.Current.Value)
             {
-                CreateScheduler(eSchedulerType.Shop, (int)item["key"], start, duration, null);
+                CreateScheduler(eSchedulerType.Shop, enumerator.Current.Key, now, enumerator.Current.Value - now, null);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System.Collections;
 using NLib;
+using NLib.Constants;
 using UnityEngine;
 
 /// <summary>
@@ -33,7 +34,19 @@ public abstract class GameScene : MonoBehaviour
 
     public virtual void onMsg(GameMsg msg)
     {
-        Console.trace(sceneType + " scene ignores " + msg.GetType().Name);
+        // A buy or an equip redraws the open shop's rows, whichever scene it was opened in.
+        if (msg is MsgUIRefreshCanAcquiresMarker)
+        {
+            UIShopWindow shopWindow = MonoSingleton<GameUIManager>.instance.getWindowByPath<UIShopWindow>(WindowPath.get(nameof(UIShopWindow)));
+            if (shopWindow != null)
+            {
+                shopWindow.refresh();
+            }
+        }
+        else
+        {
+            Console.trace(sceneType + " scene ignores " + msg.GetType().Name);
+        }
     }
 
     /// <summary>

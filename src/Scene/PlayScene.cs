@@ -83,6 +83,7 @@ public class PlayScene : GameScene
         {
             m_uiPlayScene.uiPlayBottom.refreshMarker();
             m_uiPlayScene.uiPlayBottom.refreshUpgradeLevel();
+            base.onMsg(msg);
         }
         else if (msg is MsgSetActiveBlur)
         {

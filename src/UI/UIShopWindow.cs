@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The shop, one tab per eShopTab: the special list, the boats and crew, and the option items.
-/// Rows are redrawn when a buy or an equip changes the user's gold or equipment.
+/// Rows are redrawn when a buy or an equip changes the user's boats, crew or option items.
 /// </summary>
 public class UIShopWindow : UIGameWindow
 {
@@ -21,9 +21,6 @@ public class UIShopWindow : UIGameWindow
     private UICrewLayoutGroup m_uiCrewLayoutGroup;
     [SerializeField]
     private UILayoutGroup m_uiOptionItemLayoutGroup;
-
-    private List<int> m_optionItemIds = new List<int>();
-    private string m_userState = string.Empty;
 
     private void Awake()
     {
@@ -51,12 +48,9 @@ public class UIShopWindow : UIGameWindow
             UIOptionItemLayoutGroupItemCreateData itemCreateData = new UIOptionItemLayoutGroupItemCreateData();
             itemCreateData.tableId = enumerator.Current.Key;
             m_uiOptionItemLayoutGroup.addItem<UIOptionItemLayoutGroupItem>(itemCreateData);
-            m_optionItemIds.Add(itemCreateData.tableId);
         }
 
         setTab((eShopTab)shopCreateData.tabId);
-
-        m_userState = getUserState();
     }
 
     /// <summary>
@@ -69,44 +63,17 @@ public class UIShopWindow : UIGameWindow
     }
 
     /// <summary>
-    /// The rows change only through the user's gold, equipped boat and crew, and option item
-    /// counts and equips, so a change of these redraws them.
+    /// A buy or an equip (MsgUIRefreshCanAcquiresMarker) redraws the rows.
     /// </summary>
-    private void Update()
+    public override void refresh()
     {
-        string userState = getUserState();
-        if (userState != m_userState)
-        {
-            m_userState = userState;
-            refreshRows();
-        }
-    }
-
-    private string getUserState()
-    {
-        User user = NonMonoSingleton<User>.instance;
-        System.Text.StringBuilder state = new System.Text.StringBuilder();
-        state.Append(user.userCurrency.gold).Append('/');
-        state.Append(user.userBoat.equipId).Append('/');
-        state.Append(user.userCrew.equipId);
-
-        for (int i = 0; i < m_optionItemIds.Count; ++i)
-        {
-            state.Append('/').Append(user.userOptionItem.getCount(m_optionItemIds[i]));
-            state.Append(user.userOptionItem.isEquip(m_optionItemIds[i]) ? 'E' : '-');
-        }
-
-        return state.ToString();
-    }
-
-    private void refreshRows()
-    {
+        base.refresh();
         m_uiBoatLayoutGroup.refresh();
         m_uiCrewLayoutGroup.refresh();
         m_uiOptionItemLayoutGroup.refresh();
         m_uiWindowTab.refreshMarker();
 
-        // The HUD's equipped items and the shop marker follow the same change.
+        // The HUD's equipped items follow the same change.
         PlayScene playScene;
         if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene<PlayScene>(eScene.Play, out playScene))
         {
@@ -116,7 +83,5 @@ public class UIShopWindow : UIGameWindow
                 uiPlayScene.uiPlayTop.uiEquippedOptionItemLayoutGroup.refresh();
             }
         }
-
-        MonoSingleton<GameMsgManager>.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
     }
 }

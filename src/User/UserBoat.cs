@@ -66,6 +66,7 @@ public class UserBoat
         }
         entry.isAcquired = true;
         saveData();
+        GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
     }
 
     /// <summary>
@@ -77,6 +78,7 @@ public class UserBoat
         {
             m_data.equipId = id;
             saveData();
+            GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
         }
     }
 

@@ -35,6 +35,7 @@ public class UserOptionItem
     {
         m_data.counts[id] = getCount(id) + count;
         saveData();
+        GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
     }
 
     /// <summary>
@@ -58,6 +59,7 @@ public class UserOptionItem
     {
         m_data.equips[(int)abilityType] = id;
         saveData();
+        GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
         User.instance.userStatus.calculate();
     }
 
@@ -65,6 +67,7 @@ public class UserOptionItem
     {
         m_data.equips.Remove((int)abilityType);
         saveData();
+        GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker());
     }
 
     /// <summary>
