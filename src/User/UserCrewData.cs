@@ -1,11 +1,6 @@
-using System;
-using System.Collections.Generic;
-
 public class UserCrewData : UserData<UserCrewData.Data>
 {
-    public class Data
+    public class Data : UserEquipment<UserCrew.Crew, Data>.Data
     {
-        public int equipId;
-        public Dictionary<int, UserCrew.Crew> crews = new Dictionary<int, UserCrew.Crew>();
     }
 }
