@@ -115,7 +115,11 @@ public class FishingManager
         {
             m_needTutorialRefresh = false;
             m_uiPlayScene.uiPlayBottom.setActivePanel(true, false);
-            m_uiPlayScene.uiPlayTop.setActivePanel(true, false);
+            // The top panel was hidden whole until the side-scroll tutorial.
+            if (User.instance.userTutorial.isCompleted(eTutorialKey.Tutorial_SideScroll_End))
+            {
+                m_uiPlayScene.uiPlayTop.setActivePanel(true, false);
+            }
             m_uiPlayScene.setActiveMainPanelByMove(true, false);
             m_uiPlayScene.uiMoveGuide.refresh();
         }

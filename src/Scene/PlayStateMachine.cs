@@ -92,6 +92,7 @@ public class PlayStateMachine
         {
             m_playScene.uiPlayScene.setActiveMainPanel(true, true);
             m_playScene.fishingMgr.runAreaTitle();
+            m_playScene.uiPlayScene.uiMoveGuide.refresh();
         }
     }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 
@@ -20,8 +21,16 @@ public class UserDataSerializer
 
     public UserDataSerializer load()
     {
-        m_root = JObject.Parse(File.ReadAllText(filePath));
+        m_root = parse(File.ReadAllText(filePath));
         return this;
+    }
+
+    /// <summary>
+    /// Date-like strings stay strings; a plain JObject.Parse turns them into dates.
+    /// </summary>
+    private static JObject parse(string json)
+    {
+        return JObject.Load(new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None });
     }
 
     /// <summary>
@@ -44,7 +53,7 @@ public class UserDataSerializer
 
     public static void save(eUserDataKey key, object data)
     {
-        JObject root = exists() ? JObject.Parse(File.ReadAllText(filePath)) : new JObject();
+        JObject root = exists() ? parse(File.ReadAllText(filePath)) : new JObject();
         root[key.ToString()] = JToken.FromObject(data);
         Directory.CreateDirectory(Path.GetDirectoryName(filePath));
         File.WriteAllText(filePath, root.ToString());
