@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using NLib;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -79,4 +81,65 @@ public static class GameRun
     }
 
     public static List<string> screen { get { return StandIn.screen(); } }
+
+    public static bool until(Func<bool> done, float maxSeconds = 10f)
+    {
+        for (int i = 0; i < maxSeconds * 30 && !done(); ++i)
+        {
+            StandIn.frame();
+        }
+        return done();
+    }
+
+    /// <summary>
+    /// A field of the object or of its base classes, read as a prefab's wiring would be.
+    /// </summary>
+    private static FieldInfo field(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            if (f != null) return f;
+        }
+        throw new MissingFieldException(o.GetType().Name, name);
+    }
+
+    public static T get<T>(object o, string name) { return (T)field(o, name).GetValue(o); }
+    public static void set(object o, string name, object value) { field(o, name).SetValue(o, value); }
+    public static string text(object o, string name) { return get<Text>(o, name).text; }
+
+    public static List<T> items<T>(UILayoutGroup group) where T : UILayoutGroupItem
+    {
+        var list = new List<T>();
+        var e = group.getEnumerator();
+        while (e.MoveNext()) list.Add((T)e.Current);
+        return list;
+    }
+
+    private static readonly int[] TabDescIds = { (int)eString.Gold, (int)eString.Boat, 1501 };
+
+    /// <summary>
+    /// The shop prefab as it is laid out: the ad and in-app row prefabs of the special list, and
+    /// one tab item per eShopTab over its panel (boats and crew share the decoration panel).
+    /// </summary>
+    public static void buildShopPrefab()
+    {
+        var shop = Resources.Load<GameObject>("UI/Window/UIShopWindow/UIShopWindow").GetComponent<UIShopWindow>();
+        var special = get<UIShopLayoutGroup>(shop, "m_uiShopLayoutGroup");
+        var rows = get<List<GameObject>>(special, "m_itemPrefabs");
+        rows[0].AddComponent<UIShopAdsLayoutGroupItem>();
+        rows[1].AddComponent<UIShopInAppLayoutGroupItem>();
+        var decoration = new GameObject("Decoration");
+        decoration.transform.SetParent(shop.transform, false);
+        get<UIBoatLayoutGroup>(shop, "m_uiBoatLayoutGroup").transform.SetParent(decoration.transform, false);
+        get<UICrewLayoutGroup>(shop, "m_uiCrewLayoutGroup").transform.SetParent(decoration.transform, false);
+        var panels = new[] { special.gameObject, decoration, get<UILayoutGroup>(shop, "m_uiOptionItemLayoutGroup").gameObject };
+        var tab = get<UIWindowTab>(shop, "m_uiWindowTab");
+        for (int i = 0; i < panels.Length; ++i)
+        {
+            var item = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UIWindowTabItem"), tab.transform).GetComponent<UIWindowTabItem>();
+            set(item, "m_objTabWindow", panels[i]);
+            set(item, "m_tabDescStringId", TabDescIds[i]);
+        }
+    }
 }

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using NLib;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static GameRun;
 
 /// <summary>
 /// Jobs 20 to 27 (shop, book, HUD quests, chests, daily reserve, aquarium, window tabs, option and
@@ -17,28 +17,7 @@ public class ListTests
     static User user { get { return User.instance; } }
     static long gold { get { return User.instance.userCurrency.gold; } }
 
-    static FieldInfo field(Type type, string name)
-    {
-        for (; type != null; type = type.BaseType)
-        {
-            FieldInfo f = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (f != null) return f;
-        }
-        throw new MissingFieldException(name);
-    }
-
-    static T get<T>(object o, string name) { return (T)field(o.GetType(), name).GetValue(o); }
-    static void set(object o, string name, object value) { field(o.GetType(), name).SetValue(o, value); }
-    static string text(object o, string name) { return get<Text>(o, name).text; }
     static bool shown(object o, string name) { return get<GameObject>(o, name).activeSelf; }
-
-    static List<T> items<T>(UILayoutGroup group) where T : UILayoutGroupItem
-    {
-        var list = new List<T>();
-        var e = group.getEnumerator();
-        while (e.MoveNext()) list.Add((T)e.Current);
-        return list;
-    }
 
     /// <summary>
     /// Runs frames until the top window is a T (its opening fade done) and gives it.
@@ -61,33 +40,6 @@ public class ListTests
     {
         GameRun.start(GameRun.folder);
         GameRun.waitNoWindow();
-    }
-
-    static readonly int[] TabDescIds = { (int)eString.Gold, (int)eString.Boat, 1501 };
-
-    /// <summary>
-    /// The shop prefab as it is laid out: the ad and in-app row prefabs of the special list, and
-    /// one tab item per eShopTab over its panel (boats and crew share the decoration panel).
-    /// </summary>
-    static void buildShopPrefab()
-    {
-        var shop = Resources.Load<GameObject>("UI/Window/UIShopWindow/UIShopWindow").GetComponent<UIShopWindow>();
-        var special = get<UIShopLayoutGroup>(shop, "m_uiShopLayoutGroup");
-        var rows = get<List<GameObject>>(special, "m_itemPrefabs");
-        rows[0].AddComponent<UIShopAdsLayoutGroupItem>();
-        rows[1].AddComponent<UIShopInAppLayoutGroupItem>();
-        var decoration = new GameObject("Decoration");
-        decoration.transform.SetParent(shop.transform, false);
-        get<UIBoatLayoutGroup>(shop, "m_uiBoatLayoutGroup").transform.SetParent(decoration.transform, false);
-        get<UICrewLayoutGroup>(shop, "m_uiCrewLayoutGroup").transform.SetParent(decoration.transform, false);
-        var panels = new[] { special.gameObject, decoration, get<UILayoutGroup>(shop, "m_uiOptionItemLayoutGroup").gameObject };
-        var tab = get<UIWindowTab>(shop, "m_uiWindowTab");
-        for (int i = 0; i < panels.Length; ++i)
-        {
-            var item = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UIWindowTabItem"), tab.transform).GetComponent<UIWindowTabItem>();
-            set(item, "m_objTabWindow", panels[i]);
-            set(item, "m_tabDescStringId", TabDescIds[i]);
-        }
     }
 
     [Fact]

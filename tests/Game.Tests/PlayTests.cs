@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using DG.Tweening;
 using NLib;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static GameRun;
 
 public class PlayTests
 {
@@ -21,20 +21,6 @@ public class PlayTests
     static UIPlayScene ui { get { return GameRun.play.uiPlayScene; } }
     static UIPlayFishingButton button { get { return ui.uiPlayBottom.uiPlayFishingButton; } }
     static FishingStateMachine.eCase state { get { return fishing.getCurStateCase(); } }
-
-    static T field<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-    }
-
-    static bool until(Func<bool> done, float maxSeconds = 10f)
-    {
-        for (int i = 0; i < maxSeconds * 30 && !done(); ++i)
-        {
-            StandIn.frame();
-        }
-        return done();
-    }
 
     // Casts with a short press; at the bottom the fish given hangs on the hook (the bite is random),
     // then the held button reels it up and the opening fade of the window that follows runs.
@@ -65,8 +51,8 @@ public class PlayTests
         User.instance.userCrew.acquire(3);
         User.instance.userCrew.equip(3);
         UIPlayCastingPowerGauge gauge = ui.uiPlayCastingPowerGauge;
-        Image fill = field<Image>(gauge, "m_imgGauge");
-        CanvasGroup pulse = field<CanvasGroup>(gauge, "m_canvasGroup");
+        Image fill = get<Image>(gauge, "m_imgGauge");
+        CanvasGroup pulse = get<CanvasGroup>(gauge, "m_canvasGroup");
 
         button.onPointerDown();
         GameRun.seconds(0.4f);
@@ -82,10 +68,10 @@ public class PlayTests
 
         button.onPointerUp();
         GameRun.seconds(0.5f);
-        Text depth = field<Text>(ui.uiWaterDepth, "m_textWaterDepth");
+        Text depth = get<Text>(ui.uiWaterDepth, "m_textWaterDepth");
         Assert.False(gauge.gameObject.activeSelf);
-        Assert.True(field<Button>(button, "m_btnReeling").gameObject.activeSelf);
-        Assert.False(field<Button>(button, "m_btnCasting").gameObject.activeSelf);
+        Assert.True(get<Button>(button, "m_btnReeling").gameObject.activeSelf);
+        Assert.False(get<Button>(button, "m_btnCasting").gameObject.activeSelf);
         Assert.Matches(new Regex("^([1-9]|1[0-9])yd$"), depth.text);
         // Full power sends the hook to the line's 20 yards plus the reel's 10 %.
         Assert.True(until(() => state == FishingStateMachine.eCase.Reeling));
@@ -117,9 +103,9 @@ public class PlayTests
         GameRun.waitNoWindow();
         Assert.Equal(1, User.instance.userCarry.count);
         Assert.Contains("1/10", GameRun.screen);
-        Assert.Equal(0.1f, field<Image>(ui.uiPlayTop.uiPlayInfo, "m_carryGauge").fillAmount, 3);
+        Assert.Equal(0.1f, get<Image>(ui.uiPlayTop.uiPlayInfo, "m_carryGauge").fillAmount, 3);
         Assert.Equal(FishingStateMachine.eCase.Idle, state);
-        Assert.True(field<Button>(button, "m_btnCasting").gameObject.activeSelf);
+        Assert.True(get<Button>(button, "m_btnCasting").gameObject.activeSelf);
         Assert.Empty(StandIn.errors);
     }
 
@@ -146,7 +132,7 @@ public class PlayTests
         Assert.Contains("Quest complete!", GameRun.screen);
         Assert.Equal(0, User.instance.userInfo.fishingSuccessCount);
         Assert.Contains("10/10", GameRun.screen);
-        Assert.True(field<GameObject>(ui.uiPlayBottom, "m_fishnetMarker").activeSelf);
+        Assert.True(get<GameObject>(ui.uiPlayBottom, "m_fishnetMarker").activeSelf);
         GameRun.waitNoWindow();
         keep(3);
         Assert.Equal(0, GameUIManager.instance.windowCount);
@@ -186,7 +172,7 @@ public class PlayTests
         UIFailedWindow failed = GameRun.window<UIFailedWindow>();
         Assert.NotNull(failed);
         Assert.False(User.instance.userInfo.fishingFailed);
-        Assert.Equal(2, field<List<Image>>(failed, "m_imgStars").Count(star => star.gameObject.activeSelf));
+        Assert.Equal(2, get<List<Image>>(failed, "m_imgStars").Count(star => star.gameObject.activeSelf));
         Assert.Equal(eSizeType.None, User.instance.userStatus.eBaitSize);
         failed.onAdsRecovery();
         GameRun.seconds(0.5f);
@@ -201,9 +187,9 @@ public class PlayTests
         GameRun.startPlayer();
         Player player = fishing.player;
         UITouchPanel panel = ui.uiMoveTouchPanel;
-        GameObject left = field<GameObject>(ui.uiMoveGuide, "m_objLeft");
-        GameObject right = field<GameObject>(ui.uiMoveGuide, "m_objRight");
-        Text title = field<Text>(ui.uiAreaTitle, "m_text");
+        GameObject left = get<GameObject>(ui.uiMoveGuide, "m_objLeft");
+        GameObject right = get<GameObject>(ui.uiMoveGuide, "m_objRight");
+        Text title = get<Text>(ui.uiAreaTitle, "m_text");
         Assert.True(fishing.isPort);
         Assert.True(!left.activeSelf && right.activeSelf);
 
@@ -266,7 +252,7 @@ public class PlayTests
     {
         GameRun.startPlayer();
         UIAreaTitle areaTitle = ui.uiAreaTitle;
-        Text title = field<Text>(areaTitle, "m_text");
+        Text title = get<Text>(areaTitle, "m_text");
         EnableCounter counter = areaTitle.gameObject.AddComponent<EnableCounter>();
         int enabled = counter.count;
 

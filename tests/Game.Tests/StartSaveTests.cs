@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using NLib;
 using UnityEngine;
 using UnityEngine.UI;
@@ -130,7 +129,7 @@ public class StartSaveTests
         GameObject obj = new GameObject("Label");
         TText text = obj.AddComponent<TText>();
         TApplyer applyer = obj.AddComponent<TApplyer>();
-        typeof(TApplyer).GetField("m_stringId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(applyer, stringId);
+        GameRun.set(applyer, "m_stringId", stringId);
         return text;
     }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using NLib;
 using UnityEngine;
 using Xunit;
@@ -65,7 +64,7 @@ public class StartTests
         StandIn.pressKey(KeyCode.Escape);
         StandIn.frame();
         Assert.True(User.instance.userInfo.isShowCartoon);
-        Assert.False(field<UnityEngine.UI.Button>(cartoon, "m_btnSkip").interactable);
+        Assert.False(GameRun.get<UnityEngine.UI.Button>(cartoon, "m_btnSkip").interactable);
         GameRun.seconds(2.1f);
         Assert.True(cartoon == null);
         Assert.Equal(PlayStateMachine.eCase.Intro, play.playStateMachine.curCase);
@@ -143,14 +142,9 @@ public class StartTests
     {
         UIPlayScene ui = play.uiPlayScene;
         Assert.Equal(fishing, ui.uiPlayBottom.uiPlayFishingButton.gameObject.activeSelf);
-        Assert.Equal(windowButtons, field<GameObject>(ui.uiPlayBottom, "m_objWindowButtons").activeSelf);
+        Assert.Equal(windowButtons, GameRun.get<GameObject>(ui.uiPlayBottom, "m_objWindowButtons").activeSelf);
         Assert.Equal(top, ui.uiPlayTop.uiPlayInfo.gameObject.activeSelf);
         Assert.Equal(top, ui.uiPlayTop.uIQuestMiniLayoutGroup.gameObject.activeSelf);
         Assert.Equal(top, ui.uiMoveGuide.gameObject.activeSelf);
-    }
-
-    private static T field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
     }
 }

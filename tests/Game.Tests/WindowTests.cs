@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using NLib;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static GameRun;
 
 public class WindowTests
 {
@@ -14,32 +14,10 @@ public class WindowTests
     static GameUIManager ui { get { return GameUIManager.instance; } }
     static string nl { get { return Environment.NewLine; } }
 
-    static FieldInfo field(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            if (f != null) return f;
-        }
-        throw new MissingFieldException(o.GetType().Name, name);
-    }
-
-    static T get<T>(object o, string name) { return (T)field(o, name).GetValue(o); }
-
-    static string text(object o, string name) { return get<Text>(o, name).text; }
-
     /// <summary>The names, among these serialized objects or components, of those active.</summary>
     static string on(object o, params string[] names)
     {
         return string.Join(" ", names.Where(n => { object v = get<object>(o, n); return (v as GameObject ?? ((Component)v).gameObject).activeSelf; }));
-    }
-
-    static List<T> items<T>(object window, string group) where T : UILayoutGroupItem
-    {
-        var list = new List<T>();
-        var e = get<UILayoutGroup>(window, group).getEnumerator();
-        while (e.MoveNext()) list.Add((T)e.Current);
-        return list;
     }
 
     static ScheduleWork work(int type, int key) { return GameSchedulerManager.instance.GetScheduleWork(type, key); }
@@ -133,13 +111,13 @@ public class WindowTests
         Assert.Contains("1/" + user.userStatus.maxCarry, screen);
         Assert.Contains("1,250", screen);
         Assert.Contains("+187", screen);
-        Assert.Equal(3, Assert.Single(items<UIFishLayoutGroupItem>(w, "m_uiFishLayoutGroup")).tableId);
+        Assert.Equal(3, Assert.Single(items<UIFishLayoutGroupItem>(get<UILayoutGroup>(w, "m_uiFishLayoutGroup"))).tableId);
 
         w.onSell();
         StandIn.frame();
         Assert.Equal(320 + 1437, user.userCurrency.gold);
         Assert.Equal(0, user.userCarry.count);
-        Assert.Empty(items<UIFishLayoutGroupItem>(w, "m_uiFishLayoutGroup"));
+        Assert.Empty(items<UIFishLayoutGroupItem>(get<UILayoutGroup>(w, "m_uiFishLayoutGroup")));
         Assert.Equal("m_btnAdsSell", on(w, "m_btnSell", "m_btnAdsSell"));
         Assert.Contains(text(w, "m_textRemainSell"), new[] { "03:00", "02:59" });
         Assert.Empty(StandIn.errors);
@@ -158,14 +136,14 @@ public class WindowTests
         w.onSendAquarium();
         GameRun.seconds(0.5f);
         Assert.Equal("m_objSendPanel", on(w, "m_objSellPanel", "m_objSendPanel"));
-        var fish = items<UIFishLayoutGroupItem>(w, "m_uiFishLayoutGroup");
+        var fish = items<UIFishLayoutGroupItem>(get<UILayoutGroup>(w, "m_uiFishLayoutGroup"));
         Assert.All(fish, f => Assert.Equal(UIFishLayoutGroupItem.ItemType.SendAquarium, f.itemType));
 
         fish[0].onClick();
         StandIn.frame();
         Assert.Equal(1, user.userAquarium.getFishcount(user.userInfo.curAquariumId));
         Assert.Equal(1, user.userCarry.count);
-        Assert.Single(items<UIFishLayoutGroupItem>(w, "m_uiFishLayoutGroup"));
+        Assert.Single(items<UIFishLayoutGroupItem>(get<UILayoutGroup>(w, "m_uiFishLayoutGroup")));
         Assert.Equal("1/2", text(w, "m_textSendAquriumGauge"));
         Assert.Equal("m_objAquariumMarker", on(w, "m_objAquariumMarker"));
 
@@ -185,7 +163,7 @@ public class WindowTests
         GameRun.startPlayer();
         bottom.onOpenBoxMenuWindow();
         GameRun.seconds(0.5f);
-        var rows = items<UIUpgradeLayoutGroupItem>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup");
+        var rows = items<UIUpgradeLayoutGroupItem>(get<UILayoutGroup>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup"));
         Assert.Equal(new[] { "Rod", "Fish Line", "Reel" }, rows.Select(r => text(r, "m_textName")));
         string[] contents = { "m_objUpgradeButtonContent", "m_objUgradeAdsButtonContent", "m_objUpgradeMaxButtonContent" };
         Assert.Equal("m_objUgradeAdsButtonContent", on(rows[0], contents));
@@ -239,34 +217,11 @@ public class WindowTests
         Assert.Empty(StandIn.errors);
     }
 
-    /// <summary>Tab items under the shop prefab's window tab, one per eShopTab, as the prefab holds them.</summary>
-    static void addShopTabs()
-    {
-        var prefab = Resources.Load<GameObject>("UI/Window/UIShopWindow/UIShopWindow");
-        var tab = get<UIWindowTab>(prefab.GetComponent<UIShopWindow>(), "m_uiWindowTab");
-        foreach (eShopTab t in Enum.GetValues(typeof(eShopTab)))
-        {
-            var go = new GameObject(t.ToString());
-            go.SetActive(false);
-            var item = go.AddComponent<UIWindowTabItem>();
-            go.transform.SetParent(tab.transform, false);
-            var window = new GameObject("window");
-            var name = new GameObject("name");
-            var marker = new GameObject("marker");
-            foreach (var child in new[] { window, name, marker }) child.transform.SetParent(go.transform, false);
-            field(item, "m_objTabWindow").SetValue(item, window);
-            field(item, "m_textTabName").SetValue(item, name.AddComponent<Text>());
-            field(item, "m_uiMarker").SetValue(item, (RectTransform)marker.transform);
-            field(item, "m_tabDescStringId").SetValue(item, (int)eString.Gold);
-            go.SetActive(true);
-        }
-    }
-
     [Fact]
     public void notEnoughGoldWindowTellsTheShortfallGoesToTheShopAndGivesAdGold()
     {
         GameRun.startPlayer();
-        addShopTabs();
+        buildShopPrefab();
         var w = ui.openNotEnoughGoldWindow(180);
         GameRun.seconds(0.5f);
         Assert.Equal("You need 180 more gold." + nl + "Go to the shop?", text(w, "m_textDesc"));
@@ -312,7 +267,7 @@ public class WindowTests
         user.userInfo.isNoAds = true;
         bottom.onOpenBoxMenuWindow();
         GameRun.seconds(0.5f);
-        var rows = items<UIUpgradeLayoutGroupItem>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup");
+        var rows = items<UIUpgradeLayoutGroupItem>(get<UILayoutGroup>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup"));
         Assert.Equal("m_objUpgradeButtonContent", on(rows[0], "m_objUpgradeButtonContent", "m_objUgradeAdsButtonContent"));
         rows[2].onUpgrade();
         rows[1].onUpgrade();
@@ -419,7 +374,7 @@ public class WindowTests
         Assert.Equal(4, user.userRod.level);
         bottom.onOpenBoxMenuWindow();
         GameRun.seconds(0.5f);
-        var rod = items<UIUpgradeLayoutGroupItem>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup")[0];
+        var rod = items<UIUpgradeLayoutGroupItem>(get<UILayoutGroup>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup"))[0];
         Assert.Equal("m_objUpgradeMaxButtonContent", on(rod, "m_objUpgradeButtonContent", "m_objUgradeAdsButtonContent", "m_objUpgradeMaxButtonContent"));
         Assert.False(get<Button>(rod, "m_btnUpgrade").interactable);
         rod.onUpgrade();
