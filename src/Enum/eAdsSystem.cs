@@ -11,5 +11,4 @@ public enum eAdsSystem
     OpenGoldChest = 6,
     RecoveryBait = 7,
     Upgrade = 8,
-    ShopAdsGold = 9,
 }

@@ -1,6 +1,5 @@
 public enum ePriceType
 {
-    None = 0,
     Gold = 1,
     Ads = 2,
     InApp = 3,

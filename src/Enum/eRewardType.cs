@@ -1,6 +1,5 @@
 public enum eRewardType
 {
-    None = 0,
     Gold = 1,
     OptionItem = 2,
     NoAds = 3,

@@ -1,5 +1,4 @@
 public enum eSoundContext
 {
-    Default = 0,
     UI = 1,
 }

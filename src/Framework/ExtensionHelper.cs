@@ -1,4 +1,5 @@
 using System.Globalization;
+using UnityEngine;
 
 public static class ExtensionHelper
 {
@@ -13,5 +14,14 @@ public static class ExtensionHelper
     public static string longComma(this long value)
     {
         return value.ToString("#,0", CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// The object's T, added when it has none.
+    /// </summary>
+    public static T getOrAddComponent<T>(this GameObject obj) where T : Component
+    {
+        T component = obj.GetComponent<T>();
+        return component != null ? component : obj.AddComponent<T>();
     }
 }

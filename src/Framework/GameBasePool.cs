@@ -15,9 +15,4 @@ public class GameBasePool : MonoBehaviour
     {
         m_poolKey = key;
     }
-
-    public void push()
-    {
-        GamePoolManager.instance.push(this);
-    }
 }

@@ -15,19 +15,7 @@ public static class TweenHelper
     /// </summary>
     public static void fadeCanvasGroup(GameObject target, float from, float to, float duration, bool unscaled = false, Ease ease = Ease.Linear, Action onStart = null, Action complete = null)
     {
-        if (target == null)
-        {
-            NLib.Console.error("fadeCanvasGroup: no target");
-            return;
-        }
-
-        CanvasGroup canvasGroup = target.GetComponent<CanvasGroup>();
-        if (canvasGroup == null)
-        {
-            canvasGroup = target.AddComponent<CanvasGroup>();
-        }
-
-        fadeCanvasGroup(canvasGroup, from, to, duration, unscaled, ease, onStart, complete);
+        fadeCanvasGroup(target != null ? target.getOrAddComponent<CanvasGroup>() : null, from, to, duration, unscaled, ease, onStart, complete);
     }
 
     public static void fadeCanvasGroup(CanvasGroup target, float from, float to, float duration, bool unscaled = false, Ease ease = Ease.Linear, Action onStart = null, Action complete = null)
@@ -55,13 +43,7 @@ public static class TweenHelper
 
     public static void moveRectTransform(GameObject target, Vector2 from, Vector2 to, float duration, bool unscaled = false, Ease ease = Ease.Linear)
     {
-        if (target == null)
-        {
-            NLib.Console.error("moveRectTransform: no target");
-            return;
-        }
-
-        moveRectTransform(target.GetComponent<RectTransform>(), from, to, duration, unscaled, ease);
+        moveRectTransform(target != null ? target.GetComponent<RectTransform>() : null, from, to, duration, unscaled, ease);
     }
 
     public static void moveRectTransform(RectTransform target, Vector2 from, Vector2 to, float duration, bool unscaled = false, Ease ease = Ease.Linear)

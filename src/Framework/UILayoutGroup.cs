@@ -58,19 +58,11 @@ public class UILayoutGroup : MonoBehaviour
         else
         {
             obj = Instantiate(prefab, content);
-            pooled = obj.GetComponent<UIPoolLayoutGroupItem>();
-            if (pooled == null)
-            {
-                pooled = obj.AddComponent<UIPoolLayoutGroupItem>();
-            }
+            pooled = obj.getOrAddComponent<UIPoolLayoutGroupItem>();
             pooled.setPoolKey(prefab);
         }
 
-        T item = obj.GetComponent<T>();
-        if (item == null)
-        {
-            item = obj.AddComponent<T>();
-        }
+        T item = obj.getOrAddComponent<T>();
 
         item.setParent(this);
         obj.SetActive(true);
@@ -86,13 +78,8 @@ public class UILayoutGroup : MonoBehaviour
             return;
         }
 
-        item.gameObject.SetActive(false);
-
-        UIPoolLayoutGroupItem pooled = item.GetComponent<UIPoolLayoutGroupItem>();
-        if (pooled != null)
-        {
-            GamePoolManager.instance.push(pooled);
-        }
+        // addItem gave every item its pool part; push hides the item.
+        GamePoolManager.instance.push(item.GetComponent<UIPoolLayoutGroupItem>());
     }
 
     public void removeAll()

@@ -3,12 +3,9 @@
 /// </summary>
 public static class eStringDistance
 {
-    public const int yardStringId = 910;
-    public const int meterStringId = 911;
-
     public static string Yard
-        => StringHelper.get(yardStringId);
+        => StringHelper.get(910);
 
     public static string Meter
-        => StringHelper.get(meterStringId);
+        => StringHelper.get(911);
 }

@@ -3,10 +3,8 @@
 /// </summary>
 public static class eStringGrade
 {
-    public const int baseStringId = 900;
-
     public static string get(int grade)
     {
-        return StringHelper.get(baseStringId + grade);
+        return StringHelper.get(900 + grade);
     }
 }

@@ -8,7 +8,6 @@ using NLib;
 public class GameMsgManager : MonoSingleton<GameMsgManager>
 {
     private List<GameMsg> m_queue = new List<GameMsg>();
-    private List<GameMsg> m_sending = new List<GameMsg>();
 
     public void addMsg(GameMsg msg)
     {
@@ -24,19 +23,10 @@ public class GameMsgManager : MonoSingleton<GameMsgManager>
 
         // Messages added while these are handled wait for the next frame.
         List<GameMsg> sending = m_queue;
-        m_queue = m_sending;
-        m_sending = sending;
-
-        try
+        m_queue = new List<GameMsg>();
+        for (int i = 0; i < sending.Count; i++)
         {
-            for (int i = 0; i < sending.Count; i++)
-            {
-                handleMsg(sending[i]);
-            }
-        }
-        finally
-        {
-            sending.Clear();
+            handleMsg(sending[i]);
         }
     }
 

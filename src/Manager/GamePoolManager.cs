@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using NLib;
-using UnityEngine;
-using Console = NLib.Console;
 
 /// <summary>
 /// Hidden objects kept for reuse, by pool key (an ePool, or the prefab a layout item was made
@@ -56,17 +54,6 @@ public class GamePoolManager : MonoSingleton<GamePoolManager>
 
     public void push(GameBasePool obj)
     {
-        if (obj == null)
-        {
-            return;
-        }
-
-        if (obj.poolKey == null)
-        {
-            Console.error(obj.name + " has no pool");
-            return;
-        }
-
         Stack<GameBasePool> stack;
         if (!m_pools.TryGetValue(obj.poolKey, out stack))
         {

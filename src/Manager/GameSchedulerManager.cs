@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NLib;
-using UnityEngine;
-using Console = NLib.Console;
 
 /// <summary>
 /// Timed works by kind and key on real time. Each frame, works whose time is up leave their
@@ -18,7 +16,7 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
         Dictionary<int, Scheduler> schedulers = new Dictionary<int, Scheduler>();
         foreach (eSchedulerType type in Enum.GetValues(typeof(eSchedulerType)))
         {
-            schedulers.Add((int)type, new Scheduler((int)type));
+            schedulers.Add((int)type, new Scheduler());
         }
         return schedulers;
     }
@@ -26,29 +24,10 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
     private void Update()
     {
         List<ScheduleWork> ended = new List<ScheduleWork>();
-        List<Scheduler> endedSchedulers = new List<Scheduler>();
-
+        // Every ended work leaves first, so a callback may create a new work under the same key.
         foreach (Scheduler scheduler in m_schedulers.Values)
         {
-            int count = ended.Count;
-            scheduler.collectEndedWorks(ended);
-            for (int i = count; i < ended.Count; i++)
-            {
-                endedSchedulers.Add(scheduler);
-            }
-        }
-
-        // Every ended work leaves first, so a callback may create a new work under the same key.
-        for (int i = 0; i < ended.Count; i++)
-        {
-            if (ended[i].isLoop)
-            {
-                ended[i].restart(ended[i].endTime);
-            }
-            else
-            {
-                endedSchedulers[i].removeWork(ended[i]);
-            }
+            scheduler.takeEndedWorks(ended);
         }
 
         for (int i = 0; i < ended.Count; i++)
@@ -81,15 +60,8 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
     /// </summary>
     public ScheduleWork CreateScheduler(int type, int key, DateTime start, TimeSpan duration, Action<int> callback, bool isLoop = false)
     {
-        Scheduler scheduler = GetScheduler(type);
-        if (scheduler == null)
-        {
-            scheduler = new Scheduler(type);
-            m_schedulers.Add(type, scheduler);
-        }
-
         ScheduleWork work = new ScheduleWork(key, start, duration, callback, isLoop);
-        scheduler.addWork(work);
+        GetScheduler(type).addWork(work);
         return work;
     }
 

@@ -12,13 +12,7 @@ using UnityEngine;
 /// </summary>
 public class GameUIManager : MonoSingleton<GameUIManager>
 {
-    private class WindowEntry
-    {
-        public string path;
-        public UIWindow window;
-    }
-
-    private readonly List<WindowEntry> m_windows = new List<WindowEntry>();
+    private readonly List<UIWindow> m_windows = new List<UIWindow>();
     private GameObject m_windowCanvas;
 
     /// <summary>
@@ -38,7 +32,7 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         get
         {
             removeDestroyed();
-            return 0 < m_windows.Count ? m_windows[m_windows.Count - 1].window : null;
+            return 0 < m_windows.Count ? m_windows[m_windows.Count - 1] : null;
         }
     }
 
@@ -57,7 +51,7 @@ public class GameUIManager : MonoSingleton<GameUIManager>
 
     private void removeDestroyed()
     {
-        m_windows.RemoveAll(entry => entry.window == null);
+        m_windows.RemoveAll(window => window == null);
     }
 
     public bool isOpenedByPath(string path)
@@ -73,9 +67,9 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         removeDestroyed();
         for (int i = m_windows.Count - 1; 0 <= i; i--)
         {
-            if (m_windows[i].path == path)
+            if (WindowPath.get(m_windows[i].GetType().Name) == path)
             {
-                return m_windows[i].window as T;
+                return m_windows[i] as T;
             }
         }
         return null;
@@ -98,10 +92,7 @@ public class GameUIManager : MonoSingleton<GameUIManager>
             gameWindowCreateData.prevWindow = prevWindow;
         }
 
-        WindowEntry entry = new WindowEntry();
-        entry.path = path;
-        entry.window = window;
-        m_windows.Add(entry);
+        m_windows.Add(window);
 
         window.initialize(createData);
         return window;
@@ -112,15 +103,10 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     /// </summary>
     public void removeWindow(UIWindow window)
     {
-        m_windows.RemoveAll(entry => entry.window == window);
+        m_windows.Remove(window);
     }
 
-    public UIToastWindow openToastWindow(string desc)
-    {
-        return openToastWindow(desc, null);
-    }
-
-    public UIToastWindow openToastWindow(string desc, Action closeCallback)
+    public UIToastWindow openToastWindow(string desc, Action closeCallback = null)
     {
         UIToastWindowCreateData createData = new UIToastWindowCreateData();
         createData.desc = desc;
@@ -137,12 +123,11 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         return openWindow<UIGoldToastWindow>(createData);
     }
 
-    public UIImageToastWindow openImageToastWindow(string desc, string spriteName, Action closeCallback = null)
+    public UIImageToastWindow openImageToastWindow(string desc, string spriteName)
     {
         UIImageToastWindowCreateData createData = new UIImageToastWindowCreateData();
         createData.desc = desc;
         createData.spriteName = spriteName;
-        createData.closeCallback = closeCallback;
         return openWindow<UIImageToastWindow>(createData);
     }
 
@@ -179,7 +164,7 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         return openToastWindow(desc.ToString());
     }
 
-    public UIMessageWindow openMessageWindow(UIMessageWindow.eType messageType, string desc, Action yesCallback = null, Action noCallback = null, Action closeCallback = null, float closeToastDuration = 1f)
+    public UIMessageWindow openMessageWindow(UIMessageWindow.eType messageType, string desc, Action yesCallback, Action noCallback, Action closeCallback)
     {
         UIMessageWindowCreateData createData = new UIMessageWindowCreateData();
         createData.messageType = messageType;
@@ -187,7 +172,8 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         createData.yesCallback = yesCallback;
         createData.noCallback = noCallback;
         createData.closeCallback = closeCallback;
-        createData.closeToastDuration = closeToastDuration;
+        // A Toast message closes itself after a second.
+        createData.closeToastDuration = 1f;
         return openWindow<UIMessageWindow>(createData);
     }
 

@@ -58,13 +58,7 @@ public class ResourceManager : MonoSingleton<ResourceManager>
             return null;
         }
 
-        GameObject obj = Instantiate(prefab, parent);
-        T component = obj.GetComponent<T>();
-        if (component == null)
-        {
-            component = obj.AddComponent<T>();
-        }
-        return component;
+        return Instantiate(prefab, parent).getOrAddComponent<T>();
     }
 
     public T instantiate<T>(int resId, Transform parent) where T : Component

@@ -24,12 +24,6 @@ public class ScheduleWork
     public int key
         => m_key;
 
-    public DateTime start
-        => m_start;
-
-    public TimeSpan duration
-        => m_duration;
-
     public DateTime endTime
         => m_start + m_duration;
 

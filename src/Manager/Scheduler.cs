@@ -5,16 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Scheduler
 {
-    private readonly int m_type;
     private readonly Dictionary<int, ScheduleWork> m_works = new Dictionary<int, ScheduleWork>();
-
-    public Scheduler(int type)
-    {
-        m_type = type;
-    }
-
-    public int type
-        => m_type;
 
     public int GetScheduleWorkCount()
     {
@@ -42,24 +33,28 @@ public class Scheduler
     }
 
     /// <summary>
-    /// Removes the work only while it is still the one under its key.
+    /// Adds the ended works to result and takes them out; a loop work starts over instead.
     /// </summary>
-    public void removeWork(ScheduleWork work)
+    public void takeEndedWorks(List<ScheduleWork> result)
     {
-        ScheduleWork current;
-        if (m_works.TryGetValue(work.key, out current) && current == work)
-        {
-            m_works.Remove(work.key);
-        }
-    }
-
-    public void collectEndedWorks(List<ScheduleWork> result)
-    {
+        int first = result.Count;
         foreach (ScheduleWork work in m_works.Values)
         {
             if (work.IsEnd)
             {
                 result.Add(work);
+            }
+        }
+
+        for (int i = first; i < result.Count; i++)
+        {
+            if (result[i].isLoop)
+            {
+                result[i].restart(result[i].endTime);
+            }
+            else
+            {
+                m_works.Remove(result[i].key);
             }
         }
     }

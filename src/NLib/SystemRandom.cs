@@ -12,12 +12,6 @@ namespace NLib
         /// </summary>
         public static int range(int min, int max)
         {
-            if (max < min)
-            {
-                int temp = min;
-                min = max;
-                max = temp;
-            }
             return (int)s_random.NextInt64(min, (long)max + 1);
         }
     }

@@ -9,9 +9,6 @@ namespace NLib
     {
         private bool m_isInitialized;
 
-        public bool isInitialized
-            => m_isInitialized;
-
         public virtual void initialize()
         {
             m_isInitialized = true;

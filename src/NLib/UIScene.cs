@@ -7,14 +7,11 @@ namespace NLib
     /// </summary>
     public class UIScene : MonoBehaviour
     {
-        private bool m_isInitialized;
-
-        public bool isInitialized
-            => m_isInitialized;
-
+        /// <summary>
+        /// Subclasses fill themselves in; the base has nothing to set up.
+        /// </summary>
         public virtual void initialize()
         {
-            m_isInitialized = true;
         }
     }
 }

@@ -8,27 +8,24 @@ namespace NLib
     public class UITabItem : MonoBehaviour
     {
         private UITab m_tab;
-        private bool m_isSelected;
 
         public UITab tab
             => m_tab;
-
-        public bool isSelected
-            => m_isSelected;
 
         public virtual void initialize(UITab tab)
         {
             m_tab = tab;
         }
 
+        /// <summary>
+        /// Hooks for subclasses to show the tab as selected or not.
+        /// </summary>
         public virtual void select()
         {
-            m_isSelected = true;
         }
 
         public virtual void unselect()
         {
-            m_isSelected = false;
         }
 
         public void onClick()

@@ -5,10 +5,8 @@ using UnityEngine;
 using Console = NLib.Console;
 
 /// <summary>
-/// The fishing play of the play scene, driven each frame from the HUD's touch flags: the fishing
-/// button casts (the gauge gives the power), the hook sinks, a fish bites at the bottom, the held
-/// button reels it up, and at the surface the rod decides: the success window, or on a failure
-/// the rod upgrade window with userInfo.fishingFailed set. In Idle the move panel sails the boat.
+/// The fishing play, driven each frame by the HUD's touches: cast with the gauge's power, sink,
+/// a bite at the bottom, reel up; then the rod decides (success window or rod upgrade window).
 /// </summary>
 public class FishingManager
 {
@@ -29,7 +27,6 @@ public class FishingManager
     public Player player { get { return m_player; } }
     public AreaTrigger portAreaTrigger { get { return m_portAreaTrigger; } }
     public bool isPort { get { return m_isPort; } }
-    public bool isMoving { get { return m_isMoving; } }
 
     public FishingStateMachine.eCase getCurStateCase()
     {
@@ -54,7 +51,8 @@ public class FishingManager
     }
 
     /// <summary>
-    /// Asks for the HUD panels to follow the tutorials just completed, at the next idle frame.
+    /// At the next idle frame the HUD shows what the completed tutorials unlock (the fishing button
+    /// after 5, the window buttons after 300, the top panel and move guide after the side-scroll one).
     /// </summary>
     public void requestTutorialRefresh()
     {
@@ -84,8 +82,6 @@ public class FishingManager
                 break;
             case FishingStateMachine.eCase.Reeling:
                 updateReeling();
-                break;
-            case FishingStateMachine.eCase.Result:
                 break;
         }
     }

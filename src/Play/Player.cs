@@ -10,7 +10,7 @@ public class Player
     private static readonly Vector3 BoatSize = new Vector3(4f, 2f, 2f);
     private static readonly Vector3 CameraOffset = new Vector3(0f, 2f, -10f);
 
-    private GameObject m_object;
+    private Vector3 m_position;
     private Transform m_defaultCameraDummy;
     private AreaTrigger m_boat;
     private FishHook m_fishHook = new FishHook();
@@ -20,14 +20,12 @@ public class Player
     public Player(float moveEndPosX)
     {
         m_moveEndPosX = moveEndPosX;
-        m_object = new GameObject("Player");
-        m_object.transform.position = Vector3.zero;
         m_defaultCameraDummy = new GameObject("DefaultCameraDummy").transform;
         m_defaultCameraDummy.position = CameraOffset;
         m_boat = new AreaTrigger(Vector3.zero, BoatSize);
     }
 
-    public Vector3 position { get { return m_object.transform.position; } }
+    public Vector3 position { get { return m_position; } }
     public float moveEndPosX { get { return m_moveEndPosX; } }
     public AreaTrigger boat { get { return m_boat; } }
     public FishHook fishHook { get { return m_fishHook; } }
@@ -53,15 +51,13 @@ public class Player
         {
             return false;
         }
-        Vector3 pos = m_object.transform.position;
-        float x = System.Math.Max(0f, System.Math.Min(pos.x + dx, m_moveEndPosX));
-        if (x == pos.x)
+        float x = System.Math.Max(0f, System.Math.Min(m_position.x + dx, m_moveEndPosX));
+        if (x == m_position.x)
         {
             return false;
         }
-        pos.x = x;
-        m_object.transform.position = pos;
-        m_boat.center = new Vector3(x, 0f, 0f);
+        m_position.x = x;
+        m_boat.center = m_position;
         m_defaultCameraDummy.position = new Vector3(x + CameraOffset.x, CameraOffset.y, CameraOffset.z);
         return true;
     }

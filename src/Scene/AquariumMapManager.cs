@@ -9,8 +9,6 @@ public class AquariumMapManager
 {
     private Dictionary<int, GameObject> m_fishes = new Dictionary<int, GameObject>();
 
-    public int fishCount { get { return m_fishes.Count; } }
-
     public void initialize(int aquariumId)
     {
         UserAquarium userAquarium = NonMonoSingleton<User>.instance.userAquarium;

@@ -1,7 +1,6 @@
 /// <summary>
-/// What a scene loaded through GameSceneLoadingContainer is told: the scene it came from.
+/// Data for a scene loaded through GameSceneLoadingContainer; no scene reads any yet.
 /// </summary>
 public class GameLoadSceneData
 {
-    public eScene fromScene;
 }

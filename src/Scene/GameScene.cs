@@ -1,4 +1,3 @@
-using System.Collections;
 using NLib;
 using NLib.Constants;
 using UnityEngine;
@@ -47,19 +46,5 @@ public abstract class GameScene : MonoBehaviour
         {
             Console.trace(sceneType + " scene ignores " + msg.GetType().Name);
         }
-    }
-
-    /// <summary>
-    /// Loads the next scene after the given scaled time.
-    /// </summary>
-    protected void loadSceneAfter(eScene next, float seconds)
-    {
-        StartCoroutine(coLoadSceneAfter(next, seconds));
-    }
-
-    private IEnumerator coLoadSceneAfter(eScene next, float seconds)
-    {
-        yield return new WaitForSeconds(seconds);
-        MonoSingleton<GameSceneManager>.instance.loadScene(next);
     }
 }

@@ -16,16 +16,6 @@ public class GameSceneManager : MonoSingleton<GameSceneManager>
 
     public void loadScene(eScene scene)
     {
-        loadScene(scene, null);
-    }
-
-    public void loadScene(eScene scene, GameLoadSceneData data)
-    {
-        if (data != null && currentScene != null)
-        {
-            data.fromScene = currentScene.sceneType;
-            Console.trace("Load " + scene + " from " + data.fromScene);
-        }
         SceneManager.LoadScene(scene.ToString() + "Scene");
     }
 

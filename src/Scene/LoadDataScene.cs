@@ -1,19 +1,9 @@
-using NLib;
-using UnityEngine;
-
 /// <summary>
-/// The tables and the save are loaded by GameMain before the first scene, so this scene only shows its screen briefly.
+/// GameMain has loaded the tables and the save already, so this screen only shows briefly.
 /// </summary>
-public class LoadDataScene : GameScene
+public class LoadDataScene : TimedScene<UILoadDataScene>
 {
-    [SerializeField] private UILoadDataScene m_uiLoadDataScene;
-
     public override eScene sceneType { get { return eScene.LoadData; } }
-    protected override UIScene uiScene { get { return m_uiLoadDataScene; } }
-
-    protected override void Start()
-    {
-        base.Start();
-        loadSceneAfter(eScene.Start, 0.5f);
-    }
+    protected override eScene nextScene { get { return eScene.Start; } }
+    protected override float seconds { get { return 0.5f; } }
 }

@@ -1,19 +1,9 @@
-using NLib;
-using UnityEngine;
-
 /// <summary>
 /// The map loading screen shows briefly, then the play scene follows.
 /// </summary>
-public class LoadMapScene : GameScene
+public class LoadMapScene : TimedScene<UILoadMapScene>
 {
-    [SerializeField] private UILoadMapScene m_uiLoadMapScene;
-
     public override eScene sceneType { get { return eScene.LoadMap; } }
-    protected override UIScene uiScene { get { return m_uiLoadMapScene; } }
-
-    protected override void Start()
-    {
-        base.Start();
-        loadSceneAfter(eScene.Play, 0.5f);
-    }
+    protected override eScene nextScene { get { return eScene.Play; } }
+    protected override float seconds { get { return 0.5f; } }
 }

@@ -58,15 +58,6 @@ public class PlayScene : GameScene
         m_fishingMgr.update(canStart);
     }
 
-    /// <summary>
-    /// A tutorial step was completed: the HUD shows what it unlocks (the fishing button after 5,
-    /// the window buttons after 300, the top panel and move guide after the side-scroll one).
-    /// </summary>
-    public void refreshByTutorial()
-    {
-        m_fishingMgr.requestTutorialRefresh();
-    }
-
     public override void onMsg(GameMsg msg)
     {
         if (msg is MsgUISetActiveMainPanel)
@@ -83,6 +74,7 @@ public class PlayScene : GameScene
         {
             m_uiPlayScene.uiPlayBottom.refreshMarker();
             m_uiPlayScene.uiPlayBottom.refreshUpgradeLevel();
+            m_uiPlayScene.uiPlayTop.uiEquippedOptionItemLayoutGroup.refresh();
             base.onMsg(msg);
         }
         else if (msg is MsgSetActiveBlur)

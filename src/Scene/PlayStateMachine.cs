@@ -1,6 +1,5 @@
 using NLib;
 using UnityEngine;
-using Console = NLib.Console;
 
 /// <summary>
 /// The play scene's phases: Cartoon (a new player's first play), Intro (the intro tutorials, with

@@ -1,19 +1,9 @@
-using NLib;
-using UnityEngine;
-
 /// <summary>
 /// The title screen shows for a second, then the map is loaded.
 /// </summary>
-public class StartScene : GameScene
+public class StartScene : TimedScene<UIStartScene>
 {
-    [SerializeField] private UIStartScene m_uiStartScene;
-
     public override eScene sceneType { get { return eScene.Start; } }
-    protected override UIScene uiScene { get { return m_uiStartScene; } }
-
-    protected override void Start()
-    {
-        base.Start();
-        loadSceneAfter(eScene.LoadMap, 1.0f);
-    }
+    protected override eScene nextScene { get { return eScene.LoadMap; } }
+    protected override float seconds { get { return 1.0f; } }
 }

@@ -9,8 +9,6 @@ public class GameTable
 {
     private Dictionary<int, GameTableRow> m_rows = new Dictionary<int, GameTableRow>();
 
-    public int count { get { return m_rows.Count; } }
-
     /// <summary>
     /// Each element of the array is one row object, turned into rowType by its keys.
     /// </summary>

@@ -7,7 +7,6 @@ public class RewardPackageRow : GameTableRow
         public int rewardItemId;
     }
 
-    public int nameId;
     public List<Item> items = new List<Item>();
 
     public List<Item>.Enumerator getPackageEnumerator()

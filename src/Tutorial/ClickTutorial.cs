@@ -3,18 +3,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A step that waits for a click on the object carrying its tag (TutorialRodUpgrade,
-/// TutorialReelUpgrade, TutorialFishLineUpgrade, TutorialFishnet2): it looks for the object in
-/// the top window each frame until it is there, and its onClick (the tutorial's hole over the
-/// target) passes the click to the target's button and completes the step; a target whose window
-/// closes first stops the step.
+/// A step that waits for a click on the object with its tag in the top window; its onClick passes
+/// the click to the target's button. A target whose window closes first stops the step.
 /// </summary>
 public class ClickTutorial : Tutorial
 {
     private GameObject m_target;
     private bool m_isTargetFound;
-
-    public GameObject target { get { return m_target != null ? m_target : null; } }
 
     protected override void Update()
     {
@@ -23,7 +18,7 @@ public class ClickTutorial : Tutorial
             m_target = findTarget();
             m_isTargetFound = m_target != null;
         }
-        else if (target == null || false == m_target.activeInHierarchy)
+        else if (m_target == null || false == m_target.activeInHierarchy)
         {
             // The target's window closed before the click.
             NonMonoSingleton<TutorialManager>.instance.stop(this);
@@ -53,7 +48,7 @@ public class ClickTutorial : Tutorial
 
     public void onClick()
     {
-        if (target == null)
+        if (m_target == null)
         {
             return;
         }

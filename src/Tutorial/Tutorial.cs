@@ -10,23 +10,19 @@ using UnityEngine.UI;
 public class Tutorial : MonoBehaviour
 {
     private TutorialRow m_row;
-    private eTutorialTrigger m_trigger;
     private float m_elapsed;
     private CanvasGroup m_canvasGroup;
-    private Text m_textMessage;
 
     public int id { get { return m_row.id; } }
     public int nextId { get { return m_row.nextId; } }
-    public eTutorialTrigger trigger { get { return m_trigger; } }
+    public eTutorialTrigger trigger { get { return m_row.trigger; } }
     protected TutorialRow row { get { return m_row; } }
 
     public void initialize(TutorialRow row)
     {
         m_row = row;
-        m_trigger = row.getTrigger();
         m_canvasGroup = gameObject.AddComponent<CanvasGroup>();
-        m_textMessage = gameObject.AddComponent<Text>();
-        m_textMessage.text = row.message;
+        gameObject.AddComponent<Text>().text = row.message;
     }
 
     public void setCanvasAlpha(float alpha)
@@ -44,7 +40,7 @@ public class Tutorial : MonoBehaviour
 
     protected virtual void Update()
     {
-        if (m_trigger == eTutorialTrigger.Wait)
+        if (m_row.trigger == eTutorialTrigger.Wait)
         {
             m_elapsed += Time.deltaTime;
             if (m_row.time <= m_elapsed)

@@ -3,10 +3,8 @@ using NLib;
 using UnityEngine;
 
 /// <summary>
-/// Runs the tutorial steps of the Tutorial table, one at a time: a step asked for while another
-/// runs waits its turn. Completing a step records it in userTutorial and runs the step after it.
-/// A completed step is not run again (its chain goes on at the first step not completed), unless
-/// forced.
+/// Runs the Tutorial table's steps one at a time (others wait their turn); a completed step is
+/// recorded and not run again unless forced, and the step after it runs.
 /// </summary>
 public class TutorialManager : NonMonoSingleton<TutorialManager>
 {
@@ -58,7 +56,7 @@ public class TutorialManager : NonMonoSingleton<TutorialManager>
         GameObject obj = new GameObject("Tutorial" + runId);
         // The message stays over a scene change (Play to Aquarium and back).
         Object.DontDestroyOnLoad(obj);
-        Tutorial tutorial = row.getTrigger() == eTutorialTrigger.Click
+        Tutorial tutorial = row.trigger == eTutorialTrigger.Click
             ? obj.AddComponent<ClickTutorial>()
             : obj.AddComponent<Tutorial>();
         tutorial.initialize(row);
@@ -182,7 +180,7 @@ public class TutorialManager : NonMonoSingleton<TutorialManager>
         PlayScene playScene;
         if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene(eScene.Play, out playScene))
         {
-            playScene.refreshByTutorial();
+            playScene.fishingMgr.requestTutorialRefresh();
         }
     }
 }

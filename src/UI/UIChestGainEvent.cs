@@ -1,7 +1,6 @@
 using System;
 using NLib;
 using UnityEngine;
-using Console = NLib.Console;
 
 /// <summary>
 /// A gained chest's icon flying from where it was gained to its place in the HUD; it calls back
@@ -13,15 +12,10 @@ public class UIChestGainEvent : MonoBehaviour
 
     private Vector3 m_from;
     private Vector3 m_to;
-    private int m_tableId;
-    private int m_count;
     private float m_elapsed;
     private Action m_onComplete;
 
-    public int tableId { get { return m_tableId; } }
-    public int count { get { return m_count; } }
-
-    public static UIChestGainEvent create(Vector3 from, Vector3 to, int tableId, int count, Action onComplete)
+    public static void create(Vector3 from, Vector3 to, int tableId, int count, Action onComplete)
     {
         GameObject obj = new GameObject("UIChestGainEvent");
 
@@ -29,33 +23,20 @@ public class UIChestGainEvent : MonoBehaviour
         PlayScene playScene;
         if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene<PlayScene>(eScene.Play, out playScene))
         {
-            UIPlayScene uiPlayScene = playScene.getUI<UIPlayScene>();
-            if (uiPlayScene != null)
-            {
-                obj.transform.SetParent(uiPlayScene.gainItemHolder, false);
-            }
+            obj.transform.SetParent(playScene.uiPlayScene.gainItemHolder, false);
         }
 
         UIChestGainEvent gainEvent = obj.AddComponent<UIChestGainEvent>();
         gainEvent.m_from = from;
         gainEvent.m_to = to;
-        gainEvent.m_tableId = tableId;
-        gainEvent.m_count = count;
         gainEvent.m_onComplete = onComplete;
         obj.transform.position = from;
-
-        return gainEvent;
     }
 
     private void Update()
     {
         m_elapsed += Time.unscaledDeltaTime;
         float t = m_elapsed / Duration;
-        if (1f < t)
-        {
-            t = 1f;
-        }
-
         transform.position = new Vector3(Mathf.Lerp(m_from.x, m_to.x, t),
                                          Mathf.Lerp(m_from.y, m_to.y, t),
                                          Mathf.Lerp(m_from.z, m_to.z, t));

@@ -10,10 +10,6 @@ public class UIMapMiniLayoutGroupItem : UILayoutGroupItem
   [SerializeField]
   private Text m_textMapName = null;
 
-  private int m_mapTableId = 0;
-
-  public int mapTableId { get { return m_mapTableId; } }
-
   private void Awake()
   {
     Console.assert(m_textMapName != null);
@@ -24,9 +20,7 @@ public class UIMapMiniLayoutGroupItem : UILayoutGroupItem
     base.initialize(createData);
 
     UIMapMiniLayoutGroupItemCreateData uiCreateData = createData as UIMapMiniLayoutGroupItemCreateData;
-    m_mapTableId = uiCreateData.mapTableId;
-
-    MapRow mapRow = NonMonoSingleton<GameTableManager>.instance.getRow<MapRow>(eTable.Map, m_mapTableId);
+    MapRow mapRow = NonMonoSingleton<GameTableManager>.instance.getRow<MapRow>(eTable.Map, uiCreateData.mapTableId);
     m_textMapName.text = StringHelper.get(mapRow.mapNameId);
   }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using NLib;
 using UnityEngine;
 
@@ -72,16 +71,5 @@ public class UIShopWindow : UIGameWindow
         m_uiCrewLayoutGroup.refresh();
         m_uiOptionItemLayoutGroup.refresh();
         m_uiWindowTab.refreshMarker();
-
-        // The HUD's equipped items follow the same change.
-        PlayScene playScene;
-        if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene<PlayScene>(eScene.Play, out playScene))
-        {
-            UIPlayScene uiPlayScene = playScene.getUI<UIPlayScene>();
-            if (uiPlayScene != null)
-            {
-                uiPlayScene.uiPlayTop.uiEquippedOptionItemLayoutGroup.refresh();
-            }
-        }
     }
 }

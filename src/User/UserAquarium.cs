@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NLib;
-using Console = NLib.Console;
 
 /// <summary>
 /// Aquariums, each with its slots and its safe. While a feeding runs (scheduler kind Feeding,
@@ -9,7 +7,7 @@ using Console = NLib.Console;
 /// feeding, in step with the time passed; the earned gold is banked in the safe whenever the fish
 /// change and when the feeding ends.
 /// </summary>
-public class UserAquarium
+public class UserAquarium : UserPart<UserAquariumData.Data>
 {
     public const int DefaultAquariumId = 1;
 
@@ -30,11 +28,13 @@ public class UserAquarium
         public float bankedFraction;
     }
 
-    private UserAquariumData.Data m_data = new UserAquariumData.Data();
-
-    public void initialize()
+    public UserAquarium() : base(eUserDataKey.Aquarium)
     {
-        m_data = new UserAquariumData.Data();
+    }
+
+    public override void initialize()
+    {
+        base.initialize();
         Aquarium aquarium = new Aquarium();
         m_data.aquariums.Add(DefaultAquariumId, aquarium);
         int slotCount = (int)GameTableManager.instance.getCommonFloatValue(eCommon.AquariumDefaultSlot);
@@ -47,15 +47,9 @@ public class UserAquarium
     /// <summary>
     /// Also restarts the schedule works of feedings still running.
     /// </summary>
-    public void setData(UserAquariumData data)
+    public override void setData(UserData<UserAquariumData.Data> data)
     {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-
+        base.setData(data);
         foreach (int aquariumId in m_data.aquariums.Keys)
         {
             if (DateTime.Now < m_data.aquariums[aquariumId].feedEndTime)
@@ -63,11 +57,6 @@ public class UserAquarium
                 createWorks(aquariumId);
             }
         }
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Aquarium, m_data);
     }
 
     public int getSlotCount(int aquariumId)
@@ -180,7 +169,7 @@ public class UserAquarium
     {
         Aquarium aquarium = m_data.aquariums[aquariumId];
         TimeSpan duration = aquarium.feedEndTime - aquarium.feedStartTime;
-        GameSchedulerManager scheduler = MonoSingleton<GameSchedulerManager>.instance;
+        GameSchedulerManager scheduler = GameSchedulerManager.instance;
         scheduler.CreateScheduler((int)eSchedulerType.Feeding, aquariumId, aquarium.feedStartTime, duration, (result) => onFeedingEnd(aquariumId), false);
         for (int i = 0; i < aquarium.slots.Count; ++i)
         {

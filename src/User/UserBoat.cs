@@ -9,8 +9,9 @@ public class UserBoat : UserEquipment<UserBoat.Boat, UserBoatData.Data>
     {
     }
 
-    protected override eTable table { get { return eTable.Boat; } }
-    protected override eUserDataKey dataKey { get { return eUserDataKey.Boat; } }
+    public UserBoat() : base(eTable.Boat, eUserDataKey.Boat)
+    {
+    }
 
     protected override int getPrice(int id)
     {

@@ -3,35 +3,17 @@ using System.Collections.Generic;
 /// <summary>
 /// The fish in the net, in the order caught.
 /// </summary>
-public class UserCarry
+public class UserCarry : UserPart<UserCarryData.Data>
 {
     public class CarryItem
     {
         public int fishTableId;
     }
 
-    private UserCarryData.Data m_data = new UserCarryData.Data();
-
     public int count { get { return m_data.items.Count; } }
 
-    public void initialize()
+    public UserCarry() : base(eUserDataKey.Carry)
     {
-        m_data = new UserCarryData.Data();
-    }
-
-    public void setData(UserCarryData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Carry, m_data);
     }
 
     public List<CarryItem>.Enumerator getEnumerator()

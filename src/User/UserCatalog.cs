@@ -1,10 +1,8 @@
 /// <summary>
 /// The fish the player has ever caught.
 /// </summary>
-public class UserCatalog
+public class UserCatalog : UserPart<UserCatalogData.Data>
 {
-    private UserCatalogData.Data m_data = new UserCatalogData.Data();
-
     public int count { get { return m_data.fishIds.Count; } }
 
     /// <summary>
@@ -27,24 +25,8 @@ public class UserCatalog
         }
     }
 
-    public void initialize()
+    public UserCatalog() : base(eUserDataKey.Catalog)
     {
-        m_data = new UserCatalogData.Data();
-    }
-
-    public void setData(UserCatalogData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Catalog, m_data);
     }
 
     public bool isCaught(int fishTableId)

@@ -4,7 +4,7 @@ using NLib;
 /// <summary>
 /// Chests the player holds, by uid. The reward is rolled when the chest is added.
 /// </summary>
-public class UserChest
+public class UserChest : UserPart<UserChestData.Data>
 {
     public class Chest
     {
@@ -16,26 +16,8 @@ public class UserChest
         public bool isOpened;
     }
 
-    private UserChestData.Data m_data = new UserChestData.Data();
-
-    public void initialize()
+    public UserChest() : base(eUserDataKey.Chest)
     {
-        m_data = new UserChestData.Data();
-    }
-
-    public void setData(UserChestData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Chest, m_data);
     }
 
     /// <summary>
@@ -51,9 +33,7 @@ public class UserChest
         chest.uid = ++m_data.lastUid;
         chest.tableId = tableId;
         chest.itemId = rewardRow.itemId;
-        chest.rewardCount = rewardRow.minCount == rewardRow.maxCount
-            ? rewardRow.maxCount
-            : SystemRandom.range(rewardRow.minCount, rewardRow.maxCount);
+        chest.rewardCount = SystemRandom.range(rewardRow.minCount, rewardRow.maxCount);
         m_data.chests.Add(chest.uid, chest);
         saveData();
         return chest;

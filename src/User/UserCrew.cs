@@ -9,8 +9,9 @@ public class UserCrew : UserEquipment<UserCrew.Crew, UserCrewData.Data>
     {
     }
 
-    protected override eTable table { get { return eTable.Crew; } }
-    protected override eUserDataKey dataKey { get { return eUserDataKey.Crew; } }
+    public UserCrew() : base(eTable.Crew, eUserDataKey.Crew)
+    {
+    }
 
     protected override int getPrice(int id)
     {

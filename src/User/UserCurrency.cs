@@ -3,31 +3,18 @@ using NLib;
 /// <summary>
 /// The player's gold. Each change is saved and counted on the gold texts.
 /// </summary>
-public class UserCurrency
+public class UserCurrency : UserPart<UserCurrencyData.Data>
 {
-    private UserCurrencyData.Data m_data = new UserCurrencyData.Data();
-
     public long gold { get { return m_data.gold; } }
 
-    public void initialize()
+    public UserCurrency() : base(eUserDataKey.Currency)
     {
-        m_data = new UserCurrencyData.Data();
+    }
+
+    public override void initialize()
+    {
+        base.initialize();
         m_data.gold = (long)GameTableManager.instance.getCommonFloatValue(eCommon.StartGold);
-    }
-
-    public void setData(UserCurrencyData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Currency, m_data);
     }
 
     public bool canDecreaseGold(long amount)

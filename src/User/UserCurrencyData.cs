@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 public class UserCurrencyData : UserData<UserCurrencyData.Data>
 {
     public class Data

@@ -5,37 +5,24 @@ using System.Globalization;
 /// The daily gift: the DailyReserve row to be paid (curTableId), when the reserved gift is ready
 /// (reserveEndTime, round-trip date text, empty when none) and whether it was taken.
 /// </summary>
-public class UserDailyReserve
+public class UserDailyReserve : UserPart<UserDailyReserveData.Data>
 {
-    private UserDailyReserveData.Data m_data = new UserDailyReserveData.Data();
-
     public int curTableId { get { return m_data.curTableId; } }
     public string reserveEndTime { get { return m_data.reserveEndTime; } set { m_data.reserveEndTime = value; saveData(); } }
     public bool isGetReward { get { return m_data.isGetReward; } set { m_data.isGetReward = value; saveData(); } }
 
-    public void initialize()
+    public UserDailyReserve() : base(eUserDataKey.DailyReserve)
     {
-        m_data = new UserDailyReserveData.Data();
+    }
+
+    public override void initialize()
+    {
+        base.initialize();
         var enumerator = GameTableManager.instance.getTable<DailyReserveTable>(eTable.DailyReserve).getEnumerator();
         if (enumerator.MoveNext())
         {
             m_data.curTableId = enumerator.Current.Key;
         }
-    }
-
-    public void setData(UserDailyReserveData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.DailyReserve, m_data);
     }
 
     /// <summary>

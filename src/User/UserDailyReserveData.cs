@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 public class UserDailyReserveData : UserData<UserDailyReserveData.Data>
 {
     public class Data

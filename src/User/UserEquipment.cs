@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Every row of a table (boats, crew) with whether the player owns it, and the equipped one. A new
 /// player owns and equips the first.
 /// </summary>
-public abstract class UserEquipment<TItem, TData>
+public abstract class UserEquipment<TItem, TData> : UserPart<TData>
     where TItem : UserEquipment<TItem, TData>.Item, new()
     where TData : UserEquipment<TItem, TData>.Data, new()
 {
@@ -19,18 +19,21 @@ public abstract class UserEquipment<TItem, TData>
         public Dictionary<int, TItem> items = new Dictionary<int, TItem>();
     }
 
-    protected TData m_data = new TData();
+    private readonly eTable m_table;
 
-    protected abstract eTable table { get; }
-    protected abstract eUserDataKey dataKey { get; }
+    protected UserEquipment(eTable table, eUserDataKey key) : base(key)
+    {
+        m_table = table;
+    }
+
     protected abstract int getPrice(int id);
 
     public int equipId { get { return m_data.equipId; } }
 
-    public void initialize()
+    public override void initialize()
     {
-        m_data = new TData();
-        var enumerator = GameTableManager.instance.getTable<GameTable>(table).getEnumerator();
+        base.initialize();
+        var enumerator = GameTableManager.instance.getTable<GameTable>(m_table).getEnumerator();
         while (enumerator.MoveNext())
         {
             m_data.items.Add(enumerator.Current.Key, new TItem());
@@ -40,21 +43,6 @@ public abstract class UserEquipment<TItem, TData>
                 m_data.items[m_data.equipId].isAcquired = true;
             }
         }
-    }
-
-    public void setData(UserData<TData> data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(dataKey, m_data);
     }
 
     protected Dictionary<int, TItem>.Enumerator getItemsEnumerator()

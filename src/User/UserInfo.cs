@@ -1,10 +1,8 @@
 /// <summary>
 /// Flags and counters of the player.
 /// </summary>
-public class UserInfo
+public class UserInfo : UserPart<UserInfoData.Data>
 {
-    private UserInfoData.Data m_data = new UserInfoData.Data();
-
     public int curAquariumId { get { return m_data.curAquariumId; } set { m_data.curAquariumId = value; saveData(); } }
     public bool isNoAds { get { return m_data.isNoAds; } set { m_data.isNoAds = value; saveData(); } }
     public bool isShowCartoon { get { return m_data.isShowCartoon; } set { m_data.isShowCartoon = value; saveData(); } }
@@ -13,24 +11,13 @@ public class UserInfo
     public int fishingSuccessCount { get { return m_data.fishingSuccessCount; } set { m_data.fishingSuccessCount = value; saveData(); } }
     public int caughtFishCount { get { return m_data.caughtFishCount; } set { m_data.caughtFishCount = value; saveData(); } }
 
-    public void initialize()
+    public UserInfo() : base(eUserDataKey.Info)
     {
-        m_data = new UserInfoData.Data();
+    }
+
+    public override void initialize()
+    {
+        base.initialize();
         m_data.curAquariumId = UserAquarium.DefaultAquariumId;
-    }
-
-    public void setData(UserInfoData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Info, m_data);
     }
 }

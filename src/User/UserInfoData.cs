@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 public class UserInfoData : UserData<UserInfoData.Data>
 {
     public class Data

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Every map of the table with whether it is acquired and was entered; a new player has the first
 /// map acquired and current.
 /// </summary>
-public class UserMap
+public class UserMap : UserPart<UserMapData.Data>
 {
     public class Map
     {
@@ -12,13 +12,15 @@ public class UserMap
         public bool isEntry;
     }
 
-    private UserMapData.Data m_data = new UserMapData.Data();
-
     public int curMapId { get { return m_data.curMapId; } set { m_data.curMapId = value; saveData(); } }
 
-    public void initialize()
+    public UserMap() : base(eUserDataKey.Map)
     {
-        m_data = new UserMapData.Data();
+    }
+
+    public override void initialize()
+    {
+        base.initialize();
         var enumerator = GameTableManager.instance.getTable<GameTable>(eTable.Map).getEnumerator();
         while (enumerator.MoveNext())
         {
@@ -29,21 +31,6 @@ public class UserMap
                 m_data.maps[m_data.curMapId].isAcquired = true;
             }
         }
-    }
-
-    public void setData(UserMapData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Map, m_data);
     }
 
     public Dictionary<int, Map>.Enumerator getEnumerator()

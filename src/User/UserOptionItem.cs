@@ -1,28 +1,10 @@
 /// <summary>
 /// Option items: a count per item and one equipped item per ability.
 /// </summary>
-public class UserOptionItem
+public class UserOptionItem : UserPart<UserOptionItemData.Data>
 {
-    private UserOptionItemData.Data m_data = new UserOptionItemData.Data();
-
-    public void initialize()
+    public UserOptionItem() : base(eUserDataKey.OptionItem)
     {
-        m_data = new UserOptionItemData.Data();
-    }
-
-    public void setData(UserOptionItemData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.OptionItem, m_data);
     }
 
     public int getCount(int id)

@@ -5,15 +5,17 @@ using System.Collections.Generic;
 /// One quest per slot (a new player has the first quest of each slot) and the quest fish caught
 /// so far; a quest is complete when all its fish are in.
 /// </summary>
-public class UserQuest
+public class UserQuest : UserPart<UserQuestData.Data>
 {
-    private UserQuestData.Data m_data = new UserQuestData.Data();
-
     public bool isShowedToast { get { return m_data.isShowedToast; } set { m_data.isShowedToast = value; saveData(); } }
 
-    public void initialize()
+    public UserQuest() : base(eUserDataKey.Quest)
     {
-        m_data = new UserQuestData.Data();
+    }
+
+    public override void initialize()
+    {
+        base.initialize();
         var enumerator = GameTableManager.instance.getTable<GameTable>(eTable.Quest).getEnumerator();
         while (enumerator.MoveNext())
         {
@@ -24,21 +26,6 @@ public class UserQuest
                 m_data.caughtFishIds.Add((int)row.slot, new List<int>());
             }
         }
-    }
-
-    public void setData(UserQuestData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Quest, m_data);
     }
 
     public int getQuestId(eQuestSlot slot)

@@ -1,21 +1,9 @@
-public class UserReel : UserUpgrade
+public class UserReel : UserUpgrade<UserReelData.Data>
 {
-    public UserReel() : base(eTable.Reel)
+    public UserReel() : base(eTable.Reel, eUserDataKey.Reel)
     {
     }
 
     /// <summary>Extra reeling length as a fraction (0.25 = +25%).</summary>
     public float lengthPercent { get { return getRow<ReelRow>().lengthPercent; } }
-
-    public void setData(UserReelData data)
-    {
-        m_level = data != null ? data.data.level : 1;
-    }
-
-    public override void saveData()
-    {
-        UserReelData.Data data = new UserReelData.Data();
-        data.level = m_level;
-        UserDataSerializer.save(eUserDataKey.Reel, data);
-    }
 }

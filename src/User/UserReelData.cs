@@ -1,10 +1,6 @@
-using System;
-using System.Collections.Generic;
-
 public class UserReelData : UserData<UserReelData.Data>
 {
-    public class Data
+    public class Data : UserUpgrade<Data>.Data
     {
-        public int level;
     }
 }

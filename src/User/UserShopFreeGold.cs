@@ -5,28 +5,10 @@ using System.Collections.Generic;
 /// The running shop ad cooldowns (scheduler kind Shop) by AdsSystem id with their end times, kept
 /// so they survive a restart (GameSchedulerManager saves and restores them).
 /// </summary>
-public class UserShopFreeGold
+public class UserShopFreeGold : UserPart<UserShopFreeGoldData.Data>
 {
-    private UserShopFreeGoldData.Data m_data = new UserShopFreeGoldData.Data();
-
-    public void initialize()
+    public UserShopFreeGold() : base(eUserDataKey.ShopFreeGold)
     {
-        m_data = new UserShopFreeGoldData.Data();
-    }
-
-    public void setData(UserShopFreeGoldData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.ShopFreeGold, m_data);
     }
 
     /// <summary>

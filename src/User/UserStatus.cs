@@ -17,7 +17,7 @@ public class UserStatus
     /// <summary>
     /// The bait a new catch starts with.
     /// </summary>
-    public eSizeType baseBaitSize
+    private eSizeType baseBaitSize
     {
         get
         {

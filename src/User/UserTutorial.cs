@@ -1,28 +1,10 @@
 /// <summary>
 /// The ids of the completed tutorials.
 /// </summary>
-public class UserTutorial
+public class UserTutorial : UserPart<UserTutorialData.Data>
 {
-    private UserTutorialData.Data m_data = new UserTutorialData.Data();
-
-    public void initialize()
+    public UserTutorial() : base(eUserDataKey.Tutorial)
     {
-        m_data = new UserTutorialData.Data();
-    }
-
-    public void setData(UserTutorialData data)
-    {
-        if (data == null)
-        {
-            initialize();
-            return;
-        }
-        m_data = data.data;
-    }
-
-    public void saveData()
-    {
-        UserDataSerializer.save(eUserDataKey.Tutorial, m_data);
     }
 
     public bool isCompleted(int id)

@@ -2,33 +2,30 @@
 /// A gear upgraded level by level (rod, reel, fish line): the levels are the rows of its table,
 /// the last row is the max level. A new player has level 1.
 /// </summary>
-public abstract class UserUpgrade
+public abstract class UserUpgrade<TData> : UserPart<TData> where TData : UserUpgrade<TData>.Data, new()
 {
-    private eTable m_table;
-    protected int m_level = 1;
+    public class Data
+    {
+        public int level = 1;
+    }
 
-    protected UserUpgrade(eTable table)
+    private readonly eTable m_table;
+
+    protected UserUpgrade(eTable table, eUserDataKey key) : base(key)
     {
         m_table = table;
     }
 
-    public int level { get { return m_level; } }
+    public int level { get { return m_data.level; } }
 
     /// <summary>
     /// The gold for the next level.
     /// </summary>
     public int upgradePrice { get { return getRow<UpgradeRow>().upgradePrice; } }
 
-    public abstract void saveData();
-
-    public void initialize()
-    {
-        m_level = 1;
-    }
-
     public bool isMaxLevel()
     {
-        return GameTableManager.instance.getRow<UpgradeRow>(m_table, m_level + 1) == null;
+        return GameTableManager.instance.getRow<UpgradeRow>(m_table, m_data.level + 1) == null;
     }
 
     public bool canUpgrade()
@@ -43,13 +40,13 @@ public abstract class UserUpgrade
     {
         if (!isMaxLevel())
         {
-            ++m_level;
+            ++m_data.level;
             saveData();
         }
     }
 
     protected T getRow<T>() where T : UpgradeRow
     {
-        return GameTableManager.instance.getRow<T>(m_table, m_level);
+        return GameTableManager.instance.getRow<T>(m_table, m_data.level);
     }
 }

@@ -5,11 +5,9 @@ namespace NLib.Constants
     /// </summary>
     public static class WindowPath
     {
-        public const string format = "UI/Window/{0}/{0}";
-
         public static string get(string windowName)
         {
-            return string.Format(format, windowName);
+            return string.Format("UI/Window/{0}/{0}", windowName);
         }
     }
 }
