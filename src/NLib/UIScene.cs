@@ -1,17 +1,9 @@
-using UnityEngine;
-
 namespace NLib
 {
     /// <summary>
-    /// The UI root of a scene; the scene calls initialize once its data is ready.
+    /// The UI root of a scene: a panel that the scene initializes once its data is ready.
     /// </summary>
-    public class UIScene : MonoBehaviour
+    public class UIScene : UIPanel
     {
-        /// <summary>
-        /// Subclasses fill themselves in; the base has nothing to set up.
-        /// </summary>
-        public virtual void initialize()
-        {
-        }
     }
 }

@@ -14,14 +14,16 @@ namespace NLib
 
         private readonly List<UITabItem> m_items = new List<UITabItem>();
         private bool m_isGathered;
-        private int m_selectedIndex = -1;
 
+        /// <summary>
+        /// The selected item's index, or -1 before any selection.
+        /// </summary>
         public int selectedIndex
-            => m_selectedIndex;
+            => m_items.FindIndex(item => item.isSelected);
 
         protected void Start()
         {
-            if (m_selectedIndex < 0)
+            if (selectedIndex < 0)
             {
                 select(m_defaultIndex);
             }
@@ -56,13 +58,11 @@ namespace NLib
                 return;
             }
 
-            if (index == m_selectedIndex)
+            int prevIndex = selectedIndex;
+            if (index == prevIndex)
             {
                 return;
             }
-
-            int prevIndex = m_selectedIndex;
-            m_selectedIndex = index;
 
             for (int i = 0; i < m_items.Count; i++)
             {

@@ -8,9 +8,13 @@ namespace NLib
     public class UITabItem : MonoBehaviour
     {
         private UITab m_tab;
+        private bool m_isSelected;
 
         public UITab tab
             => m_tab;
+
+        public bool isSelected
+            => m_isSelected;
 
         public virtual void initialize(UITab tab)
         {
@@ -18,14 +22,16 @@ namespace NLib
         }
 
         /// <summary>
-        /// Hooks for subclasses to show the tab as selected or not.
+        /// Subclasses show the tab as selected or not after calling these.
         /// </summary>
         public virtual void select()
         {
+            m_isSelected = true;
         }
 
         public virtual void unselect()
         {
+            m_isSelected = false;
         }
 
         public void onClick()
