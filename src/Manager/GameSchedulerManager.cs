@@ -62,6 +62,11 @@ public class GameSchedulerManager : MonoSingleton<GameSchedulerManager>
     {
         ScheduleWork work = new ScheduleWork(key, start, duration, callback, isLoop);
         GetScheduler(type).addWork(work);
+        // Every shop cooldown survives a restart, the carry window's too.
+        if (type == (int)eSchedulerType.Shop)
+        {
+            saveShopScheduler();
+        }
         return work;
     }
 

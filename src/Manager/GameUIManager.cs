@@ -188,6 +188,8 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     {
         UIDailyReserveWindowCreateData createData = new UIDailyReserveWindowCreateData();
         createData.reserveType = reserveType;
+        // The gift is taken or reserved through its buttons, not dismissed.
+        createData.useBlockTouchToClose = false;
         return openWindow<UIDailyReserveWindow>(createData);
     }
 
@@ -230,11 +232,21 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     public UIFishInfoWindow openFishInfoWindow(UIFishInfoWindowCreateData createData)
         => openWindow<UIFishInfoWindow>(createData);
 
+    /// <summary>
+    /// The open window hands on to its close callback only when its own animation ends, so a touch
+    /// on its block does not close it; it turns the blur on, and the info window turns it off.
+    /// </summary>
     public UIChestOpenWindow openChestOpenWindow(UIChestOpenWindowCreateData createData)
-        => openWindow<UIChestOpenWindow>(createData);
+    {
+        createData.useBlockTouchToClose = false;
+        return openWindow<UIChestOpenWindow>(createData);
+    }
 
     public UIChestInfoWindow openChestInfoWindow(UIChestInfoWindowCreateData createData)
-        => openWindow<UIChestInfoWindow>(createData);
+    {
+        createData.useBlur = true;
+        return openWindow<UIChestInfoWindow>(createData);
+    }
 
     public UIObserveMapWindow openObserveMapWindow(UIGameWindowCreateData createData)
         => openWindow<UIObserveMapWindow>(createData);

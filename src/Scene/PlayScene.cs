@@ -75,6 +75,8 @@ public class PlayScene : GameScene
             m_uiPlayScene.uiPlayBottom.refreshMarker();
             m_uiPlayScene.uiPlayBottom.refreshUpgradeLevel();
             m_uiPlayScene.uiPlayTop.uiEquippedOptionItemLayoutGroup.refresh();
+            // An equipped boat changes the net's size.
+            m_uiPlayScene.uiPlayTop.uiPlayInfo.refreshCarry();
             base.onMsg(msg);
         }
         else if (msg is MsgSetActiveBlur)
@@ -98,6 +100,7 @@ public class PlayScene : GameScene
         {
             m_fishingMgr.respawnHangedFish();
             m_uiPlayScene.uiPlayTop.uiPlayInfo.refreshCarry();
+            m_uiPlayScene.uiPlayTop.uIQuestMiniLayoutGroup.refresh();
             m_uiPlayScene.uiPlayBottom.refreshMarker();
         }
         else if (msg is MsgSetPlayState)

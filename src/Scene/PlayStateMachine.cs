@@ -1,5 +1,8 @@
+using System;
+using System.Globalization;
 using NLib;
 using UnityEngine;
+using Console = NLib.Console;
 
 /// <summary>
 /// The play scene's phases: Cartoon (a new player's first play), Intro (the intro tutorials, with
@@ -61,6 +64,10 @@ public class PlayStateMachine
             {
                 observeNewMap();
             }
+            if (GameUIManager.instance.windowCount == 0)
+            {
+                offerDailyReserve();
+            }
         }
         else if (m_curCase == eCase.Intro)
         {
@@ -96,6 +103,28 @@ public class PlayStateMachine
     }
 
     /// <summary>
+    /// The daily gift not yet taken: the first one at once, a reserved one once its time has come.
+    /// Taking it (isGetReward) or reserving the next one ends the offer.
+    /// </summary>
+    private void offerDailyReserve()
+    {
+        UserDailyReserve dailyReserve = User.instance.userDailyReserve;
+        if (dailyReserve.isGetReward)
+        {
+            return;
+        }
+
+        if (string.IsNullOrEmpty(dailyReserve.reserveEndTime))
+        {
+            GameUIManager.instance.openDailyReserveWindow(UIDailyReserveWindow.eReserveType.AcquireFirst);
+        }
+        else if (DateTime.Parse(dailyReserve.reserveEndTime, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind) <= DateTime.Now)
+        {
+            GameUIManager.instance.openDailyReserveWindow(UIDailyReserveWindow.eReserveType.Acquire);
+        }
+    }
+
+    /// <summary>
     /// A map's first entry is marked and shown from the air (UIObserveMapWindow).
     /// </summary>
     private void observeNewMap()
@@ -104,7 +133,8 @@ public class PlayStateMachine
         if (false == User.instance.userMap.isEntry(mapId))
         {
             User.instance.userMap.setEntry(mapId);
-            GameUIManager.instance.openObserveMapWindow(new UIGameWindowCreateData());
+            // It closes itself when the flight ends, with its callback, so a touch does not.
+            GameUIManager.instance.openObserveMapWindow(new UIGameWindowCreateData { useBlockTouchToClose = false });
             m_playScene.uiPlayScene.uiPlayBottom.refreshMarker();
         }
     }

@@ -66,9 +66,18 @@ public class UserChest : UserPart<UserChestData.Data>
         }
     }
 
+    /// <summary>
+    /// A chest whose reward was taken also leaves the HUD's chest list.
+    /// </summary>
     public void removeChest(int uid)
     {
         m_data.chests.Remove(uid);
         saveData();
+
+        PlayScene playScene;
+        if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene(eScene.Play, out playScene))
+        {
+            playScene.uiPlayScene.uiPlayTop.uiPlayChestNotificator.removeItem(uid);
+        }
     }
 }

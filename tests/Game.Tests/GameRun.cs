@@ -45,13 +45,15 @@ public static class GameRun
     }
 
     /// <summary>
-    /// A player who has seen the cartoon and done the intro tutorials, restarted on that save and
-    /// run until the first map's flight has closed: the HUD is up and fishing is idle.
+    /// A player who has seen the cartoon, done the intro tutorials and taken the first daily gift,
+    /// restarted on that save and run until the first map's flight has closed: the HUD is up and
+    /// fishing is idle.
     /// </summary>
     public static PlayScene startPlayer()
     {
         startNew();
         User.instance.userInfo.isShowCartoon = true;
+        User.instance.userDailyReserve.isGetReward = true;
         TutorialManager.instance.skipAll();
         start(folder);
         waitNoWindow();

@@ -209,6 +209,9 @@ public class ListTests
         Assert.Contains(reward.ToString(), GameRun.screen);
         Assert.Null(user.userChest.getChest(chests[0].uid));
         GameRun.waitNoWindow();
+        // The taken chest leaves the HUD list, and the blur of the chest windows is off.
+        Assert.Equal(new[] { 2, 3 }, items<UIPlayChestNotificatorItem>(GameRun.play.uiPlayScene.uiPlayTop.uiPlayChestNotificator).Select(c => c.tableId));
+        Assert.False(get<GameObject>(GameRun.play, "m_objBlur").activeSelf);
 
         // The ad chest pays after the ad.
         long before = gold;
@@ -230,8 +233,11 @@ public class ListTests
     public void dailyReserveAcquirePaysThenOffersTheNextReserveAndReservingToasts()
     {
         GameRun.startPlayer();
-        GameUIManager.instance.openDailyReserveWindow(UIDailyReserveWindow.eReserveType.Acquire);
+        // A reserved gift whose time has come is offered once no window is open.
+        user.userDailyReserve.reserveEndTime = DateTime.Now.AddSeconds(-1).ToString("o", CultureInfo.InvariantCulture);
+        user.userDailyReserve.isGetReward = false;
         var window = top<UIDailyReserveWindow>();
+        Assert.True(get<Text>(window, "m_textRewardReserve").gameObject.activeSelf);
         Assert.Equal("300", text(window, "m_textRewardCount"));
         window.onAcquire();
         Assert.Equal(620, gold);
@@ -255,6 +261,7 @@ public class ListTests
     {
         GameRun.startNew();
         user.userInfo.isShowCartoon = true;
+        user.userDailyReserve.isGetReward = true;
         var steps = GameTableManager.instance.getTable<GameTable>(eTable.Tutorial).getEnumerator();
         while (steps.MoveNext()) if (steps.Current.Key != 600) user.userTutorial.complete(steps.Current.Key);
         restart();

@@ -38,8 +38,8 @@ public class StartTests
         Assert.Equal(0f, Time.timeScale);
         GameRun.seconds(0.5f);
         skip.onSkip();
-        GameRun.seconds(1f);
-        GameRun.waitNoWindow();
+        // The map's flight, then the first daily gift is offered.
+        Assert.True(GameRun.until(() => GameRun.window<UIDailyReserveWindow>() != null, 30f));
 
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(TutorialManager.instance.current);
