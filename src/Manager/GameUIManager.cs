@@ -49,6 +49,18 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         }
     }
 
+    /// <summary>
+    /// The back key (Escape) closes the top window unless it blocks the key.
+    /// </summary>
+    private void Update()
+    {
+        UIGameWindow window = topWindow as UIGameWindow;
+        if (window != null && false == window.useBlockEscapeKey && Input.GetKeyUp(KeyCode.Escape))
+        {
+            window.onClose();
+        }
+    }
+
     private void removeDestroyed()
     {
         m_windows.RemoveAll(window => window == null);
@@ -190,6 +202,7 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         createData.reserveType = reserveType;
         // The gift is taken or reserved through its buttons, not dismissed.
         createData.useBlockTouchToClose = false;
+        createData.useBlockEscapeKey = true;
         return openWindow<UIDailyReserveWindow>(createData);
     }
 
@@ -233,12 +246,14 @@ public class GameUIManager : MonoSingleton<GameUIManager>
         => openWindow<UIFishInfoWindow>(createData);
 
     /// <summary>
-    /// The open window hands on to its close callback only when its own animation ends, so a touch
-    /// on its block does not close it; it turns the blur on, and the info window turns it off.
+    /// The open window hands on to its close callback only when its own animation ends, so neither
+    /// a touch on its block nor the back key closes it; it turns the blur on, and the info window
+    /// turns it off.
     /// </summary>
     public UIChestOpenWindow openChestOpenWindow(UIChestOpenWindowCreateData createData)
     {
         createData.useBlockTouchToClose = false;
+        createData.useBlockEscapeKey = true;
         return openWindow<UIChestOpenWindow>(createData);
     }
 

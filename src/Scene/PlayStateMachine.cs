@@ -133,8 +133,9 @@ public class PlayStateMachine
         if (false == User.instance.userMap.isEntry(mapId))
         {
             User.instance.userMap.setEntry(mapId);
-            // It closes itself when the flight ends, with its callback, so a touch does not.
-            GameUIManager.instance.openObserveMapWindow(new UIGameWindowCreateData { useBlockTouchToClose = false });
+            // It closes itself when the flight ends, with its callback, so a touch or the back key
+            // does not.
+            GameUIManager.instance.openObserveMapWindow(new UIGameWindowCreateData { useBlockTouchToClose = false, useBlockEscapeKey = true });
             m_playScene.uiPlayScene.uiPlayBottom.refreshMarker();
         }
     }

@@ -43,6 +43,10 @@ public class WindowTests
         Assert.Equal("1 0", closes + " " + yes);
         Assert.Same(box, ui.topWindow);
         Assert.Equal(1f, box.GetComponent<CanvasGroup>().alpha);
+
+        // The back key closes the top window.
+        StandIn.pressKey(KeyCode.Escape);
+        GameRun.waitNoWindow();
         Assert.Empty(StandIn.errors);
     }
 
