@@ -1,5 +1,4 @@
 // Replacement for the DOTween library (its path component), written for this project to run headless.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,8 +20,9 @@ namespace DG.Tweening
             {
                 var points = new List<Vector3> { transform.localPosition };
                 points.AddRange(waypoints);
-                return e => transform.localPosition = pointAt(points, Mathf.Clamp01(e));
-            }).Pause();
+                return e => transform.localPosition = pointAt(points, e);
+            });
+            tween.m_playing = false;
         }
 
         static Vector3 pointAt(List<Vector3> points, float e)
@@ -39,7 +39,6 @@ namespace DG.Tweening
             return points[points.Count - 1];
         }
 
-        public void DOPlay() { if (tween != null) tween.Play(); }
-        public void DOPause() { if (tween != null) tween.Pause(); }
+        public void DOPlay() { if (tween != null) tween.m_playing = true; }
     }
 }

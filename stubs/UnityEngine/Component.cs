@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, written for this project to run headless.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,9 +13,7 @@ namespace UnityEngine
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { m_gameObject.GetComponentsInChildren(includeInactive, result); }
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); Engine.collect(m_gameObject, includeInactive, result); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
     }
 
@@ -35,6 +32,5 @@ namespace UnityEngine
                 if (mb != null && Engine.building == 0) mb.refreshState();
             }
         }
-        public bool isActiveAndEnabled { get { return m_enabled && !m_destroyed && m_gameObject.activeInHierarchy; } }
     }
 }

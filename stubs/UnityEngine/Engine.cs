@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-        static readonly List<Object> s_destroyQueue = new List<Object>();
+        static readonly List<GameObject> s_destroyQueue = new List<GameObject>();
         static readonly Dictionary<string, Object> s_assets = new Dictionary<string, Object>();
         static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
         static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
@@ -60,9 +60,9 @@ namespace UnityEngine
             {
                 while (s_destroyQueue.Count > 0)
                 {
-                    Object[] list = s_destroyQueue.ToArray();
+                    GameObject[] list = s_destroyQueue.ToArray();
                     s_destroyQueue.Clear();
-                    foreach (Object o in list) destroyNow(o);
+                    foreach (GameObject go in list) if (!go.m_destroyed) destroyTree(go);
                 }
                 if (s_pendingScene != null)
                 {
@@ -108,48 +108,21 @@ namespace UnityEngine
             foreach (Transform t in go.transform.m_children.ToArray()) refresh(t.m_gameObject);
         }
 
+        /// <summary>The most derived parameterless instance method of that name, private ones included.</summary>
         internal static MethodInfo lifeCycleMethod(Type type, string name)
         {
             var key = (type, name);
-            MethodInfo m;
-            if (!s_methods.TryGetValue(key, out m)) s_methods[key] = m = findMethod(type, name);
-            return m;
-        }
-
-        /// <summary>The most derived parameterless instance method of that name, private ones included.</summary>
-        internal static MethodInfo findMethod(Type type, string name)
-        {
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            MethodInfo found;
+            if (s_methods.TryGetValue(key, out found)) return found;
+            for (Type t = type; t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(Fields))
-                    if (m.Name == name && m.GetParameters().Length == 0 && !m.IsGenericMethodDefinition) return m;
-            return null;
+                    if (m.Name == name && m.GetParameters().Length == 0 && !m.IsGenericMethodDefinition) { found = m; break; }
+            return s_methods[key] = found;
         }
 
-        internal static void destroyLater(Object o)
+        internal static void destroyLater(GameObject go)
         {
-            if (!s_destroyQueue.Contains(o)) s_destroyQueue.Add(o);
-        }
-
-        static void destroyNow(Object o)
-        {
-            if (o.m_destroyed) return;
-            GameObject go = o as GameObject;
-            Component comp = o as Component;
-            if (go != null) destroyTree(go);
-            else if (comp is Transform) Debug.LogError("Destroying the Transform is not allowed; destroy the GameObject instead");
-            else if (comp != null)
-            {
-                MonoBehaviour mb = comp as MonoBehaviour;
-                if (mb != null)
-                {
-                    if (mb.m_on) { mb.m_on = false; mb.invoke("OnDisable"); }
-                    stopCoroutines(mb, null);
-                    if (mb.m_awoken) mb.invoke("OnDestroy");
-                }
-                comp.m_destroyed = true;
-                comp.m_gameObject.m_components.Remove(comp);
-            }
-            else o.m_destroyed = true;
+            if (!s_destroyQueue.Contains(go)) s_destroyQueue.Add(go);
         }
 
         static void destroyTree(GameObject go)
@@ -162,7 +135,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in mbs)
             {
                 if (mb.m_on) { mb.m_on = false; mb.invoke("OnDisable"); }
-                stopCoroutines(mb, null);
+                stopCoroutines(mb);
             }
             foreach (MonoBehaviour mb in mbs) if (mb.m_awoken && !mb.m_destroyed) mb.invoke("OnDestroy");
             foreach (GameObject g in all)
@@ -182,7 +155,7 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal static Coroutine startCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine startCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) { Debug.LogError("StartCoroutine: routine is null"); return null; }
             if (owner.m_destroyed || !owner.m_gameObject.activeInHierarchy)
@@ -190,7 +163,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine(owner, routine, name);
+            var co = new Coroutine(owner, routine);
             s_coroutines.Add(co);
             stepCoroutine(co);
             return co;
@@ -198,24 +171,18 @@ namespace UnityEngine
 
         internal static void stopCoroutine(Coroutine co)
         {
-            if (co.m_done) return;
             co.m_done = true;
             s_coroutines.Remove(co);
-            // Anything waiting on it resumes, as when it ends.
-            foreach (Coroutine w in s_coroutines)
-                if (!w.m_done && w.m_wait == Coroutine.Wait.Routine && ReferenceEquals(w.m_waitFor, co)) w.m_released = true;
         }
 
-        /// <summary>Stops the owner's coroutines: all of them (name null) or those started by that name.</summary>
-        internal static void stopCoroutines(MonoBehaviour owner, string name)
+        internal static void stopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine co in s_coroutines.ToArray())
-                if (ReferenceEquals(co.m_owner, owner) && (name == null || co.m_name == name)) stopCoroutine(co);
+                if (ReferenceEquals(co.m_owner, owner)) stopCoroutine(co);
         }
 
         static void stepCoroutine(Coroutine co)
         {
-            co.m_released = false;
             while (!co.m_done)
             {
                 IEnumerator top = co.m_stack.Peek();
@@ -230,20 +197,13 @@ namespace UnityEngine
                     continue;
                 }
                 object y = top.Current;
-                co.m_waitFrame = Time.frameCount;
+                co.m_waitFrame = Time.s_frameCount;
                 IEnumerator nested = y as IEnumerator;
-                Coroutine other = y as Coroutine;
                 WaitForSeconds seconds = y as WaitForSeconds;
                 WaitForSecondsRealtime realtime = y as WaitForSecondsRealtime;
                 if (nested != null) { co.m_stack.Push(nested); continue; }
-                if (other != null)
-                {
-                    if (other.m_done) continue;
-                    co.m_wait = Coroutine.Wait.Routine;
-                    co.m_waitFor = other;
-                }
-                else if (seconds != null) { co.m_wait = Coroutine.Wait.Scaled; co.m_waitUntil = Time.s_time + seconds.m_seconds; }
-                else if (realtime != null) { co.m_wait = Coroutine.Wait.Unscaled; co.m_waitUntil = Time.s_unscaledTime + realtime.waitTime; }
+                if (seconds != null) { co.m_wait = Coroutine.Wait.Scaled; co.m_waitUntil = Time.s_time + seconds.m_seconds; }
+                else if (realtime != null) { co.m_wait = Coroutine.Wait.Unscaled; co.m_waitUntil = Time.s_unscaledTime + realtime.m_seconds; }
                 else co.m_wait = Coroutine.Wait.Frame;
                 return;
             }
@@ -252,30 +212,22 @@ namespace UnityEngine
         static bool ready(Coroutine co)
         {
             const double eps = 1e-6;
-            if (co.m_released) return true;
+            if (Time.s_frameCount <= co.m_waitFrame) return false;
             switch (co.m_wait)
             {
-                case Coroutine.Wait.Routine: return co.m_waitFor.m_done;
-                case Coroutine.Wait.Scaled: return Time.frameCount > co.m_waitFrame && Time.s_time + eps >= co.m_waitUntil;
-                case Coroutine.Wait.Unscaled: return Time.frameCount > co.m_waitFrame && Time.s_unscaledTime + eps >= co.m_waitUntil;
-                default: return Time.frameCount > co.m_waitFrame;
+                case Coroutine.Wait.Scaled: return Time.s_time + eps >= co.m_waitUntil;
+                case Coroutine.Wait.Unscaled: return Time.s_unscaledTime + eps >= co.m_waitUntil;
+                default: return true;
             }
         }
 
         static void runCoroutines()
         {
-            bool progressed = true;
-            while (progressed)
+            foreach (Coroutine co in s_coroutines.ToArray())
             {
-                progressed = false;
-                foreach (Coroutine co in s_coroutines.ToArray())
-                {
-                    if (co.m_done) continue;
-                    if (co.m_owner.m_destroyed || !co.m_owner.m_gameObject.activeInHierarchy) { stopCoroutine(co); continue; }
-                    if (!ready(co)) continue;
-                    stepCoroutine(co);
-                    progressed = true;
-                }
+                if (co.m_done) continue;
+                if (co.m_owner.m_destroyed || !co.m_owner.m_gameObject.activeInHierarchy) stopCoroutine(co);
+                else if (ready(co)) stepCoroutine(co);
             }
         }
 
@@ -302,28 +254,12 @@ namespace UnityEngine
             return c;
         }
 
-        internal static GameObject gameObjectOf(Object o)
-        {
-            GameObject go = o as GameObject;
-            if (!ReferenceEquals(go, null)) return go;
-            Component c = o as Component;
-            return ReferenceEquals(c, null) ? null : c.m_gameObject;
-        }
-
-        internal static void collect<T>(GameObject go, bool includeInactive, List<T> result, bool firstOnly)
+        internal static void collect<T>(GameObject go, bool includeInactive, List<T> result)
         {
             if (go.m_destroyed || (!includeInactive && !go.activeInHierarchy)) return;
             foreach (Component c in go.m_components)
-                if (!c.m_destroyed && c is T)
-                {
-                    result.Add((T)(object)c);
-                    if (firstOnly) return;
-                }
-            foreach (Transform t in go.transform.m_children)
-            {
-                collect(t.m_gameObject, includeInactive, result, firstOnly);
-                if (firstOnly && result.Count > 0) return;
-            }
+                if (!c.m_destroyed && c is T) result.Add((T)(object)c);
+            foreach (Transform t in go.transform.m_children) collect(t.m_gameObject, includeInactive, result);
         }
 
         internal static Object find(Type type)
@@ -339,7 +275,6 @@ namespace UnityEngine
         static Object findIn(GameObject go, Type type)
         {
             if (go.m_destroyed || !go.activeInHierarchy) return null;
-            if (type.IsInstanceOfType(go)) return go;
             foreach (Component c in go.m_components) if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
             foreach (Transform t in go.transform.m_children)
             {
@@ -351,17 +286,9 @@ namespace UnityEngine
 
         // ---- instantiate ----
 
-        internal static T instantiate<T>(T original, Transform parent) where T : Object
+        internal static GameObject instantiate(GameObject src, Transform parent)
         {
-            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject src = gameObjectOf(original);
-            if (src == null)
-            {
-                var copy = (T)original.MemberwiseCloneObject();
-                copy.m_destroyed = false;
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
+            if (src == null) throw new ArgumentException("The Object you want to instantiate is null.");
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject clone;
             building++;
@@ -375,7 +302,7 @@ namespace UnityEngine
             }
             finally { building--; }
             refresh(clone);
-            return (T)map[original];
+            return clone;
         }
 
         static GameObject cloneTree(GameObject src, Dictionary<Object, Object> map)
@@ -412,9 +339,9 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(Fields))
                 {
-                    if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+                    if (f.IsInitOnly || f.IsLiteral) continue;
                     if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
-                    if (typeof(Delegate).IsAssignableFrom(f.FieldType) || typeof(Events.UnityEvent).IsAssignableFrom(f.FieldType)) continue;
+                    if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     f.SetValue(dst, mapValue(f.GetValue(src), map));
                 }
             }
@@ -424,13 +351,6 @@ namespace UnityEngine
         {
             Object o = v as Object;
             if (!ReferenceEquals(o, null)) { Object m; return map.TryGetValue(o, out m) ? m : o; }
-            Array a = v as Array;
-            if (a != null)
-            {
-                Array n = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-                for (int i = 0; i < a.Length; i++) n.SetValue(mapValue(a.GetValue(i), map), i);
-                return n;
-            }
             if (v != null && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
             {
                 var n = (IList)Activator.CreateInstance(v.GetType());
@@ -461,7 +381,7 @@ namespace UnityEngine
         static bool isReference(Type t) { return typeof(Object).IsAssignableFrom(t); }
 
         /// <summary>
-        /// Fills the [SerializeField] or public Object fields (and List/array of them, 5 entries) of
+        /// Fills the [SerializeField] or public Object fields (and Lists of them, 5 entries) of
         /// the component and its base classes, outside the engine, with fresh placeholders.
         /// </summary>
         static void fill(Component c, int depth, HashSet<Type> path)
@@ -473,16 +393,10 @@ namespace UnityEngine
                 for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(Fields))
                     {
-                        if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+                        if (f.IsInitOnly || f.IsLiteral) continue;
                         if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
                         Type ft = f.FieldType;
-                        if (ft.IsArray && ft.GetArrayRank() == 1 && isReference(ft.GetElementType()))
-                        {
-                            Array a = Array.CreateInstance(ft.GetElementType(), 5);
-                            for (int i = 0; i < 5; i++) a.SetValue(make(ft.GetElementType(), f.Name, c.m_gameObject, depth, path), i);
-                            f.SetValue(c, a);
-                        }
-                        else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && isReference(ft.GetGenericArguments()[0]))
+                        if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && isReference(ft.GetGenericArguments()[0]))
                         {
                             var list = (IList)Activator.CreateInstance(ft);
                             for (int i = 0; i < 5; i++) list.Add(make(ft.GetGenericArguments()[0], f.Name, c.m_gameObject, depth, path));
@@ -509,8 +423,8 @@ namespace UnityEngine
                 if (transform) return go.transform;
                 return addComponent(go, ft, depth + 1, path);
             }
-            if (ft.IsAbstract || ft == typeof(Object) || ft == typeof(TextAsset) || ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
-            var asset = (Object)Activator.CreateInstance(ft, true);
+            if (ft.GetConstructor(Type.EmptyTypes) == null) return null;
+            var asset = (Object)Activator.CreateInstance(ft);
             asset.name = name;
             return asset;
         }
@@ -543,24 +457,19 @@ namespace UnityEngine
             string name = path.Substring(path.LastIndexOf('/') + 1);
             if (type == typeof(TextAsset))
             {
-                foreach (string ext in new[] { ".json", ".txt" })
-                {
-                    string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ext);
-                    if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = name };
-                }
-                return null;
+                string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+                return File.Exists(file) ? new TextAsset(File.ReadAllText(file)) { name = name } : null;
             }
-            bool prefab = type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type);
+            bool prefab = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
             string key = prefab ? path : path + "|" + type.FullName;
             Object asset;
             if (!s_assets.TryGetValue(key, out asset) || asset.m_destroyed)
             {
                 if (prefab) asset = makePlaceholder(name, behaviourType(name), true);
-                else if (type.IsAbstract) return null;
-                else { asset = (Object)Activator.CreateInstance(type, true); asset.name = name; }
+                else { asset = (Object)Activator.CreateInstance(type); asset.name = name; }
                 s_assets[key] = asset;
             }
-            if (!prefab || type == typeof(GameObject) || type == typeof(Object)) return asset;
+            if (!prefab || type == typeof(GameObject)) return asset;
             return ((GameObject)asset).GetComponent(type);
         }
 

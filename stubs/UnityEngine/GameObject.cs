@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool m_active = true, m_kept, m_asset, m_placeholder;
         readonly RectTransform m_transform;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         internal GameObject(string name, bool asset)
         {
@@ -68,21 +67,10 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            Engine.collect(this, includeInactive, list, true);
-            return list.Count > 0 ? list[0] : default(T);
-        }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
-        {
-            result.Clear();
-            Engine.collect(this, includeInactive, result, false);
-        }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var list = new List<T>();
-            Engine.collect(this, includeInactive, list, false);
+            Engine.collect(this, includeInactive, list);
             return list.ToArray();
         }
     }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, written for this project to run headless.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -14,23 +13,12 @@ namespace UnityEngine
     {
         internal bool m_awoken, m_on, m_started;
 
-        public Coroutine StartCoroutine(IEnumerator routine) { return Engine.startCoroutine(this, routine, null); }
-
-        /// <summary>Starts the method of that name; only such coroutines stop with StopCoroutine(string).</summary>
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = Engine.findMethod(GetType(), methodName);
-            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started: no such method on " + GetType().Name);
-                return null;
-            }
-            return Engine.startCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
-        }
+        public Coroutine StartCoroutine(IEnumerator routine) { return Engine.startCoroutine(this, routine); }
 
         public void StopCoroutine(Coroutine routine) { if (routine != null) Engine.stopCoroutine(routine); }
-        public void StopCoroutine(string methodName) { Engine.stopCoroutines(this, methodName); }
-        public void StopAllCoroutines() { Engine.stopCoroutines(this, null); }
+
+        /// <summary>Stops only coroutines started by that method's name, and this stand-in starts none by name.</summary>
+        public void StopCoroutine(string methodName) { }
 
         /// <summary>Runs Awake / OnEnable / OnDisable for the current active-and-enabled state.</summary>
         internal void refreshState()
@@ -48,57 +36,47 @@ namespace UnityEngine
             bool on = active && m_enabled;
             if (on && !m_on) { m_on = true; invoke("OnEnable"); }
             else if (!on && m_on) { m_on = false; invoke("OnDisable"); }
-            if (!m_gameObject.activeInHierarchy) Engine.stopCoroutines(this, null);
+            if (!m_gameObject.activeInHierarchy) Engine.stopCoroutines(this);
         }
 
         internal void invoke(string method)
         {
             MethodInfo m = Engine.lifeCycleMethod(GetType(), method);
             if (m == null) return;
-            try
-            {
-                object r = m.Invoke(this, null);
-                IEnumerator routine = r as IEnumerator;
-                if (routine != null) StartCoroutine(routine);
-            }
+            try { m.Invoke(this, null); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
         }
     }
 
-    public class YieldInstruction { }
-
-    /// <summary>Handle of a running coroutine; yielding it waits until it ends.</summary>
-    public sealed class Coroutine : YieldInstruction
+    /// <summary>Handle of a running coroutine.</summary>
+    public sealed class Coroutine
     {
-        internal enum Wait { Frame, Scaled, Unscaled, Routine }
+        internal enum Wait { Frame, Scaled, Unscaled }
         internal readonly MonoBehaviour m_owner;
-        internal readonly string m_name;
         internal readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
-        internal bool m_done, m_released;
+        internal bool m_done;
         internal Wait m_wait;
         internal int m_waitFrame;
         internal double m_waitUntil;
-        internal Coroutine m_waitFor;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_owner = owner;
-            m_name = name;
             m_stack.Push(routine);
         }
     }
 
     /// <summary>Waits that many seconds of scaled time.</summary>
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float m_seconds;
         public WaitForSeconds(float seconds) { m_seconds = seconds; }
     }
 
     /// <summary>Waits that many seconds of unscaled time.</summary>
-    public class WaitForSecondsRealtime
+    public sealed class WaitForSecondsRealtime
     {
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
+        internal readonly float m_seconds;
+        public WaitForSecondsRealtime(float time) { m_seconds = time; }
     }
 }

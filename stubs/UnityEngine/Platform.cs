@@ -9,21 +9,16 @@ namespace UnityEngine
     public static class Time
     {
         internal static double s_time, s_unscaledTime;
-        static float s_deltaTime = Engine.step, s_unscaledDeltaTime = Engine.step, s_timeScale = 1f;
-        static int s_frameCount;
+        internal static int s_frameCount;
+        static float s_deltaTime = Engine.step, s_timeScale = 1f;
 
-        public static float time { get { return (float)s_time; } }
-        public static float unscaledTime { get { return (float)s_unscaledTime; } }
-        public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
         public static float deltaTime { get { return s_deltaTime; } }
-        public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
-        public static int frameCount { get { return s_frameCount; } }
+        public static float unscaledDeltaTime { get { return Engine.step; } }
         public static float timeScale { get { return s_timeScale; } set { s_timeScale = Math.Max(0f, value); } }
 
         internal static void advance()
         {
             s_frameCount++;
-            s_unscaledDeltaTime = Engine.step;
             s_deltaTime = Engine.step * s_timeScale;
             s_unscaledTime += Engine.step;
             s_time += s_deltaTime;
@@ -34,11 +29,11 @@ namespace UnityEngine
             s_time = s_unscaledTime = 0;
             s_frameCount = 0;
             s_timeScale = 1f;
-            s_deltaTime = s_unscaledDeltaTime = Engine.step;
+            s_deltaTime = Engine.step;
         }
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+    public enum KeyCode { Escape = 27 }
 
     /// <summary>Keys are pressed by StandIn.pressKey; the mouse is set by the host.</summary>
     public static class Input
@@ -47,11 +42,8 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; set; }
-        /// <summary>Stand-in only: whether the left button (0) is held.</summary>
-        public static bool mouseButton0 { get; set; }
 
         public static bool GetKeyUp(KeyCode key) { return s_up.Contains(key); }
-        public static bool GetMouseButton(int button) { return button == 0 && mouseButton0; }
 
         internal static void press(KeyCode key) { s_pressed.Add(key); }
         internal static void beginFrame() { s_up.Clear(); s_up.UnionWith(s_pressed); s_pressed.Clear(); }
@@ -60,7 +52,6 @@ namespace UnityEngine
         {
             s_pressed.Clear(); s_up.Clear();
             mousePosition = Vector3.zero;
-            mouseButton0 = false;
         }
     }
 
@@ -72,26 +63,21 @@ namespace UnityEngine
         internal static void reset() { width = 1920; height = 1080; }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
         static readonly string s_defaultPath = Path.Combine(Path.GetTempPath(), "standin-data");
         /// <summary>The save folder, set by the host.</summary>
         public static string persistentDataPath { get; set; } = s_defaultPath;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        internal static void reset()
-        {
-            persistentDataPath = s_defaultPath;
-            internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        }
+        public static NetworkReachability internetReachability { get; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        internal static void reset() { persistentDataPath = s_defaultPath; }
     }
 
-    /// <summary>Log goes to standard output, warnings and errors to standard error; errors are kept in StandIn.errors.</summary>
+    /// <summary>Log goes to standard output, errors to standard error; errors are kept in StandIn.errors.</summary>
     public static class Debug
     {
         public static void Log(object message) { System.Console.WriteLine(message); }
-        public static void LogWarning(object message) { System.Console.Error.WriteLine("Warning: " + message); }
         public static void LogError(object message)
         {
             System.Console.Error.WriteLine("Error: " + message);

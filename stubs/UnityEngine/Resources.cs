@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine, written for this project to run headless.
-using System;
 
 namespace UnityEngine
 {
     /// <summary>
     /// Assets are absent, so Load gives placeholders: for a GameObject or component, a prefab kept out
     /// of the scene, named after the last part of the path and holding the MonoBehaviour type of that
-    /// name if there is one; for a TextAsset, the file Resources/&lt;path&gt;.json (or .txt) beside the
+    /// name if there is one; for a TextAsset, the file Resources/&lt;path&gt;.json beside the
     /// program, or null; for other assets, a named placeholder. The same path gives the same asset.
     /// </summary>
     public static class Resources

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, written for this project to run headless.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine, written for this project to run headless.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,23 +8,16 @@ namespace UnityEngine
     /// Position in the hierarchy. World position is the sum of the local positions up the parents
     /// (parent rotation and scale are not applied); rotation is kept per transform.
     /// </summary>
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_parent;
         internal readonly List<Transform> m_children = new List<Transform>();
         Vector3 m_localPosition;
         Vector3 m_localScale = Vector3.one;
-        Quaternion m_rotation = Quaternion.identity;
+        Quaternion m_rotation;
 
         internal Transform() { }
 
-        public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
-        public Transform root { get { Transform t = this; while (!ReferenceEquals(t.m_parent, null)) t = t.m_parent; return t; } }
-        public int childCount { get { return m_children.Count; } }
-        public Transform GetChild(int index) { return m_children[index]; }
-        public IEnumerator GetEnumerator() { return new List<Transform>(m_children).GetEnumerator(); }
-
-        public void SetParent(Transform parent) { SetParent(parent, true); }
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (!ReferenceEquals(parent, null) && parent.m_destroyed) parent = null;
@@ -42,14 +34,6 @@ namespace UnityEngine
             Engine.refresh(m_gameObject);
         }
 
-        /// <summary>Moves this transform to the end of its parent's children (or of the roots).</summary>
-        public void SetAsLastSibling()
-        {
-            List<Transform> siblings = ReferenceEquals(m_parent, null) ? null : m_parent.m_children;
-            if (siblings != null) { siblings.Remove(this); siblings.Add(this); }
-            else if (Engine.roots.Remove(m_gameObject)) Engine.roots.Add(m_gameObject);
-        }
-
         public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
         public Vector3 position
         {
@@ -58,9 +42,6 @@ namespace UnityEngine
         }
         public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
         public Quaternion rotation { get { return m_rotation; } set { m_rotation = value; } }
-        public Quaternion localRotation { get { return m_rotation; } set { m_rotation = value; } }
-        public Vector3 eulerAngles { get { return m_rotation.eulerAngles; } set { m_rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
     }
 
     /// <summary>anchoredPosition is the local position's x and y (anchors at the parent's centre).</summary>
