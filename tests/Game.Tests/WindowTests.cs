@@ -20,6 +20,14 @@ public class WindowTests
         return string.Join(" ", names.Where(n => { object v = get<object>(o, n); return (v as GameObject ?? ((Component)v).gameObject).activeSelf; }));
     }
 
+    /// <summary>The net opened from the HUD, its opening fade done.</summary>
+    static UICarryWindow openCarry()
+    {
+        bottom.onOpenCarryWindow();
+        GameRun.seconds(0.5f);
+        return GameRun.window<UICarryWindow>();
+    }
+
     static ScheduleWork work(int type, int key) { return GameSchedulerManager.instance.GetScheduleWork(type, key); }
 
     [Fact]
@@ -108,9 +116,7 @@ public class WindowTests
         user.userCrew.acquire(3);
         user.userCrew.equip(3);
         user.userCarry.addFish(3);
-        bottom.onOpenCarryWindow();
-        GameRun.seconds(0.5f);
-        var w = GameRun.window<UICarryWindow>();
+        var w = openCarry();
         var screen = GameRun.screen;
         Assert.Contains("1/" + user.userStatus.maxCarry, screen);
         Assert.Contains("1,250", screen);
@@ -133,9 +139,7 @@ public class WindowTests
         GameRun.startPlayer();
         user.userCarry.addFish(1);
         user.userCarry.addFish(2);
-        bottom.onOpenCarryWindow();
-        GameRun.seconds(0.5f);
-        var w = GameRun.window<UICarryWindow>();
+        var w = openCarry();
         Assert.Equal("", on(w, "m_objAquariumMarker"));
         w.onSendAquarium();
         GameRun.seconds(0.5f);
@@ -302,9 +306,7 @@ public class WindowTests
         GameRun.startPlayer();
         user.userCarry.addFish(1);
         user.userCarry.addFish(2);
-        bottom.onOpenCarryWindow();
-        GameRun.seconds(0.5f);
-        var w = GameRun.window<UICarryWindow>();
+        var w = openCarry();
         Assert.Equal("250", text(w, "m_textPrice"));
         Assert.Equal("", text(w, "m_textBonusPrice"));
         w.onSell();
@@ -325,9 +327,7 @@ public class WindowTests
     public void adCooldownsStartOnlyAtSeaWithAdsAndCountDownToTheirEnd()
     {
         GameRun.startPlayer();
-        bottom.onOpenCarryWindow();
-        GameRun.seconds(0.5f);
-        var w = GameRun.window<UICarryWindow>();
+        var w = openCarry();
         string[] buttons = { "m_btnSell", "m_btnAdsSell" };
         user.userCarry.addFish(1);
         w.onSell();
