@@ -118,6 +118,7 @@ public class UINotEnoughGoldWindow : UIGameWindow
             createData.prevWindow = m_prevWindow;
 
             GameUIManager.instance.openShopWindow(createData);
+            m_prevWindow = null;
         }
 
         onClose();

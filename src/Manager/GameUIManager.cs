@@ -50,12 +50,12 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     }
 
     /// <summary>
-    /// The back key (Escape) closes the top window unless it blocks the key.
+    /// The back key (Escape) closes the top window unless it blocks the key or still fades.
     /// </summary>
     private void Update()
     {
         UIGameWindow window = topWindow as UIGameWindow;
-        if (window != null && false == window.useBlockEscapeKey && Input.GetKeyUp(KeyCode.Escape))
+        if (window != null && false == window.useBlockEscapeKey && false == window.isWindowTwenning && Input.GetKeyUp(KeyCode.Escape))
         {
             window.onClose();
         }
@@ -209,8 +209,15 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     public UICarryWindow openCarryWindow(UIGameWindowCreateData createData)
         => openWindow<UICarryWindow>(createData);
 
+    /// <summary>
+    /// The catch is kept or used as bait through its buttons, not dismissed.
+    /// </summary>
     public UISuccessWindow openSuccessWindow(UISuccessWindowCreateData createData)
-        => openWindow<UISuccessWindow>(createData);
+    {
+        createData.useBlockTouchToClose = false;
+        createData.useBlockEscapeKey = true;
+        return openWindow<UISuccessWindow>(createData);
+    }
 
     public UIFailedWindow openFailedWindow(UIGameWindowCreateData createData)
         => openWindow<UIFailedWindow>(createData);

@@ -98,8 +98,14 @@ public class PlayTests
         Assert.Contains("Sea Bream", screen);
         Assert.Contains("1,250", screen);
         Assert.Contains("+187", screen);
+        // Neither a touch on the block nor the back key dismisses the catch.
+        var success = GameRun.window<UISuccessWindow>();
+        get<UIWindowBlock>(success, "m_windowBlock").OnPointerUp(null);
+        StandIn.pressKey(KeyCode.Escape);
+        GameRun.seconds(0.5f);
+        Assert.Same(success, GameUIManager.instance.topWindow);
 
-        GameRun.window<UISuccessWindow>().onCarray();
+        success.onCarray();
         GameRun.waitNoWindow();
         Assert.Equal(1, User.instance.userCarry.count);
         Assert.Contains("1/10", GameRun.screen);

@@ -104,6 +104,9 @@ public class StartTests
         startIntro();
         Tutorial tutorial = TutorialManager.instance.current;
         StandIn.pressKey(KeyCode.Escape);
+        StandIn.frame();
+        // The back key during the opening fade leaves the window alone.
+        StandIn.pressKey(KeyCode.Escape);
         GameRun.seconds(3f);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(0f, tutorial.GetComponent<CanvasGroup>().alpha);

@@ -169,9 +169,11 @@ public class WindowTests
     public void boxMenuUpgradesWithGoldOrAdAndAsksForTheShortfall()
     {
         GameRun.startPlayer();
+        buildShopPrefab();
         bottom.onOpenBoxMenuWindow();
         GameRun.seconds(0.5f);
-        var rows = items<UIUpgradeLayoutGroupItem>(get<UILayoutGroup>(GameRun.window<UIBoxMenuWindow>(), "m_uiUpgradeLayoutGroup"));
+        var box = GameRun.window<UIBoxMenuWindow>();
+        var rows = items<UIUpgradeLayoutGroupItem>(get<UILayoutGroup>(box, "m_uiUpgradeLayoutGroup"));
         Assert.Equal(new[] { "Rod", "Fish Line", "Reel" }, rows.Select(r => text(r, "m_textName")));
         string[] contents = { "m_objUpgradeButtonContent", "m_objUgradeAdsButtonContent", "m_objUpgradeMaxButtonContent" };
         Assert.Equal("m_objUgradeAdsButtonContent", on(rows[0], contents));
@@ -180,8 +182,15 @@ public class WindowTests
         GameRun.seconds(0.5f);
         Assert.Contains("You need 180 more gold." + nl + "Go to the shop?", GameRun.screen);
         Assert.Equal(320, user.userCurrency.gold);
-        GameRun.window<UINotEnoughGoldWindow>().onClose();
+        // The shop takes the box menu over, which stays dimmed under it.
+        GameRun.window<UINotEnoughGoldWindow>().onClickYes();
         GameRun.seconds(0.5f);
+        var shop = GameRun.window<UIShopWindow>();
+        Assert.Equal(0.05f, box.GetComponent<CanvasGroup>().alpha, 3);
+        Assert.False(shop.isPrevWindowTwenning);
+        shop.onClose();
+        GameRun.seconds(0.5f);
+        Assert.Equal(1f, box.GetComponent<CanvasGroup>().alpha);
 
         var reel = rows[2];
         Assert.Equal("m_objUpgradeButtonContent", on(reel, contents));
