@@ -64,7 +64,8 @@ public class PlayStateMachine
             {
                 observeNewMap();
             }
-            if (GameUIManager.instance.windowCount == 0)
+            // The gift does not open over a cast.
+            if (GameUIManager.instance.windowCount == 0 && m_playScene.fishingMgr.getCurStateCase() == FishingStateMachine.eCase.Idle)
             {
                 offerDailyReserve();
             }
@@ -104,17 +105,17 @@ public class PlayStateMachine
 
     /// <summary>
     /// The daily gift not yet taken: the first one at once, a reserved one once its time has come.
-    /// Taking it (isGetReward) or reserving the next one ends the offer.
+    /// Taken (isGetReward) with nothing booked, as when the game closed before the offer to book
+    /// the next one: that offer.
     /// </summary>
     private void offerDailyReserve()
     {
         UserDailyReserve dailyReserve = User.instance.userDailyReserve;
         if (dailyReserve.isGetReward)
         {
-            return;
+            GameUIManager.instance.openDailyReserveWindow(UIDailyReserveWindow.eReserveType.Reserve);
         }
-
-        if (string.IsNullOrEmpty(dailyReserve.reserveEndTime))
+        else if (string.IsNullOrEmpty(dailyReserve.reserveEndTime))
         {
             GameUIManager.instance.openDailyReserveWindow(UIDailyReserveWindow.eReserveType.AcquireFirst);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using NLib;
@@ -45,15 +46,15 @@ public static class GameRun
     }
 
     /// <summary>
-    /// A player who has seen the cartoon, done the intro tutorials and taken the first daily gift,
-    /// restarted on that save and run until the first map's flight has closed: the HUD is up and
+    /// A player who has seen the cartoon, done the intro tutorials and booked a daily gift for
+    /// tomorrow, restarted on that save and run until the first map's flight has closed: the HUD is up and
     /// fishing is idle.
     /// </summary>
     public static PlayScene startPlayer()
     {
         startNew();
         User.instance.userInfo.isShowCartoon = true;
-        User.instance.userDailyReserve.isGetReward = true;
+        User.instance.userDailyReserve.reserveEndTime = DateTime.Now.AddDays(1).ToString("o", CultureInfo.InvariantCulture);
         TutorialManager.instance.skipAll();
         start(folder);
         waitNoWindow();

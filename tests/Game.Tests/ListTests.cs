@@ -233,10 +233,18 @@ public class ListTests
     public void dailyReserveAcquirePaysThenOffersTheNextReserveAndReservingToasts()
     {
         GameRun.startPlayer();
-        // A reserved gift whose time has come is offered once no window is open.
+        var button = GameRun.play.uiPlayScene.uiPlayBottom.uiPlayFishingButton;
+        button.onPointerDown();
+        StandIn.frames(3);
+        button.onPointerUp();
+        // A reserved gift whose time has come is offered once no window is open and fishing is idle.
         user.userDailyReserve.reserveEndTime = DateTime.Now.AddSeconds(-1).ToString("o", CultureInfo.InvariantCulture);
-        user.userDailyReserve.isGetReward = false;
+        Assert.True(GameRun.until(() => GameRun.play.fishingMgr.getCurStateCase() == FishingStateMachine.eCase.Reeling));
+        Assert.Null(GameRun.window<UIDailyReserveWindow>());
+        GameRun.play.fishingMgr.player.fishHook.clear();
+        button.onPointerDown();
         var window = top<UIDailyReserveWindow>();
+        button.onPointerUp();
         Assert.True(get<Text>(window, "m_textRewardReserve").gameObject.activeSelf);
         Assert.Equal("300", text(window, "m_textRewardCount"));
         window.onAcquire();
@@ -261,7 +269,7 @@ public class ListTests
     {
         GameRun.startNew();
         user.userInfo.isShowCartoon = true;
-        user.userDailyReserve.isGetReward = true;
+        user.userDailyReserve.reserveEndTime = DateTime.Now.AddDays(1).ToString("o", CultureInfo.InvariantCulture);
         var steps = GameTableManager.instance.getTable<GameTable>(eTable.Tutorial).getEnumerator();
         while (steps.MoveNext()) if (steps.Current.Key != 600) user.userTutorial.complete(steps.Current.Key);
         restart();
@@ -440,6 +448,9 @@ public class ListTests
         Assert.Equal(620, gold);
         Assert.True(user.userDailyReserve.isGetReward);
         Assert.Equal(string.Empty, user.userDailyReserve.reserveEndTime);
+        // Closed before the offer to book the next one: the restart offers it.
+        GameRun.start(GameRun.folder);
+        Assert.Equal("Reserve a gift", text(top<UIDailyReserveWindow>(), "m_textTitle"));
     }
 
     [Fact]
