@@ -1,5 +1,6 @@
 // Stand-in for the rewarded/interstitial ad service: no ad network runs headless, so every ad
-// asked for is reported as watched at once.
+// asked for is reported as watched at once, but the catch's interstitial is skipped for a no-ads
+// player (the rewarded ads' callers check isNoAds themselves).
 using System;
 using NLib;
 using Console = NLib.Console;
@@ -8,11 +9,12 @@ public class GameAdsManager : MonoSingleton<GameAdsManager>
 {
     public void showAds(eAdsSystem adsSystem, Action<bool> onResult)
     {
-        Console.trace("Ads stand-in: " + adsSystem + " watched");
+        bool isShowed = adsSystem != eAdsSystem.FishingSuccess || false == User.instance.userInfo.isNoAds;
+        Console.trace("Ads stand-in: " + adsSystem + (isShowed ? " watched" : " skipped (no-ads)"));
 
         if (onResult != null)
         {
-            onResult(true);
+            onResult(isShowed);
         }
     }
 
