@@ -9,6 +9,8 @@ using UnityEngine.UI;
 /// </summary>
 public class Tutorial : MonoBehaviour
 {
+    [SerializeField]
+    private Text m_textMessage;
     private TutorialRow m_row;
     private float m_elapsed;
     private CanvasGroup m_canvasGroup;
@@ -18,11 +20,16 @@ public class Tutorial : MonoBehaviour
     public eTutorialTrigger trigger { get { return m_row.trigger; } }
     protected TutorialRow row { get { return m_row; } }
 
+    private void Awake()
+    {
+        Console.assert(m_textMessage != null);
+    }
+
     public void initialize(TutorialRow row)
     {
         m_row = row;
-        m_canvasGroup = gameObject.AddComponent<CanvasGroup>();
-        gameObject.AddComponent<Text>().text = row.message;
+        m_canvasGroup = GetComponent<CanvasGroup>();
+        m_textMessage.text = row.message;
     }
 
     public void setCanvasAlpha(float alpha)

@@ -53,12 +53,10 @@ public class TutorialManager : NonMonoSingleton<TutorialManager>
         }
 
         TutorialRow row = getRow(runId);
-        GameObject obj = new GameObject("Tutorial" + runId);
+        string name = row.trigger == eTutorialTrigger.Click ? nameof(ClickTutorial) : nameof(Tutorial);
+        Tutorial tutorial = MonoSingleton<ResourceManager>.instance.instantiate<Tutorial>("UI/Tutorial/" + name, null);
         // The message stays over a scene change (Play to Aquarium and back).
-        Object.DontDestroyOnLoad(obj);
-        Tutorial tutorial = row.trigger == eTutorialTrigger.Click
-            ? obj.AddComponent<ClickTutorial>()
-            : obj.AddComponent<Tutorial>();
+        Object.DontDestroyOnLoad(tutorial.gameObject);
         tutorial.initialize(row);
         m_current = tutorial;
         Console.trace("Tutorial " + runId + " runs");
