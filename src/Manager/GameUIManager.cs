@@ -207,7 +207,9 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     }
 
     public UICarryWindow openCarryWindow(UIGameWindowCreateData createData)
-        => openWindow<UICarryWindow>(createData);
+    {
+        return openWindow<UICarryWindow>(createData);
+    }
 
     /// <summary>
     /// The catch is kept or used as bait through its buttons, not dismissed.
@@ -220,37 +222,59 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     }
 
     public UIFailedWindow openFailedWindow(UIGameWindowCreateData createData)
-        => openWindow<UIFailedWindow>(createData);
+    {
+        return openWindow<UIFailedWindow>(createData);
+    }
 
     public UIUpgradeWindow openUpgradeWindow(UIGameWindowCreateData createData)
-        => openWindow<UIUpgradeWindow>(createData);
+    {
+        return openWindow<UIUpgradeWindow>(createData);
+    }
 
     public UIShopWindow openShopWindow(UIShopWindowCreateData createData)
-        => openWindow<UIShopWindow>(createData);
+    {
+        return openWindow<UIShopWindow>(createData);
+    }
 
     public UIBookWindow openBookWindow(UIBookWindowCreateData createData)
-        => openWindow<UIBookWindow>(createData);
+    {
+        return openWindow<UIBookWindow>(createData);
+    }
 
     public UIBoxMenuWindow openBoxMenuWindow(UIBoxMenuWindowCreateData createData)
-        => openWindow<UIBoxMenuWindow>(createData);
+    {
+        return openWindow<UIBoxMenuWindow>(createData);
+    }
 
     public UIOptionWindow openOptionWindow(UIOptionWindowCreateData createData)
-        => openWindow<UIOptionWindow>(createData);
+    {
+        return openWindow<UIOptionWindow>(createData);
+    }
 
     public UIReviewWindow openReviewWindow(UIGameWindowCreateData createData)
-        => openWindow<UIReviewWindow>(createData);
+    {
+        return openWindow<UIReviewWindow>(createData);
+    }
 
     public UISellWindow openSellWindow(UISellWindowCreateData createData)
-        => openWindow<UISellWindow>(createData);
+    {
+        return openWindow<UISellWindow>(createData);
+    }
 
     public UIBuyWindow openBuyWindow(UIBuyWindowCreateData createData)
-        => openWindow<UIBuyWindow>(createData);
+    {
+        return openWindow<UIBuyWindow>(createData);
+    }
 
     public UIBaitTipWindow openBaitTipWindow(UIBaitTipWindowCreateData createData)
-        => openWindow<UIBaitTipWindow>(createData);
+    {
+        return openWindow<UIBaitTipWindow>(createData);
+    }
 
     public UIFishInfoWindow openFishInfoWindow(UIFishInfoWindowCreateData createData)
-        => openWindow<UIFishInfoWindow>(createData);
+    {
+        return openWindow<UIFishInfoWindow>(createData);
+    }
 
     /// <summary>
     /// The open window hands on to its close callback only when its own animation ends, so neither
@@ -271,8 +295,12 @@ public class GameUIManager : MonoSingleton<GameUIManager>
     }
 
     public UIObserveMapWindow openObserveMapWindow(UIGameWindowCreateData createData)
-        => openWindow<UIObserveMapWindow>(createData);
+    {
+        return openWindow<UIObserveMapWindow>(createData);
+    }
 
     public UITutorialSkipWindow openTutorialSkipWindow(UIGameWindowCreateData createData)
-        => openWindow<UITutorialSkipWindow>(createData);
+    {
+        return openWindow<UITutorialSkipWindow>(createData);
+    }
 }
