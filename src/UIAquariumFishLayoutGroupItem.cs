@@ -30,6 +30,13 @@ public class UIAquariumFishLayoutGroupItem : UILayoutGroupItem
   private int m_slotId = 0;
   private UserAquarium.Slot m_aquariumSlot = null;
   private ScheduleWork m_scheduleWork = null;
+  private Vector2 m_panelPos;
+
+  private void Awake()
+  {
+    // The panel's resting position, which a sale's slide leaves behind.
+    m_panelPos = m_rectPanel.anchoredPosition;
+  }
 
   public override void initialize(UILayoutGroupItemCreateData createData)
   {
@@ -39,6 +46,10 @@ public class UIAquariumFishLayoutGroupItem : UILayoutGroupItem
     Console.assert(m_imgGaugeBg != null);
     Console.assert(m_imgGauge != null);
     Console.assert(m_rectPanel != null);
+
+    // A pooled item sold before comes back as a new one.
+    GetComponent<Button>().interactable = true;
+    m_rectPanel.anchoredPosition = m_panelPos;
 
     UIAquariumFishLayoutGroupItemCreateData uiCreateData = createData as UIAquariumFishLayoutGroupItemCreateData;
     refreshByData(uiCreateData);

@@ -320,12 +320,17 @@ public class ListTests
         Assert.Contains("Gold collected!", GameRun.screen);
         GameRun.waitNoWindow();
 
-        // Selling the slot's fish pays 1250 plus the captain's 15%, truncated.
+        // Selling the slot's fish pays 1250 plus the captain's 15%, truncated; the sold item,
+        // reused for the next fish, comes back tappable and in place.
+        user.userAquarium.addFish(UserAquarium.DefaultAquariumId, 1);
         items<UIAquariumFishLayoutGroupItem>(ui.uiAquariumSlots.aquariumFishLayoutGroup)[0].onClick();
         top<UISellWindow>().onYes();
         Assert.Equal(945 + 1437, gold);
-        Assert.True(user.userAquarium.isFishEmpty(UserAquarium.DefaultAquariumId));
+        Assert.Equal(1, user.userAquarium.getFishcount(UserAquarium.DefaultAquariumId));
         GameRun.waitNoWindow();
+        var next = items<UIAquariumFishLayoutGroupItem>(ui.uiAquariumSlots.aquariumFishLayoutGroup)[1];
+        Assert.True(next.GetComponent<Button>().interactable);
+        Assert.Equal(0f, get<RectTransform>(next, "m_rectPanel").anchoredPosition.y);
 
         // The third slot costs 500 gold, the fourth an ad.
         ui.uiAquariumSlots.onExpandSlot();
