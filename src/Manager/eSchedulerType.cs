@@ -1,6 +1,6 @@
 /// <summary>
-/// Kinds of timed works. Feeding works are keyed by aquarium id, AutoFishing by slot uid, Shop
-/// (ad cooldowns) by AdsSystem id.
+/// Kinds of timed works. SpeedUp and Feeding works are keyed by aquarium id, AutoFishing by slot
+/// uid, Shop (ad cooldowns) by AdsSystem id.
 /// </summary>
 public enum eSchedulerType
 {

@@ -1,5 +1,6 @@
 /// <summary>
-/// Something became affordable or was bought: the HUD redraws its can-acquire markers.
+/// Something became affordable or was bought, or the aquarium's timer ended: the HUD redraws its
+/// markers.
 /// </summary>
 public class MsgUIRefreshCanAcquiresMarker : GameMsg
 {

@@ -162,7 +162,8 @@ public class UserAquarium : UserPart<UserAquariumData.Data>
     }
 
     /// <summary>
-    /// The feeding work of the aquarium and a work per slot with a fish (kind AutoFishing, keyed by
+    /// The feeding work of the aquarium, its SpeedUp work (the aquarium's timer, which hides the
+    /// aquarium marker while it runs) and a work per slot with a fish (kind AutoFishing, keyed by
     /// slot uid), all over the feeding's time.
     /// </summary>
     private void createWorks(int aquariumId)
@@ -171,6 +172,7 @@ public class UserAquarium : UserPart<UserAquariumData.Data>
         TimeSpan duration = aquarium.feedEndTime - aquarium.feedStartTime;
         GameSchedulerManager scheduler = GameSchedulerManager.instance;
         scheduler.CreateScheduler((int)eSchedulerType.Feeding, aquariumId, aquarium.feedStartTime, duration, (result) => onFeedingEnd(aquariumId), false);
+        scheduler.CreateScheduler((int)eSchedulerType.SpeedUp, aquariumId, aquarium.feedStartTime, duration, (result) => GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker()), false);
         for (int i = 0; i < aquarium.slots.Count; ++i)
         {
             if (aquarium.slots[i].fishId > 0)

@@ -343,8 +343,13 @@ public class ListTests
         Assert.Equal(4, items<UIAquariumFishLayoutGroupItem>(ui.uiAquariumSlots.aquariumFishLayoutGroup).Count);
         Assert.Equal(945 + 1437 - 500, gold);
 
+        // The aquarium marker hides while the feeding runs and shows when it ends.
         ui.onExit();
-        waitScene<PlayScene>();
+        var bottom = waitScene<PlayScene>().uiPlayScene.uiPlayBottom;
+        Assert.False(shown(bottom, "m_aquariumMarker"));
+        set(GameSchedulerManager.instance.GetScheduleWork(eSchedulerType.SpeedUp, UserAquarium.DefaultAquariumId), "m_start", DateTime.Now.AddSeconds(-600));
+        StandIn.frames(2);
+        Assert.True(shown(bottom, "m_aquariumMarker"));
         Assert.Empty(StandIn.errors);
     }
 
