@@ -96,6 +96,8 @@ public class UIAquariumSafe : UIPanel
                        scene.uiAquariumSlots.aquariumFishLayoutGroup.refresh();
 
                        var effect = GamePoolManager.instance.pop<GameBasePool>(ePool.FeedEffect);
+                       // Shown at the safe, so it leaves with the aquarium scene if that goes first.
+                       effect.transform.SetParent(transform, false);
                    }
                });
         }
@@ -108,6 +110,7 @@ public class UIAquariumSafe : UIPanel
             scene.uiAquariumSlots.aquariumFishLayoutGroup.refresh();
 
             var effect = GamePoolManager.instance.pop<GameBasePool>(ePool.FeedEffect);
+            effect.transform.SetParent(transform, false);
         }
     }
 

@@ -309,6 +309,7 @@ public class ListTests
         Assert.Equal("Feeding", text(safe, "m_textFeedTime"));
         safe.onAdsFeed();
         StandIn.frame();
+        var effect = Assert.Single(safe.GetComponentsInChildren<FeedEffect>());
         Assert.Matches(@"^(10:00|09:5\d)$", text(safe, "m_textFeedTime"));
         feedAgo(600);
         StandIn.frame();
@@ -319,6 +320,7 @@ public class ListTests
         Assert.Equal("0", text(safe, "m_textGold"));
         Assert.Contains("Gold collected!", GameRun.screen);
         GameRun.waitNoWindow();
+        Assert.False(effect.gameObject.activeSelf);
 
         // Selling the slot's fish pays 1250 plus the captain's 15%, truncated; the sold item,
         // reused for the next fish, comes back tappable and in place.
@@ -350,6 +352,7 @@ public class ListTests
         set(GameSchedulerManager.instance.GetScheduleWork(eSchedulerType.SpeedUp, UserAquarium.DefaultAquariumId), "m_start", DateTime.Now.AddSeconds(-600));
         StandIn.frames(2);
         Assert.True(shown(bottom, "m_aquariumMarker"));
+        Assert.Null(UnityEngine.Object.FindObjectOfType<FeedEffect>());
         Assert.Empty(StandIn.errors);
     }
 
