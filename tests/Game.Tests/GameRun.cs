@@ -123,7 +123,7 @@ public static class GameRun
 
     /// <summary>
     /// The shop prefab as it is laid out: the ad and in-app row prefabs of the special list, and
-    /// one tab item per eShopTab over its panel (boats and crew share the decoration panel).
+    /// one shop tab item per eShopTab over its panel (boats and crew share the decoration panel).
     /// </summary>
     public static void buildShopPrefab()
     {
@@ -140,9 +140,10 @@ public static class GameRun
         var tab = get<UIWindowTab>(shop, "m_uiWindowTab");
         for (int i = 0; i < panels.Length; ++i)
         {
-            var item = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UIWindowTabItem"), tab.transform).GetComponent<UIWindowTabItem>();
+            var item = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UIShopWindowTabItem"), tab.transform).GetComponent<UIShopWindowTabItem>();
             set(item, "m_objTabWindow", panels[i]);
             set(item, "m_tabDescStringId", TabDescIds[i]);
+            set(item, "m_eShopTab", (eShopTab)i);
         }
     }
 }

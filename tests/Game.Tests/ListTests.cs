@@ -51,6 +51,7 @@ public class ListTests
         buildShopPrefab();
         bottom.onOpenShopWindow();
         var shop = top<UIShopWindow>();
+        var decorationMarker = get<RectTransform>(get<UIWindowTab>(shop, "m_uiWindowTab").GetComponentsInChildren<UIWindowTabItem>(true)[1], "m_uiMarker").gameObject;
         var rows = items<UIShopLayoutGroupItem>(get<UIShopLayoutGroup>(shop, "m_uiShopLayoutGroup"));
         Assert.Equal(5, rows.Count);
 
@@ -83,9 +84,12 @@ public class ListTests
         shop.setTab(eShopTab.Decoration);
         var boats = items<UIBoatLayoutGroupItem>(get<UIBoatLayoutGroup>(shop, "m_uiBoatLayoutGroup"));
         var crews = items<UICrewLayoutGroupItem>(get<UICrewLayoutGroup>(shop, "m_uiCrewLayoutGroup"));
+        // The decoration tab is marked while a boat can be bought, unmarked when none can.
+        crews[1].onBuy();
+        StandIn.frame();
+        Assert.True(decorationMarker.activeSelf);
         boats[1].onBuy();
         boats[1].onEquip();
-        crews[1].onBuy();
         user.userCarry.addFish(1);
         boats[0].onEquip();
         crews[1].onEquip();
@@ -94,6 +98,7 @@ public class ListTests
         Assert.Equal(2, user.userCrew.equipId);
         Assert.Contains("Sell the fish in the fishnet first.", GameRun.screen);
         StandIn.frame();
+        Assert.False(decorationMarker.activeSelf);
         Assert.True(shown(boats[1], "m_equippedPanel"));
         Assert.True(shown(crews[1], "m_equippedPanel"));
 
