@@ -29,13 +29,21 @@ public class UIPlayChestNotificator : UILayoutGroup
         var e = User.instance.userChest.getEnumerator();
         while (e.MoveNext())
         {
-            var row = GameTableManager.instance.getRow<ChestRow>((int)eTable.Chest, e.Current.Value.tableId);
-            var itemCreateData = new UIPlayChestNotificatorItemCreateData();
-            itemCreateData.uid = e.Current.Value.uid;
-            itemCreateData.tableId = e.Current.Value.tableId;
-            itemCreateData.itemPrefabIndex = row.notificatorPrefabIndex;
-            addItem<UIPlayChestNotificatorItem>(itemCreateData);
+            addItem(e.Current.Value);
         }
+    }
+
+    /// <summary>
+    /// Adds the item of one held chest (at scene start, or when a chest comes up in play).
+    /// </summary>
+    public UIPlayChestNotificatorItem addItem(UserChest.Chest chest)
+    {
+        var row = GameTableManager.instance.getRow<ChestRow>((int)eTable.Chest, chest.tableId);
+        var itemCreateData = new UIPlayChestNotificatorItemCreateData();
+        itemCreateData.uid = chest.uid;
+        itemCreateData.tableId = chest.tableId;
+        itemCreateData.itemPrefabIndex = row.notificatorPrefabIndex;
+        return addItem<UIPlayChestNotificatorItem>(itemCreateData);
     }
 
     /// <summary>

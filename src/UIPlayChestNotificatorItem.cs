@@ -79,7 +79,7 @@ public class UIPlayChestNotificatorItem : UILayoutGroupItem
 
     public void runGainEvent(Vector3 pos)
     {
-        if (gameObject.activeSelf)
+        if (gameObject.activeInHierarchy)
         {
             StartCoroutine(coGainEffect(pos));
         }

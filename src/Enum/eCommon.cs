@@ -11,4 +11,5 @@ public enum eCommon
     AquariumFeedSeconds = 6,
     AquariumGoldRate = 7,
     DailyReserveSeconds = 8,
+    ChestChance = 9,
 }

@@ -220,6 +220,11 @@ public class FishingManager
             User.instance.userInfo.caughtFishCount++;
             User.instance.userInfo.fishingSuccessCount++;
             User.instance.userCatalog.addFish(hangedFish.tableId);
+            // A chest may come up with the fish.
+            if (SystemRandom.range(1, 100) <= NonMonoSingleton<GameTableManager>.instance.getCommonFloatValue(eCommon.ChestChance) * 100f)
+            {
+                User.instance.userChest.addChest(chooseChestId());
+            }
 
             m_uiPlayScene.uiPlayBottom.uiPlayFishingButton.setMode(UIPlayFishingButton.Mode.None);
             m_stateMachine.change(FishingStateMachine.eCase.Result);
@@ -288,6 +293,20 @@ public class FishingManager
             return null;
         }
         return candidates[SystemRandom.range(0, candidates.Count - 1)];
+    }
+
+    /// <summary>
+    /// One of the Chest table's ids.
+    /// </summary>
+    private static int chooseChestId()
+    {
+        List<int> chestIds = new List<int>();
+        var rows = NonMonoSingleton<GameTableManager>.instance.getTable<GameTable>(eTable.Chest).getEnumerator();
+        while (rows.MoveNext())
+        {
+            chestIds.Add(rows.Current.Key);
+        }
+        return chestIds[SystemRandom.range(0, chestIds.Count - 1)];
     }
 
     private static bool livesIn(FishRow fishRow, int mapId)

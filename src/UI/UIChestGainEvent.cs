@@ -1,10 +1,11 @@
 using System;
 using NLib;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// A gained chest's icon flying from where it was gained to its place in the HUD; it calls back
-/// and destroys itself on arrival.
+/// A gained chest's icon (its Chest row's sprite) flying from where it was gained to its place in
+/// the HUD; it calls back and destroys itself on arrival.
 /// </summary>
 public class UIChestGainEvent : MonoBehaviour
 {
@@ -25,6 +26,9 @@ public class UIChestGainEvent : MonoBehaviour
         {
             obj.transform.SetParent(playScene.uiPlayScene.gainItemHolder, false);
         }
+
+        ChestRow chestRow = GameTableManager.instance.getRow<ChestRow>(eTable.Chest, tableId);
+        obj.AddComponent<Image>().sprite = MonoSingleton<ResourceManager>.instance.getSprite(chestRow.spriteName);
 
         UIChestGainEvent gainEvent = obj.AddComponent<UIChestGainEvent>();
         gainEvent.m_from = from;

@@ -22,7 +22,8 @@ public class UserChest : UserPart<UserChestData.Data>
 
     /// <summary>
     /// Adds a chest of the Chest table id with its reward: gold or pieces drawn between the
-    /// reward's minCount and maxCount.
+    /// reward's minCount and maxCount. In play it joins the HUD's chest list, its icon flying
+    /// there from the gain item holder.
     /// </summary>
     public Chest addChest(int tableId)
     {
@@ -36,6 +37,12 @@ public class UserChest : UserPart<UserChestData.Data>
         chest.rewardCount = SystemRandom.range(rewardRow.minCount, rewardRow.maxCount);
         m_data.chests.Add(chest.uid, chest);
         saveData();
+
+        PlayScene playScene;
+        if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene(eScene.Play, out playScene))
+        {
+            playScene.uiPlayScene.uiPlayTop.uiPlayChestNotificator.addItem(chest).runGainEvent(playScene.uiPlayScene.gainItemHolder.position);
+        }
         return chest;
     }
 

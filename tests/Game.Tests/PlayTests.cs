@@ -24,7 +24,7 @@ public class PlayTests
 
     // Casts with a short press; at the bottom the fish given hangs on the hook (the bite is random),
     // then the held button reels it up and the opening fade of the window that follows runs.
-    static void hook(int fishId)
+    static void hook(int fishId, float fade = 0.5f)
     {
         button.onPointerDown();
         StandIn.frames(3);
@@ -34,7 +34,7 @@ public class PlayTests
         button.onPointerDown();
         Assert.True(until(() => state != FishingStateMachine.eCase.Reeling));
         button.onPointerUp();
-        GameRun.seconds(0.5f);
+        GameRun.seconds(fade);
     }
 
     static void keep(int fishId)
@@ -184,6 +184,26 @@ public class PlayTests
         GameRun.seconds(0.5f);
         Assert.Equal(eSizeType.Medium, User.instance.userStatus.eBaitSize);
         Assert.Contains("Bait grade: Medium!", GameRun.screen);
+        Assert.Empty(StandIn.errors);
+    }
+
+    [Fact]
+    public void aCatchBringsUpAChestListedAtOnceWhoseIconFliesToIt()
+    {
+        GameRun.startPlayer();
+        GameTableManager.instance.getRow<CommonRow>(eTable.Common, (int)eCommon.ChestChance).value = 1f;
+        ui.gainItemHolder.position = new Vector3(0f, -300f, 0f);
+        hook(1, 0f);
+        var chest = Assert.Single(items<UIPlayChestNotificatorItem>(ui.uiPlayTop.uiPlayChestNotificator));
+        Assert.NotNull(User.instance.userChest.getChest(chest.uid));
+        CanvasGroup group = get<CanvasGroup>(chest, "m_canvsGroup");
+        StandIn.frames(2);
+        var icon = UnityEngine.Object.FindObjectOfType<UIChestGainEvent>();
+        Assert.Equal(0f, group.alpha);
+        Assert.InRange(icon.transform.position.y, -299f, -1f);
+        Assert.Equal(GameTableManager.instance.getRow<ChestRow>(eTable.Chest, chest.tableId).spriteName, icon.GetComponent<Image>().sprite.name);
+        Assert.True(until(() => group.alpha == 1f));
+        Assert.Equal(get<Image>(chest, "m_closeIcon").transform.position, icon.transform.position);
         Assert.Empty(StandIn.errors);
     }
 
