@@ -235,7 +235,11 @@ public class FishingManager
         else
         {
             Console.trace("Fish " + hangedFish.tableId + " is too strong for the rod");
-            User.instance.userInfo.fishingFailed = true;
+            // Bait Guard keeps a bait: then no failed window follows the upgrade window.
+            if (User.instance.userStatus.eBaitSize == eSizeType.None || false == User.instance.userOptionItem.useCharge(eAbilityType.BaitGuard))
+            {
+                User.instance.userInfo.fishingFailed = true;
+            }
             backToIdle();
             GameUIManager.instance.openUpgradeWindow(new UIGameWindowCreateData());
         }
@@ -263,7 +267,8 @@ public class FishingManager
 
     /// <summary>
     /// One of the active fish living in the current map whose size is at most the bait size plus
-    /// one, or null when there is none.
+    /// one, or null when there is none. Hide Bait (one charge a cast) leaves out Small fish when a
+    /// bigger one is there.
     /// </summary>
     private FishRow chooseFish()
     {
@@ -286,6 +291,11 @@ public class FishingManager
                     candidates.Add(fishRow);
                 }
             }
+        }
+
+        if (User.instance.userOptionItem.useCharge(eAbilityType.HideBait) && candidates.Exists(fishRow => fishRow.eSizeType > eSizeType.Small))
+        {
+            candidates.RemoveAll(fishRow => fishRow.eSizeType == eSizeType.Small);
         }
 
         if (candidates.Count == 0)

@@ -53,6 +53,40 @@ public class UserOptionItem : UserPart<UserOptionItemData.Data>
     }
 
     /// <summary>
+    /// Uses one charge of the item equipped and held for the ability; false when there is none.
+    /// A unit gives abilityValue charges; its last one uses the unit up, and with no unit left
+    /// the item is unequipped.
+    /// </summary>
+    public bool useCharge(eAbilityType abilityType)
+    {
+        int id = getEquipId(abilityType);
+        if (getCount(id) <= 0)
+        {
+            return false;
+        }
+
+        int charges;
+        if (false == m_data.charges.TryGetValue(id, out charges))
+        {
+            charges = (int)GameTableManager.instance.getRow<OptionItemRow>(eTable.OptionItem, id).abilityValue;
+        }
+        m_data.charges[id] = charges - 1;
+        if (1 < charges)
+        {
+            saveData();
+            return true;
+        }
+
+        m_data.charges.Remove(id);
+        acquire(id, -1);
+        if (getCount(id) <= 0)
+        {
+            unequip(abilityType);
+        }
+        return true;
+    }
+
+    /// <summary>
     /// True when the gold buys an item the player has none of.
     /// </summary>
     public bool canAcquires()

@@ -24,24 +24,37 @@ public class PlayTests
 
     // Casts with a short press; at the bottom the fish given hangs on the hook (the bite is random),
     // then the held button reels it up and the opening fade of the window that follows runs.
-    static void hook(int fishId, float fade = 0.5f)
+    // Gives the size of the fish that bit.
+    static eSizeType hook(int fishId, float fade = 0.5f)
     {
         button.onPointerDown();
         StandIn.frames(3);
         button.onPointerUp();
         Assert.True(until(() => state == FishingStateMachine.eCase.Reeling));
+        eSizeType bitten = fishing.player.fishHook.hangedFish.eSizeType;
         fishing.player.fishHook.hang(GameTableManager.instance.getRow<FishRow>(eTable.Fish, fishId));
         button.onPointerDown();
         Assert.True(until(() => state != FishingStateMachine.eCase.Reeling));
         button.onPointerUp();
         GameRun.seconds(fade);
+        return bitten;
     }
 
-    static void keep(int fishId)
+    static eSizeType keep(int fishId)
     {
-        hook(fishId);
+        eSizeType bitten = hook(fishId);
         GameRun.window<UISuccessWindow>().onCarray();
         GameRun.seconds(1f);
+        return bitten;
+    }
+
+    static void failKeepingTheBait()
+    {
+        hook(6);
+        Assert.False(User.instance.userInfo.fishingFailed);
+        GameRun.window<UIUpgradeWindow>().onClose();
+        GameRun.waitNoWindow();
+        Assert.Equal(eSizeType.Medium, User.instance.userStatus.eBaitSize);
     }
 
     [Fact]
@@ -204,6 +217,45 @@ public class PlayTests
         Assert.Equal(GameTableManager.instance.getRow<ChestRow>(eTable.Chest, chest.tableId).spriteName, icon.GetComponent<Image>().sprite.name);
         Assert.True(until(() => group.alpha == 1f));
         Assert.Equal(get<Image>(chest, "m_closeIcon").transform.position, icon.transform.position);
+        Assert.Empty(StandIn.errors);
+    }
+
+    [Fact]
+    public void baitGuardKeepsTheBaitOnAFailedCatchAndItsLastChargeUsesTheUnitUp()
+    {
+        GameRun.startPlayer();
+        User.instance.userOptionItem.acquire(1, 1);
+        User.instance.userOptionItem.equip(eAbilityType.BaitGuard, 1);
+        User.instance.userStatus.eBaitSize = eSizeType.Medium;
+        failKeepingTheBait();
+
+        // The two charges left survive a restart; the last one uses the unit up and unequips it.
+        GameRun.start(GameRun.folder);
+        GameRun.waitNoWindow();
+        User.instance.userStatus.eBaitSize = eSizeType.Medium;
+        failKeepingTheBait();
+        Assert.Single(items<UIOptionItemLayoutGroupItem>(ui.uiPlayTop.uiEquippedOptionItemLayoutGroup));
+        failKeepingTheBait();
+        Assert.Equal(0, User.instance.userOptionItem.getCount(1));
+        Assert.Empty(items<UIOptionItemLayoutGroupItem>(ui.uiPlayTop.uiEquippedOptionItemLayoutGroup));
+        hook(6);
+        Assert.True(User.instance.userInfo.fishingFailed);
+        Assert.Empty(StandIn.errors);
+    }
+
+    [Fact]
+    public void hideBaitKeepsSmallFishOffTheHookWhileABiggerOneFits()
+    {
+        GameRun.startPlayer();
+        User.instance.userInfo.isAskReview = true;
+        User.instance.userOptionItem.acquire(2, 3);
+        User.instance.userOptionItem.equip(eAbilityType.HideBait, 2);
+        // In map 1 a Small bait lets two Small and two Medium fish bite.
+        for (int i = 0; i < 6; ++i)
+        {
+            Assert.Equal(eSizeType.Medium, keep(1));
+        }
+        Assert.False(User.instance.userOptionItem.isEquip(2));
         Assert.Empty(StandIn.errors);
     }
 
