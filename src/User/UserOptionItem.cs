@@ -70,9 +70,9 @@ public class UserOptionItem : UserPart<UserOptionItemData.Data>
         {
             charges = (int)GameTableManager.instance.getRow<OptionItemRow>(eTable.OptionItem, id).abilityValue;
         }
-        m_data.charges[id] = charges - 1;
         if (1 < charges)
         {
+            m_data.charges[id] = charges - 1;
             saveData();
             return true;
         }
