@@ -57,9 +57,9 @@ public class UIAquariumScene : UIScene
         }
         else if (false == active && isFade)
         {
-            // The fade-out runs on this object, while the fade-in runs on the main canvas object.
-            // The canvas is disabled only after the fade ends.
-            TweenHelper.fadeCanvasGroup(this.gameObject, 1.0f, 0.0f, 0.2f, false, Ease.Linear,
+            // The fade-out runs on the main canvas object, like the fade-in. The canvas is disabled
+            // only after the fade ends.
+            TweenHelper.fadeCanvasGroup(mainCanvas.gameObject, 1.0f, 0.0f, 0.2f, false, Ease.Linear,
                 null,
                 () =>
                 {

@@ -155,7 +155,7 @@ public class UIChestInfoWindow : UIGameWindow
             }
             else if (rewardRow.rewardType == eRewardType.OptionItem)
             {
-                NonMonoSingleton<User>.instance.userOptionItem.acquire(chest.itemId, 1);
+                NonMonoSingleton<User>.instance.userOptionItem.acquire(chest.itemId, chest.rewardCount);
             }
 
             onDelete();
