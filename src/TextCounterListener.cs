@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using NLib;
 
 /// <summary>
-/// Registers itself on Awake with the manager under its concrete type name. It expects a Text
-/// component on the same object.
+/// Registers itself on Awake with the manager under its concrete type name, and leaves it on
+/// OnDestroy. It expects a Text component on the same object.
 /// </summary>
 public abstract class TextCounterListener : MonoBehaviour
 {
@@ -15,6 +15,11 @@ public abstract class TextCounterListener : MonoBehaviour
 		m_text = GetComponent<Text>();
 		Console.assert(m_text != null);
         MonoSingleton<TextCounterManager>.instance.addListener(this);
+	}
+
+	void OnDestroy()
+	{
+        MonoSingleton<TextCounterManager>.instance.removeListener(this);
 	}
 
     public virtual void setCount(float count)

@@ -43,7 +43,7 @@ public class UICartoon : UIPanel
     {
         // Marks the cartoon as seen before the fades, so skipping counts as viewing.
         User.instance.userInfo.isShowCartoon = true;
-        // Blocks repeat clicks during the two 1 s fades.
+        // Blocks repeat clicks and Escape during the two 1 s fades.
         m_btnSkip.interactable = false;
         MonoSingleton<SoundManager>.instance.stop(eResource.BgmCartoon, 1f);
         // SetUpdate(true) runs the fades on unscaled time. The panel fades to opaque, the cut
@@ -62,7 +62,7 @@ public class UICartoon : UIPanel
         yield return new WaitForSecondsRealtime(2f);
         while(true)
         {
-            if(Input.GetKeyUp(KeyCode.Escape))
+            if(m_btnSkip.interactable && Input.GetKeyUp(KeyCode.Escape))
             {
                 onSkip();
                 break;

@@ -66,7 +66,7 @@ public class UIDailyReserveWindow : UIGameWindow
         {
             m_textTitle.text = StringHelper.get(eString.DailyReserveNotifyTitle);
             m_textDesc.gameObject.SetActive(false);
-            m_textRewardReserve.gameObject.SetActive(false);
+            m_textRewardReserve.gameObject.SetActive(true);
             m_btnAqcuire.gameObject.SetActive(true);
             m_btnReserve.gameObject.SetActive(false);
 
@@ -81,7 +81,7 @@ public class UIDailyReserveWindow : UIGameWindow
         {
             m_textTitle.text = StringHelper.get(eString.DailyReserveNotifyTitle);
             m_textDesc.gameObject.SetActive(false);
-            m_textRewardReserve.gameObject.SetActive(true);
+            m_textRewardReserve.gameObject.SetActive(false);
             m_btnAqcuire.gameObject.SetActive(true);
             m_btnReserve.gameObject.SetActive(false);
 

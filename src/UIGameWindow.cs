@@ -260,7 +260,8 @@ public class UIGameWindow : UIWindow
                                             base.onClose(lastCallback, delay);
                                         });
 
-            if (m_useBlur)
+            // The blur stays on while the previous window still uses it.
+            if (m_useBlur && (m_prevWindow == null || !m_prevWindow.useBlur))
             {
                 MsgSetActiveBlur msg = new MsgSetActiveBlur(false);
                 GameMsgManager.instance.addMsg(msg);

@@ -38,7 +38,7 @@ public class UIPlayCastingPowerGauge : MonoBehaviour
         }
         else
         {
-            // Stopping also clears the fill and the stored coroutine, so a later stop will not
+            // Stopping also clears the fill, the pulse and the stored coroutine, so a later stop will not
             // stop a finished routine.
             reset();
             if (m_coMoveCastingBar != null)
@@ -88,5 +88,7 @@ public class UIPlayCastingPowerGauge : MonoBehaviour
     private void reset()
     {
         m_imgGauge.fillAmount = 0;
+        m_canvasGroup.DOKill();
+        m_canvasGroup.alpha = 1;
     }
 }

@@ -12,6 +12,7 @@ public class UITouchPanel : UIPanel
     bool m_isPointerDown = false;
     bool m_isPointerUp = false;
     bool m_isPointerDowned = false;
+    Coroutine m_coPointerDowned;
 
     public bool isPointerDown { get { return m_isPointerDown; } }
     public bool isPointerUp { get { return m_isPointerUp; } }
@@ -23,7 +24,7 @@ public class UITouchPanel : UIPanel
         m_isPointerUp = false;
         m_isPointerDowned = true;
         Console.trace("PointerDown : " + m_isPointerDown);
-        StartCoroutine(coPointerDowned());
+        m_coPointerDowned = StartCoroutine(coPointerDowned());
     }
     IEnumerator coPointerDowned()
     {
@@ -39,6 +40,11 @@ public class UITouchPanel : UIPanel
         m_isPointerDown = false;
         m_isPointerDowned = false;
         Console.trace("PointerUp : " + m_isPointerUp);
+        // A down edge not yet cleared must not clear this up edge.
+        if (m_coPointerDowned != null)
+        {
+            StopCoroutine(m_coPointerDowned);
+        }
         StartCoroutine(coPoinetrUpEnd());
     }
     public IEnumerator coPoinetrUpEnd()

@@ -227,10 +227,12 @@ public class ListTests
         Assert.Equal(before + reward, gold);
         GameRun.waitNoWindow();
 
+        // An item chest gives all the pieces it shows.
+        user.userChest.getChest(chests[2].uid).rewardCount = 3;
         info = openChest(chests[2], null);
-        Assert.Equal("x1", text(info, "m_textPieces"));
+        Assert.Equal("x3", text(info, "m_textPieces"));
         info.onGet();
-        Assert.Equal(1, user.userOptionItem.getCount(1));
+        Assert.Equal(3, user.userOptionItem.getCount(1));
         Assert.Empty(StandIn.errors);
     }
 
@@ -250,7 +252,7 @@ public class ListTests
         button.onPointerDown();
         var window = top<UIDailyReserveWindow>();
         button.onPointerUp();
-        Assert.True(get<Text>(window, "m_textRewardReserve").gameObject.activeSelf);
+        Assert.False(get<Text>(window, "m_textRewardReserve").gameObject.activeSelf);
         Assert.Equal("300", text(window, "m_textRewardCount"));
         window.onAcquire();
         Assert.Equal(620, gold);
@@ -308,6 +310,14 @@ public class ListTests
         Assert.Equal("Aquarium", text(get<UIAreaTitle>(ui, "m_uiAreaTitle"), "m_text"));
         Assert.Contains("Your fish fill the safe with gold. Collect it here.", GameRun.screen);
         Assert.Equal(2, items<UIAquariumFishLayoutGroupItem>(ui.uiAquariumSlots.aquariumFishLayoutGroup).Count);
+
+        // The main panel faded out and back in is seen again.
+        ui.setActiveMainPanel(false, true);
+        GameRun.seconds(0.3f);
+        ui.setActiveMainPanel(true, true);
+        GameRun.seconds(0.3f);
+        Assert.True(ui.mainCanvas.enabled);
+        Assert.Equal(new[] { 1f, 1f }, new[] { ui.gameObject, ui.mainCanvas.gameObject }.Select(o => o.GetComponent<CanvasGroup>().alpha));
 
         // Feeding starts the timer; the gold of a whole feeding (1250 * 0.5) is collected.
         var safe = ui.uiAquariumTop.uiAquariumSafe;
