@@ -38,8 +38,8 @@ public class UIPlayCastingPowerGauge : MonoBehaviour
         }
         else
         {
-            // Stopping also clears the fill, the pulse and the stored coroutine, so a later stop will not
-            // stop a finished routine.
+            // Stopping also clears the fill, the pulse and the stored coroutine, so a later stop
+            // will not stop a finished routine.
             reset();
             if (m_coMoveCastingBar != null)
             {
