@@ -10,7 +10,7 @@ using Console = NLib.Console;
 /// </summary>
 public class UIAquariumSafe : UIPanel
 {
-    private const int FishOutScheduleId = 4;
+    private const int FishOutScheduleId = (int)eSchedulerType.Feeding;
 
     [SerializeField]
     private Text m_textGold;

@@ -105,8 +105,8 @@ public class UICarryWindow : UIGameWindow
     }
     
     /// <summary>
-    /// The aquarium marker shows only when the current aquarium holds fish and scheduler 3 has no
-    /// pending work, so no timer is running. An empty aquarium always hides it.
+    /// The aquarium marker shows only when the current aquarium holds fish and the SpeedUp scheduler
+    /// has no pending work, so no timer is running. An empty aquarium always hides it.
     /// </summary>
     public void refreshMarker()
     {
@@ -114,7 +114,7 @@ public class UICarryWindow : UIGameWindow
         if(!isEmpty)
         {
             // 수조 비어있지 않으면 수조 스케줄러 찾아서 타이머 없을 때만 마커 출력
-            var scheduler = MonoSingleton<GameSchedulerManager>.instance.GetScheduler(3);
+            var scheduler = MonoSingleton<GameSchedulerManager>.instance.GetScheduler((int)eSchedulerType.SpeedUp);
             if (null != scheduler)
             {
                 m_objAquariumMarker.SetActive(scheduler.GetScheduleWorkCount() > 0 ? false : true);
@@ -175,15 +175,15 @@ public class UICarryWindow : UIGameWindow
     }
 
     /// <summary>
-    /// Updates the ad-sell countdown every frame while a cooldown schedule (7, 3) exists. With
-    /// no-ads the label is never updated.
+    /// Updates the ad-sell countdown every frame while a cooldown schedule (Shop, SellCarryFish)
+    /// exists. With no-ads the label is never updated.
     /// </summary>
     void Update()
     {
         if (NonMonoSingleton<User>.instance.userInfo.isNoAds)
             return;
 
-        var scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(7, 3);
+        var scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.Shop, (int)eAdsSystem.SellCarryFish);
         if (null != scheduleWork)
         {
             m_textRemainSell.text = TimeHelper.timeSpan_MMSS(scheduleWork.RemainingTime);
@@ -202,7 +202,7 @@ public class UICarryWindow : UIGameWindow
     /// </summary>
     private void sell()
     {
-        var crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(4, NonMonoSingleton<User>.instance.userCrew.equipId);
+        var crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eTable.Crew, NonMonoSingleton<User>.instance.userCrew.equipId);
         var price = NonMonoSingleton<User>.instance.userCarry.getPrice();
         price = (int)(price + price * crewRow.goldBonusRate);
         NonMonoSingleton<User>.instance.userCurrency.increaseGold(price);
@@ -227,7 +227,7 @@ public class UICarryWindow : UIGameWindow
             if (NonMonoSingleton<User>.instance.userInfo.isNoAds)
                 return;
 
-            var scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(7, 3);
+            var scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.Shop, (int)eAdsSystem.SellCarryFish);
             if (null != scheduleWork)
                 return;
 
@@ -244,12 +244,12 @@ public class UICarryWindow : UIGameWindow
                     return;
             }
 
-            AdsSystemRow adsSystemRow = NonMonoSingleton<GameTableManager>.instance.getRow<AdsSystemRow>(12, 3);
+            AdsSystemRow adsSystemRow = NonMonoSingleton<GameTableManager>.instance.getRow<AdsSystemRow>(eTable.AdsSystem, (int)eAdsSystem.SellCarryFish);
             if (null != adsSystemRow)
             {
                 // When the cooldown ends, the buttons are refreshed only if this window is still
                 // open.
-                MonoSingleton<GameSchedulerManager>.instance.CreateScheduler(7, 3, DateTime.Now, TimeSpan.FromSeconds((double)adsSystemRow.intervalTime),
+                MonoSingleton<GameSchedulerManager>.instance.CreateScheduler(eSchedulerType.Shop, (int)eAdsSystem.SellCarryFish, DateTime.Now, TimeSpan.FromSeconds(adsSystemRow.intervalTime),
                  (result) =>
                  {
                      if (MonoSingleton<GameUIManager>.instance.isOpenedByPath("UI/Window/UICarryWindow/UICarryWindow") == true)
@@ -289,7 +289,7 @@ public class UICarryWindow : UIGameWindow
                 else
                 {
                     // 1 . 선착장이 아닌 출항 중 일때
-                    var scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(7, 3);
+                    var scheduleWork = MonoSingleton<GameSchedulerManager>.instance.GetScheduleWork(eSchedulerType.Shop, (int)eAdsSystem.SellCarryFish);
                     if (null != scheduleWork)
                     {
                         if (scheduleWork.IsEnd)
@@ -429,7 +429,7 @@ public class UICarryWindow : UIGameWindow
         int price = NonMonoSingleton<User>.instance.userCarry.getPrice();
         m_textPrice.text = ExtensionHelper.intComma(price);
 
-        var crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(4, NonMonoSingleton<User>.instance.userCrew.equipId);
+        var crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eTable.Crew, NonMonoSingleton<User>.instance.userCrew.equipId);
         // Uses the same rate as sell(), so the shown "+bonus" equals the extra gold paid. For
         // example, 1000 at 0.15 shows "+150". A zero bonus hides the text.
         int bonusPrice = (int)(price * crewRow.goldBonusRate);

@@ -63,8 +63,8 @@ public class UIChestInfoWindow : UIGameWindow
         m_btnAdsGet.gameObject.SetActive(false);
         m_btnGet.gameObject.SetActive(false);
 
-        var chestRow = NonMonoSingleton<GameTableManager>.instance.getRow<ChestRow>(8, m_tableId);
-        var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, chestRow.rewardId);
+        var chestRow = NonMonoSingleton<GameTableManager>.instance.getRow<ChestRow>(eTable.Chest, m_tableId);
+        var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, chestRow.rewardId);
 
         var chest = NonMonoSingleton<User>.instance.userChest.getChest(m_uid);
 
@@ -99,7 +99,7 @@ public class UIChestInfoWindow : UIGameWindow
     /// </summary>
     private void refreshByRewardType(eRewardType rewardType)
     {
-        ChestRow chestRow = NonMonoSingleton<GameTableManager>.instance.getRow<ChestRow>(8, m_tableId);
+        ChestRow chestRow = NonMonoSingleton<GameTableManager>.instance.getRow<ChestRow>(eTable.Chest, m_tableId);
         UserChest.Chest chest = NonMonoSingleton<User>.instance.userChest.getChest(m_uid);
 
         // 보상 타입
@@ -111,7 +111,7 @@ public class UIChestInfoWindow : UIGameWindow
         }
         else if (rewardType == eRewardType.OptionItem)
         {
-            var row = NonMonoSingleton<GameTableManager>.instance.getRow<OptionItemRow>(3, chest.itemId);
+            var row = NonMonoSingleton<GameTableManager>.instance.getRow<OptionItemRow>(eTable.OptionItem, chest.itemId);
             m_textName.text = StringHelper.get(row.nameId);
             m_textPieces.text = string.Format("x{0}", chest.rewardCount);
         }
@@ -139,11 +139,11 @@ public class UIChestInfoWindow : UIGameWindow
     // 보상받기. 
     private void getReward()
     {
-        var chestRow = NonMonoSingleton<GameTableManager>.instance.getRow<ChestRow>(8, m_tableId);
+        var chestRow = NonMonoSingleton<GameTableManager>.instance.getRow<ChestRow>(eTable.Chest, m_tableId);
         var chest = NonMonoSingleton<User>.instance.userChest.getChest(m_uid);
         if (chest != null)
         {
-            RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, chestRow.rewardId);
+            RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, chestRow.rewardId);
             
             // 보상 타입
             if (rewardRow.rewardType == eRewardType.Gold)

@@ -59,7 +59,7 @@ public class UIDailyReserveWindow : UIGameWindow
     /// </summary>
     private void initializeByType(eReserveType type)
     {
-        var table = NonMonoSingleton<GameTableManager>.instance.getTable<DailyReserveTable>(23);
+        var table = NonMonoSingleton<GameTableManager>.instance.getTable<DailyReserveTable>(eTable.DailyReserve);
         var row = table.getRow<DailyReserveRow>(NonMonoSingleton<User>.instance.userDailyReserve.curTableId);
 
         if (type == eReserveType.AcquireFirst)
@@ -70,7 +70,7 @@ public class UIDailyReserveWindow : UIGameWindow
             m_btnAqcuire.gameObject.SetActive(true);
             m_btnReserve.gameObject.SetActive(false);
 
-            var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, row.rewardId);
+            var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
             m_imgItemIcon.sprite = MonoSingleton<ResourceManager>.instance.getSprite(rewardRow.spriteName);
             if (rewardRow.rewardType == eRewardType.Gold)
             {
@@ -85,7 +85,7 @@ public class UIDailyReserveWindow : UIGameWindow
             m_btnAqcuire.gameObject.SetActive(true);
             m_btnReserve.gameObject.SetActive(false);
 
-            var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, row.rewardId);
+            var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
             m_imgItemIcon.sprite = MonoSingleton<ResourceManager>.instance.getSprite(rewardRow.spriteName);
             if (rewardRow.rewardType == eRewardType.Gold)
             {
@@ -101,7 +101,7 @@ public class UIDailyReserveWindow : UIGameWindow
             m_btnReserve.gameObject.SetActive(true);
 
             var reserveRow = table.getRow<DailyReserveRow>(row.nextId);
-            var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, reserveRow.rewardId);
+            var rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, reserveRow.rewardId);
             m_imgItemIcon.sprite = MonoSingleton<ResourceManager>.instance.getSprite(rewardRow.spriteName);
             if (rewardRow.rewardType == eRewardType.Gold)
             {
@@ -121,9 +121,9 @@ public class UIDailyReserveWindow : UIGameWindow
         NonMonoSingleton<User>.instance.userDailyReserve.isGetReward = true;
 
         DailyReserveRow row = NonMonoSingleton<GameTableManager>.instance.getRow<DailyReserveRow>(
-            23, NonMonoSingleton<User>.instance.userDailyReserve.curTableId);
+            eTable.DailyReserve, NonMonoSingleton<User>.instance.userDailyReserve.curTableId);
 
-        RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, row.rewardId);
+        RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
 
         if (rewardRow.rewardType == eRewardType.Gold)
         {
@@ -146,9 +146,9 @@ public class UIDailyReserveWindow : UIGameWindow
     private void onCloseCallbackByAcquire()
     {
         DailyReserveRow row = NonMonoSingleton<GameTableManager>.instance.getRow<DailyReserveRow>(
-            23, NonMonoSingleton<User>.instance.userDailyReserve.curTableId);
+            eTable.DailyReserve, NonMonoSingleton<User>.instance.userDailyReserve.curTableId);
 
-        RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(15, row.rewardId);
+        RewardRow rewardRow = NonMonoSingleton<GameTableManager>.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
 
         MonoSingleton<GameUIManager>.instance.openGoldToastWindow(
             StringHelper.get(eString.MsgAcquire, StringHelper.get(eString.Gold)), rewardRow.maxCount,

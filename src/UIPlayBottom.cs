@@ -65,7 +65,7 @@ public class UIPlayBottom : NLib.UIPanel
 
         // Window buttons stay hidden until tutorial step 300 is done; every later show path checks
         // this again.
-        if (User.instance.userTutorial.isCompleted(300) == false)
+        if (User.instance.userTutorial.isCompleted(TutorialManager.WindowButtonsTutorialId) == false)
         {
             m_objWindowButtons.SetActive(false);
         }
@@ -97,7 +97,7 @@ public class UIPlayBottom : NLib.UIPanel
 
         // This runs after the branches above, so tutorial state wins even over a fade in that was
         // just started.
-        if (User.instance.userTutorial.isCompleted(300) == false)
+        if (User.instance.userTutorial.isCompleted(TutorialManager.WindowButtonsTutorialId) == false)
         {
             m_objWindowButtons.SetActive(false);
         }
@@ -126,7 +126,7 @@ public class UIPlayBottom : NLib.UIPanel
             m_objWindowButtons.SetActive(active);
         }
 
-        if (User.instance.userTutorial.isCompleted(300) == false)
+        if (User.instance.userTutorial.isCompleted(TutorialManager.WindowButtonsTutorialId) == false)
         {
             m_objWindowButtons.SetActive(false);
         }

@@ -35,7 +35,7 @@ public class UIPlayFishingButton : UITouchPanel
         
         // Until tutorial step 5 is done the button stays hidden, and setActive(true) cannot show
         // it.
-        if (User.instance.userTutorial.isCompleted(5) == false)
+        if (User.instance.userTutorial.isCompleted(TutorialManager.IntroTutorialId) == false)
         {
             this.gameObject.SetActive(false);
         }
@@ -52,7 +52,7 @@ public class UIPlayFishingButton : UITouchPanel
     /// <returns></returns>
     public void setActive(bool active)
     {
-        if (User.instance.userTutorial.isCompleted(5) == false)
+        if (User.instance.userTutorial.isCompleted(TutorialManager.IntroTutorialId) == false)
         {
             this.gameObject.SetActive(false);
         }

@@ -101,7 +101,7 @@ public class UIShopAdsLayoutGroupItem : UIShopLayoutGroupItem
 						NLib.MonoSingleton<GameUIManager>.instance.openGoldToastWindow(StringHelper.get(eString.MsgAcquire, StringHelper.get(eString.Gold)), gold);
 					}
 
-					if (m_shopRow.adsSystemId == 2)
+					if (m_shopRow.adsSystemId == (int)eAdsSystem.ShopFreeGold)
 					{
 						FirebaseAnalytics.logEvent("EventAds", "AdsReward", "AdsRewardShopFreeGold");
 					}
@@ -146,7 +146,7 @@ public class UIShopAdsLayoutGroupItem : UIShopLayoutGroupItem
 							m_canUpdate = true;
 							NLib.MonoSingleton<GameUIManager>.instance.openGoldToastWindow(StringHelper.get(eString.MsgAcquire, StringHelper.get(eString.Gold)), gold);
 
-							if (m_shopRow.adsSystemId == 2)
+							if (m_shopRow.adsSystemId == (int)eAdsSystem.ShopFreeGold)
 							{
 								FirebaseAnalytics.logEvent("EventAds", "AdsReward", "AdsRewardShopFreeGold");
 							}

@@ -13,7 +13,7 @@ public class TutorialManager : NonMonoSingleton<TutorialManager>
     /// Tutorial_SideScroll_End (moving).
     /// </summary>
     public const int IntroTutorialId = 5;
-    private const int WindowButtonsTutorialId = 300;
+    public const int WindowButtonsTutorialId = 300;
 
     private Tutorial m_current;
     private List<int> m_waitingIds = new List<int>();
