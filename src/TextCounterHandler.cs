@@ -55,7 +55,7 @@ public class TextCounterHandler : System.IDisposable
     private IEnumerator coCount(long start, long end)
     {
         m_sumDelta = 0f;
-        float count = (float)start;
+        float count = start;
         // Uses exact float equality: the loop ends once Lerp reaches t >= 1, which returns end
         // exactly, after about 0.5 s.
         while (count != end)

@@ -96,7 +96,7 @@ public class UIAquariumSlots : NLib.UIPanel
         {
             // The slot table is keyed by the current slot count, so each purchase reads the price
             // of the next slot.
-            var slotRow = GameTableManager.instance.getRow<AquariumSlotRow>((int)eTable.AquariumSlot, User.instance.userAquarium.getSlotCount(curAquariumId));
+            var slotRow = GameTableManager.instance.getRow<AquariumSlotRow>(eTable.AquariumSlot, User.instance.userAquarium.getSlotCount(curAquariumId));
             var createData = new UIBuyWindowCreateData();
             createData.price = slotRow.price;
             createData.desc = StringHelper.get(eString.AskExpandSlot);

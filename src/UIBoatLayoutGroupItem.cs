@@ -155,8 +155,8 @@ public class UIBoatLayoutGroupItem : UILayoutGroupItem
       // Each gauge shows the stat as a fraction of a shared maximum: carry 30 against a max of 60
       // fills half the bar.
       m_imgCarryGauge.fillAmount = (float)boatRow.carry / NonMonoSingleton<GameTableManager>.instance.getCommonFloatValue(eCommon.BoatMaxCarry);
-      m_imgSpeedGauge.fillAmount = (float)boatRow.speed / NonMonoSingleton<GameTableManager>.instance.getCommonFloatValue(eCommon.BoatMaxSpeed);
-      m_imgMoveGauge.fillAmount = (float)boatRow.move / NonMonoSingleton<GameTableManager>.instance.getCommonFloatValue(eCommon.BoatMaxMove);
+      m_imgSpeedGauge.fillAmount = boatRow.speed / NonMonoSingleton<GameTableManager>.instance.getCommonFloatValue(eCommon.BoatMaxSpeed);
+      m_imgMoveGauge.fillAmount = boatRow.move / NonMonoSingleton<GameTableManager>.instance.getCommonFloatValue(eCommon.BoatMaxMove);
 
       if (NonMonoSingleton<User>.instance.userBoat.isAcquired(m_tableId))
       {

@@ -38,7 +38,7 @@ public class UIPlayChestNotificator : UILayoutGroup
     /// </summary>
     public UIPlayChestNotificatorItem addItem(UserChest.Chest chest)
     {
-        var row = GameTableManager.instance.getRow<ChestRow>((int)eTable.Chest, chest.tableId);
+        var row = GameTableManager.instance.getRow<ChestRow>(eTable.Chest, chest.tableId);
         var itemCreateData = new UIPlayChestNotificatorItemCreateData();
         itemCreateData.uid = chest.uid;
         itemCreateData.tableId = chest.tableId;

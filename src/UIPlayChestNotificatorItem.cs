@@ -55,8 +55,8 @@ public class UIPlayChestNotificatorItem : UILayoutGroupItem
             m_openIcon.gameObject.SetActive(true);
             m_closeIcon.gameObject.SetActive(false);
 
-            var row = GameTableManager.instance.getRow<ChestRow>((int)eTable.Chest, m_tableId);
-            var rewardRow = GameTableManager.instance.getRow<RewardRow>((int)eTable.Reward, row.rewardId);
+            var row = GameTableManager.instance.getRow<ChestRow>(eTable.Chest, m_tableId);
+            var rewardRow = GameTableManager.instance.getRow<RewardRow>(eTable.Reward, row.rewardId);
             // Only gold rewards replace the open icon sprite; other reward types keep the sprite
             // it already had.
             if (rewardRow.rewardType == eRewardType.Gold)

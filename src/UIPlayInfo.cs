@@ -36,7 +36,7 @@ public class UIPlayInfo : NLib.UIPanel
         m_carryText.text = $"{User.instance.userCarry.count}/{User.instance.userStatus.maxCarry}";
         // Fill is count over capacity, e.g. 6 of 20 gives 0.3; a capacity of zero would make the
         // fraction infinite or NaN.
-        m_carryGauge.fillAmount = (float)User.instance.userCarry.count / (float)User.instance.userStatus.maxCarry;
+        m_carryGauge.fillAmount = (float)User.instance.userCarry.count / User.instance.userStatus.maxCarry;
     }
 
     public void onOpenShopWindow()

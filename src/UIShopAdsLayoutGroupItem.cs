@@ -138,7 +138,7 @@ public class UIShopAdsLayoutGroupItem : UIShopLayoutGroupItem
 							float intervalTime = adsSystemRow.intervalTime;
 							// The cooldown starts only after a shown ad pays gold, and it is saved
 							// so it lasts past a restart.
-							NLib.MonoSingleton<GameSchedulerManager>.instance.CreateScheduler((int)eSchedulerType.Shop, m_shopRow.adsSystemId, System.DateTime.Now, System.TimeSpan.FromSeconds(intervalTime), (int result) =>
+							NLib.MonoSingleton<GameSchedulerManager>.instance.CreateScheduler(eSchedulerType.Shop, m_shopRow.adsSystemId, System.DateTime.Now, System.TimeSpan.FromSeconds(intervalTime), (int result) =>
 							{
 							}, false);
 							NLib.MonoSingleton<GameSchedulerManager>.instance.saveShopScheduler();
