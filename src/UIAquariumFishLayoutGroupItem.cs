@@ -91,11 +91,11 @@ public class UIAquariumFishLayoutGroupItem : UILayoutGroupItem
       createData.tableId = m_aquariumSlot.fishId;
       createData.yesCallback = () =>
       {
-        AquariumScene aqMapMgr = null;
-        if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene<AquariumScene>(eScene.Aquarium, out aqMapMgr))
+        AquariumScene aquariumScene = null;
+        if (MonoSingleton<GameSceneManager>.instance.tryGetCurrentScene<AquariumScene>(eScene.Aquarium, out aquariumScene))
         {
           // This uses the slot's uid, so it has to run before m_aquariumSlot is cleared below.
-          aqMapMgr.mapMgr.removeAquariumFish(m_aquariumSlot.uid);
+          aquariumScene.mapMgr.removeAquariumFish(m_aquariumSlot.uid);
         }
 
         CrewRow crewRow = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eTable.Crew, NonMonoSingleton<User>.instance.userCrew.equipId);

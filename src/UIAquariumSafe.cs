@@ -80,9 +80,9 @@ public class UIAquariumSafe : UIPanel
         if (User.instance.userInfo.isNoAds == false)
         {
             GameAdsManager.instance.showAds(eAdsSystem.AquariumFeed,
-               (__result) =>
+               (result) =>
                {
-                   if (__result == true)
+                   if (result == true)
                    {
                        // 광고보기 성공 + 보상 이벤트 로그 전송
                        FirebaseAnalytics.logEvent("EventAds", "AdsReward", "AdsRewardFeed");

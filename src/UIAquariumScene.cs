@@ -78,10 +78,10 @@ public class UIAquariumScene : UIScene
     /// </summary>
     public void onExit()
     {
-        var el = new GameSceneLoadingContainer();
-        var sl = new GameLoadingItemLoadScene(eScene.Play, new GameLoadSceneData());
-        el.add(sl);
+        var container = new GameSceneLoadingContainer();
+        var loadScene = new GameLoadingItemLoadScene(eScene.Play, new GameLoadSceneData());
+        container.add(loadScene);
 
-        el.start();
+        container.start();
     }
 }

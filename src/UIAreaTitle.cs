@@ -22,8 +22,8 @@ public class UIAreaTitle : MonoBehaviour
         }
         else if (eAreaType.Sea == type)
         {
-            var mapRowId = NonMonoSingleton<GameTableManager>.instance.getRow<MapRow>(eTable.Map, User.instance.userMap.curMapId);
-            m_text.text = StringHelper.get(mapRowId.mapNameId);
+            var mapRow = NonMonoSingleton<GameTableManager>.instance.getRow<MapRow>(eTable.Map, User.instance.userMap.curMapId);
+            m_text.text = StringHelper.get(mapRow.mapNameId);
         }
         else if (eAreaType.Aquarium == type)
         {

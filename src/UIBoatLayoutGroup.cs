@@ -15,9 +15,9 @@ public class UIBoatLayoutGroup : UILayoutGroup
 
     while(enumerator.MoveNext())
     {
-      UIBoatLayoutGroupItemCreateData createData1 = new UIBoatLayoutGroupItemCreateData();
-      createData1.tableId = enumerator.Current.Key;
-      addItem<UIBoatLayoutGroupItem>(createData1);
+      UIBoatLayoutGroupItemCreateData itemCreateData = new UIBoatLayoutGroupItemCreateData();
+      itemCreateData.tableId = enumerator.Current.Key;
+      addItem<UIBoatLayoutGroupItem>(itemCreateData);
     }
   }
 }

@@ -14,9 +14,9 @@ public class UICrewLayoutGroup : UILayoutGroup
 
     while(enumerator.MoveNext())
     {
-      UICrewLayoutGroupItemCreateData createData1 = new UICrewLayoutGroupItemCreateData();
-      createData1.tableId = enumerator.Current.Key;
-      addItem<UICrewLayoutGroupItem>(createData1);
+      UICrewLayoutGroupItemCreateData itemCreateData = new UICrewLayoutGroupItemCreateData();
+      itemCreateData.tableId = enumerator.Current.Key;
+      addItem<UICrewLayoutGroupItem>(itemCreateData);
     }
   }
 }

@@ -90,9 +90,9 @@ public class UICrewLayoutGroupItem : UILayoutGroupItem
     // Table ids start at 1, so 0 means no data was ever assigned.
     if (0 < m_tableId)
     {
-      string strBoatSpriteName = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eTable.Crew, m_tableId).spriteName;
+      string strCrewSpriteName = NonMonoSingleton<GameTableManager>.instance.getRow<CrewRow>(eTable.Crew, m_tableId).spriteName;
 
-      Sprite crewSprite = MonoSingleton<ResourceManager>.instance.getSprite(strBoatSpriteName);
+      Sprite crewSprite = MonoSingleton<ResourceManager>.instance.getSprite(strCrewSpriteName);
 
       m_imgCrewIcon.sprite = crewSprite;
       m_imgCrewIcon.SetNativeSize();

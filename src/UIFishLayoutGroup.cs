@@ -39,11 +39,11 @@ public class UIFishLayoutGroup : UILayoutGroup
 
       while(enumerator.MoveNext())
       {
-        UIFishLayoutGroupItemCreateData uiCreateData1 = new UIFishLayoutGroupItemCreateData();
-        uiCreateData1.tableId = enumerator.Current.fishTableId;
-        uiCreateData1.carryItem = enumerator.Current;
-        uiCreateData1.itemType = UIFishLayoutGroupItem.ItemType.Fishnet;
-        var item = addItem<UIFishLayoutGroupItem>(uiCreateData1);
+        UIFishLayoutGroupItemCreateData itemCreateData = new UIFishLayoutGroupItemCreateData();
+        itemCreateData.tableId = enumerator.Current.fishTableId;
+        itemCreateData.carryItem = enumerator.Current;
+        itemCreateData.itemType = UIFishLayoutGroupItem.ItemType.Fishnet;
+        var item = addItem<UIFishLayoutGroupItem>(itemCreateData);
         if (count == 0)
         {
           // This tag string has to match what the tutorial looks up.
@@ -63,13 +63,13 @@ public class UIFishLayoutGroup : UILayoutGroup
       List<int>.Enumerator enumerator = questRow.getFishEnumerator();
       while(enumerator.MoveNext())
       {
-        UIFishLayoutGroupItemCreateData uiCreateData1 = new UIFishLayoutGroupItemCreateData();
-        uiCreateData1.tableId = enumerator.Current;
-        uiCreateData1._eQuestSlot = m_eQuestSlot;
-        uiCreateData1.itemType = UIFishLayoutGroupItem.ItemType.Quest;
-        uiCreateData1.forceActiveIcon = true;
+        UIFishLayoutGroupItemCreateData itemCreateData = new UIFishLayoutGroupItemCreateData();
+        itemCreateData.tableId = enumerator.Current;
+        itemCreateData._eQuestSlot = m_eQuestSlot;
+        itemCreateData.itemType = UIFishLayoutGroupItem.ItemType.Quest;
+        itemCreateData.forceActiveIcon = true;
 
-        UIFishLayoutGroupItem item = addItem<UIFishLayoutGroupItem>(uiCreateData1);
+        UIFishLayoutGroupItem item = addItem<UIFishLayoutGroupItem>(itemCreateData);
         // Quest entries stay tappable, unlike the bait tip entries.
         item.canClick = true;
       }
@@ -94,19 +94,19 @@ public class UIFishLayoutGroup : UILayoutGroup
 
       while (enumerator.MoveNext())
       {
-        UIFishLayoutGroupItem Item = enumerator.Current as UIFishLayoutGroupItem;
+        UIFishLayoutGroupItem item = enumerator.Current as UIFishLayoutGroupItem;
 
         // Items past the end of the list keep their previous data; if the list grew, the extra
         // fish get no item.
         if(iIdx < list.Count)
         {
-          UIFishLayoutGroupItemCreateData uiCreateData1 = new UIFishLayoutGroupItemCreateData();
-          uiCreateData1.tableId = list[iIdx];
-          uiCreateData1._eQuestSlot = m_eQuestSlot;
-          uiCreateData1.itemType = UIFishLayoutGroupItem.ItemType.Quest;
-          uiCreateData1.forceActiveIcon = true;
+          UIFishLayoutGroupItemCreateData itemCreateData = new UIFishLayoutGroupItemCreateData();
+          itemCreateData.tableId = list[iIdx];
+          itemCreateData._eQuestSlot = m_eQuestSlot;
+          itemCreateData.itemType = UIFishLayoutGroupItem.ItemType.Quest;
+          itemCreateData.forceActiveIcon = true;
 
-          Item.refreshByData(uiCreateData1);
+          item.refreshByData(itemCreateData);
         }
 
         ++iIdx;

@@ -26,10 +26,10 @@ public class UIPlayChestNotificator : UILayoutGroup
     {
         base.initialize(createData);
 
-        var e = User.instance.userChest.getEnumerator();
-        while (e.MoveNext())
+        var enumerator = User.instance.userChest.getEnumerator();
+        while (enumerator.MoveNext())
         {
-            addItem(e.Current.Value);
+            addItem(enumerator.Current.Value);
         }
     }
 
@@ -51,10 +51,10 @@ public class UIPlayChestNotificator : UILayoutGroup
     /// </summary>
     public void removeItem(int uid)
     {
-        var e = getEnumerator();
-        while (e.MoveNext())
+        var enumerator = getEnumerator();
+        while (enumerator.MoveNext())
         {
-            var item = e.Current as UIPlayChestNotificatorItem;
+            var item = enumerator.Current as UIPlayChestNotificatorItem;
             if (item.uid == uid)
             {
                 removeItem(item);
@@ -69,10 +69,10 @@ public class UIPlayChestNotificator : UILayoutGroup
     /// </summary>
     public void interactable(bool active, bool isFade)
     {
-        var e = getEnumerator();
-        while (e.MoveNext())
+        var enumerator = getEnumerator();
+        while (enumerator.MoveNext())
         {
-            var item = e.Current as UIPlayChestNotificatorItem;
+            var item = enumerator.Current as UIPlayChestNotificatorItem;
             item.interactable = active;
         }
 

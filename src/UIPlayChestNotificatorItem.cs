@@ -41,9 +41,9 @@ public class UIPlayChestNotificatorItem : UILayoutGroupItem
     {
         base.initialize(createData);
 
-        var icd = createData as UIPlayChestNotificatorItemCreateData;
-        m_uid = icd.uid;
-        m_tableId = icd.tableId;
+        var itemCreateData = createData as UIPlayChestNotificatorItemCreateData;
+        m_uid = itemCreateData.uid;
+        m_tableId = itemCreateData.tableId;
 
         refresh();
     }
@@ -112,11 +112,11 @@ public class UIPlayChestNotificatorItem : UILayoutGroupItem
         
         if (User.instance.userChest.isOpened(m_uid) == false)
         {
-            var createData2 = new UIChestOpenWindowCreateData();
+            var openCreateData = new UIChestOpenWindowCreateData();
             // The chest type is cast straight from the table id, so chest table ids must match
             // eChest values.
-            createData2.chestType = (eChest)m_tableId;
-            createData2.closeCallback = () =>
+            openCreateData.chestType = (eChest)m_tableId;
+            openCreateData.closeCallback = () =>
             {
                 // The chest is marked opened only when the open window closes, then its info is
                 // shown.
@@ -124,7 +124,7 @@ public class UIPlayChestNotificatorItem : UILayoutGroupItem
                 MonoSingleton<GameUIManager>.instance.openChestInfoWindow(createData);
                 refresh();
             };
-            MonoSingleton<GameUIManager>.instance.openChestOpenWindow(createData2);
+            MonoSingleton<GameUIManager>.instance.openChestOpenWindow(openCreateData);
         }
         else
         {

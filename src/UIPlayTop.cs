@@ -15,7 +15,7 @@ public class UIPlayTop : UIPanel
     public UIEquippedOptionItemLayoutGroup uiEquippedOptionItemLayoutGroup { get { return m_uiEquippedOptionItemLayoutGroup; } }
     public UIPlayInfo uiPlayInfo { get { return m_uiPlayInfo; } }
     public UIPlayChestNotificator uiPlayChestNotificator { get { return m_uiPlayChestNotificator; } }
-    public UIQuestMiniLayoutGroup uIQuestMiniLayoutGroup { get { return m_uiQuestMiniLayoutGroup; } }
+    public UIQuestMiniLayoutGroup uiQuestMiniLayoutGroup { get { return m_uiQuestMiniLayoutGroup; } }
 
     void Awake()
     {

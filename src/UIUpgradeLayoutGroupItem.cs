@@ -80,9 +80,9 @@ public class UIUpgradeLayoutGroupItem : UILayoutGroupItem
 
         // The cast yields null if the create data is not a UIUpgradeLayoutGroupItemCreateData, and
         // the next line would then throw.
-        var _createData = createData as UIUpgradeLayoutGroupItemCreateData;
+        var itemCreateData = createData as UIUpgradeLayoutGroupItemCreateData;
 
-        m_type = _createData.type;
+        m_type = itemCreateData.type;
 
         // The tag must be set before the tutorial looks for the button, so it happens on
         // initialize rather than on each refresh.
@@ -273,9 +273,9 @@ public class UIUpgradeLayoutGroupItem : UILayoutGroupItem
     public void onAdsUpgrade()
     {
         GameAdsManager.instance.showAds(eAdsSystem.Upgrade,
-            (__result) =>
+            (result) =>
             {
-                if (__result == true)
+                if (result == true)
                 {
                     // 광고보기 성공 + 보상 이벤트 로그 전송
                     FirebaseAnalytics.logEvent("EventAds", "AdsReward", "AdsRewardUpgrade");

@@ -128,11 +128,11 @@ public class UIUpgradeWindow : UIGameWindow
             // The price is read once, so the check, the deduction and the shortfall use one
             // amount. It is taken before upgrade(), and refresh() then shows the next level's
             // price.
-            int _fCurUpgradePrice = NonMonoSingleton<User>.instance.userRod.upgradePrice;
-            if (NonMonoSingleton<User>.instance.userCurrency.canDecreaseGold(_fCurUpgradePrice))
+            int curUpgradePrice = NonMonoSingleton<User>.instance.userRod.upgradePrice;
+            if (NonMonoSingleton<User>.instance.userCurrency.canDecreaseGold(curUpgradePrice))
             {
                 m_objUpgradeEffect.SetActive(true);
-                NonMonoSingleton<User>.instance.userCurrency.decreaseGold(_fCurUpgradePrice);
+                NonMonoSingleton<User>.instance.userCurrency.decreaseGold(curUpgradePrice);
                 NonMonoSingleton<User>.instance.userRod.upgrade();
 
                 MonoSingleton<SoundManager>.instance.play(eResource.SeUpgrade, SoundType.SE, 0.0f, 0.0f, false, (int)eSoundContext.UI);
@@ -154,7 +154,7 @@ public class UIUpgradeWindow : UIGameWindow
             else
             {
                 // Asks for the missing amount: a price of 500 with 320 gold asks for 180.
-                MonoSingleton<GameUIManager>.instance.openNotEnoughGoldWindow(Math.Abs(_fCurUpgradePrice - NonMonoSingleton<User>.instance.userCurrency.gold));
+                MonoSingleton<GameUIManager>.instance.openNotEnoughGoldWindow(Math.Abs(curUpgradePrice - NonMonoSingleton<User>.instance.userCurrency.gold));
             }
         }
     }

@@ -100,7 +100,7 @@ public class PlayScene : GameScene
         {
             m_fishingMgr.respawnHangedFish();
             m_uiPlayScene.uiPlayTop.uiPlayInfo.refreshCarry();
-            m_uiPlayScene.uiPlayTop.uIQuestMiniLayoutGroup.refresh();
+            m_uiPlayScene.uiPlayTop.uiQuestMiniLayoutGroup.refresh();
             m_uiPlayScene.uiPlayBottom.refreshMarker();
         }
         else if (msg is MsgSetPlayState)

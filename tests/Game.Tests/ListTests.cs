@@ -162,7 +162,7 @@ public class ListTests
     public void hudQuestListCutsLongNamesMarksCompletionAndOpensTheBookOnlyWhileIdle()
     {
         GameRun.startPlayer();
-        var quest = Assert.Single(items<UIQuestMiniLayoutGroupItem>(GameRun.play.uiPlayScene.uiPlayTop.uIQuestMiniLayoutGroup));
+        var quest = Assert.Single(items<UIQuestMiniLayoutGroupItem>(GameRun.play.uiPlayScene.uiPlayTop.uiQuestMiniLayoutGroup));
         Assert.Equal("Catch every fish of t...", text(quest, "m_textQuestName"));
         Assert.False(shown(quest, "m_objQuestCompleteMark"));
 
@@ -176,7 +176,7 @@ public class ListTests
 
         foreach (int id in new[] { 1, 2, 3 }) user.userQuest.addFishId(id);
         restart();
-        quest = Assert.Single(items<UIQuestMiniLayoutGroupItem>(GameRun.play.uiPlayScene.uiPlayTop.uIQuestMiniLayoutGroup));
+        quest = Assert.Single(items<UIQuestMiniLayoutGroupItem>(GameRun.play.uiPlayScene.uiPlayTop.uiQuestMiniLayoutGroup));
         Assert.True(shown(quest, "m_objQuestCompleteMark"));
         quest.onClick();
         top<UIBookWindow>();

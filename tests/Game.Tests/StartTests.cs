@@ -147,7 +147,7 @@ public class StartTests
         Assert.Equal(fishing, ui.uiPlayBottom.uiPlayFishingButton.gameObject.activeSelf);
         Assert.Equal(windowButtons, GameRun.get<GameObject>(ui.uiPlayBottom, "m_objWindowButtons").activeSelf);
         Assert.Equal(top, ui.uiPlayTop.uiPlayInfo.gameObject.activeSelf);
-        Assert.Equal(top, ui.uiPlayTop.uIQuestMiniLayoutGroup.gameObject.activeSelf);
+        Assert.Equal(top, ui.uiPlayTop.uiQuestMiniLayoutGroup.gameObject.activeSelf);
         Assert.Equal(top, ui.uiMoveGuide.gameObject.activeSelf);
     }
 }
