@@ -9,8 +9,8 @@ using Xunit;
 using static GameRun;
 
 /// <summary>
-/// Jobs 20 to 27 (shop, book, HUD quests, chests, daily reserve, aquarium, window tabs, option and
-/// review windows) and the rules of chests, the daily reserve and the aquarium.
+/// The shop, book, HUD quests, chests, daily reserve, aquarium, window tabs, option and review
+/// windows, and the rules of chests, the daily reserve and the aquarium.
 /// </summary>
 public class ListTests
 {
@@ -205,7 +205,7 @@ public class ListTests
         foreach (eChest chest in new[] { eChest.Silver, eChest.Gold, eChest.SilverItem }) user.userChest.addChest((int)chest);
         restart();
         var chests = items<UIPlayChestNotificatorItem>(GameRun.play.uiPlayScene.uiPlayTop.uiPlayChestNotificator);
-        Assert.Equal(new[] { 1, 2, 3 }, chests.Select(c => c.tableId));
+        Assert.Equal(new[] { (int)eChest.Silver, (int)eChest.Gold, (int)eChest.SilverItem }, chests.Select(c => c.tableId));
 
         long reward = user.userChest.getChest(chests[0].uid).rewardCount;
         var info = openChest(chests[0], "m_matSilver");

@@ -22,7 +22,7 @@ public class StartSaveTests
         u.userCrew.equip(3);
         u.userOptionItem.acquire(2, 4);
         u.userOptionItem.equip(eAbilityType.HideBait, 2);
-        int chestUid = u.userChest.addChest(1).uid;
+        int chestUid = u.userChest.addChest((int)eChest.Silver).uid;
         u.userChest.setOpened(chestUid, true);
         Assert.True(u.userAquarium.addFish(UserAquarium.DefaultAquariumId, 4));
         GameSchedulerManager.instance.CreateScheduler(eSchedulerType.Shop, (int)eAdsSystem.ShopFreeGold, DateTime.Now, TimeSpan.FromMinutes(10), null);
@@ -72,8 +72,8 @@ public class StartSaveTests
     public void stringTableApplyersPutTheStringOfTheirId()
     {
         GameRun.startPlayer();
-        Text text = applyer<Text, UIStringTableApplyer>(1);
-        TextMesh mesh = applyer<TextMesh, TextMeshStringTableApplyer>(5);
+        Text text = applyer<Text, UIStringTableApplyer>((int)eString.Aquarium);
+        TextMesh mesh = applyer<TextMesh, TextMeshStringTableApplyer>((int)eString.Boat);
         StandIn.frame();
         Assert.Equal("Aquarium", text.text);
         Assert.Equal("Boat", mesh.text);

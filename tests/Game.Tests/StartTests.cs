@@ -29,7 +29,7 @@ public class StartTests
         Assert.True(User.instance.userInfo.isShowCartoon);
         Assert.Equal(PlayStateMachine.eCase.Intro, play.playStateMachine.curCase);
         Assert.True(play.uiPlayScene.mainCanvas.enabled);
-        Assert.Equal(5, TutorialManager.instance.current.id);
+        Assert.Equal(TutorialManager.IntroTutorialId, TutorialManager.instance.current.id);
         assertHud(play, false, false, false);
 
         StandIn.pressKey(KeyCode.Escape);
@@ -85,7 +85,7 @@ public class StartTests
         GameRun.seconds(2.9f);
         assertHud(play, true, false, false);
         GameRun.seconds(0.2f);
-        Assert.Equal(400, TutorialManager.instance.current.id);
+        Assert.Equal((int)eTutorialKey.Tutorial_SideScroll_End, TutorialManager.instance.current.id);
         assertHud(play, true, true, false);
 
         Input.mousePosition = new Vector3(Screen.width, 0f, 0f);
@@ -137,7 +137,7 @@ public class StartTests
         GameRun.startNew();
         User.instance.userInfo.isShowCartoon = true;
         PlayScene play = GameRun.start(GameRun.folder);
-        Assert.Equal(5, TutorialManager.instance.current.id);
+        Assert.Equal(TutorialManager.IntroTutorialId, TutorialManager.instance.current.id);
         return play;
     }
 

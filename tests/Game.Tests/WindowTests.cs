@@ -28,7 +28,7 @@ public class WindowTests
         return GameRun.window<UICarryWindow>();
     }
 
-    static ScheduleWork work(int type, int key) { return GameSchedulerManager.instance.GetScheduleWork(type, key); }
+    static ScheduleWork work(eSchedulerType type, eAdsSystem key) { return GameSchedulerManager.instance.GetScheduleWork(type, (int)key); }
 
     [Fact]
     public void aWindowOverAnotherDimsItAndOneTouchOnTheBlockClosesIt()
@@ -249,7 +249,7 @@ public class WindowTests
         long reward = user.userCurrency.gold - 320;
         Assert.InRange(reward, 100, 500);
         Assert.Contains(reward.ToString(), GameRun.screen);
-        Assert.InRange(work(7, 2).RemainingTime.TotalSeconds, 299, 300);
+        Assert.InRange(work(eSchedulerType.Shop, eAdsSystem.ShopFreeGold).RemainingTime.TotalSeconds, 299, 300);
         GameRun.waitNoWindow(5f);
 
         w = ui.openNotEnoughGoldWindow(180);
@@ -340,30 +340,30 @@ public class WindowTests
         string[] buttons = { "m_btnSell", "m_btnAdsSell" };
         user.userCarry.addFish(1);
         w.onSell();
-        Assert.Null(work(7, 3));
+        Assert.Null(work(eSchedulerType.Shop, eAdsSystem.SellCarryFish));
         Assert.Equal("m_btnSell", on(w, buttons));
 
         GameRun.play.fishingMgr.player.move(50f);
         user.userInfo.isNoAds = true;
         user.userCarry.addFish(1);
         w.onSell();
-        Assert.Null(work(7, 3));
+        Assert.Null(work(eSchedulerType.Shop, eAdsSystem.SellCarryFish));
         Assert.Equal("m_btnSell", on(w, buttons));
 
         user.userInfo.isNoAds = false;
         user.userCarry.addFish(1);
         w.onSell();
-        var cooldown = work(7, 3);
+        var cooldown = work(eSchedulerType.Shop, eAdsSystem.SellCarryFish);
         user.userCarry.addFish(1);
         w.onSell();
-        Assert.Same(cooldown, work(7, 3));
+        Assert.Same(cooldown, work(eSchedulerType.Shop, eAdsSystem.SellCarryFish));
         Assert.Equal("m_btnAdsSell", on(w, buttons));
         user.userCarry.addFish(3);
         w.onAdsSell();
         Assert.Equal(320 + 400 + 1250, user.userCurrency.gold);
         cooldown.restart(DateTime.Now.AddSeconds(-180));
         StandIn.frames(2);
-        Assert.Null(work(7, 3));
+        Assert.Null(work(eSchedulerType.Shop, eAdsSystem.SellCarryFish));
         Assert.Equal("m_btnSell", on(w, buttons));
         w.onClose();
         GameRun.seconds(0.5f);
