@@ -159,7 +159,7 @@ public class FishingManager
         // Released: the gauge's fill (0..1) scales the line's reach.
         float power = m_uiPlayScene.uiPlayCastingPowerGauge.getCastingPowerAndStop();
         m_uiPlayScene.uiPlayCastingPowerGauge.setAcitve(false);
-        float castDepth = power * (float)User.instance.userFishLine.length * (1f + User.instance.userReel.lengthPercent);
+        float castDepth = power * User.instance.userFishLine.length * (1f + User.instance.userReel.lengthPercent);
         m_player.fishHook.cast(Math.Max(MinCastDepth, castDepth));
 
         fishingButton.setMode(UIPlayFishingButton.Mode.Reeling);

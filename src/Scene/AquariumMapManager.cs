@@ -13,9 +13,9 @@ public class AquariumMapManager
     {
         UserAquarium userAquarium = NonMonoSingleton<User>.instance.userAquarium;
         int slotCount = userAquarium.getSlotCount(aquariumId);
-        for (int slotId = 0; slotId < slotCount; ++slotId)
+        for (int slotIndex = 0; slotIndex < slotCount; ++slotIndex)
         {
-            UserAquarium.Slot slot = userAquarium.getSlot(aquariumId, slotId);
+            UserAquarium.Slot slot = userAquarium.getSlot(aquariumId, slotIndex);
             if (slot != null && 0 < slot.fishId)
             {
                 FishRow fishRow = NonMonoSingleton<GameTableManager>.instance.getRow<FishRow>(eTable.Fish, slot.fishId);

@@ -1,6 +1,6 @@
 /// <summary>
-/// The game's scenes in the order the start runs them; each loads the placeholder scene named
-/// after it plus "Scene" (Play loads "PlayScene").
+/// The game's scenes in the order the start runs them; each loads the scene named after it
+/// plus "Scene" (Play loads "PlayScene").
 /// </summary>
 public enum eScene
 {

@@ -171,13 +171,13 @@ public class UserAquarium : UserPart<UserAquariumData.Data>
         Aquarium aquarium = m_data.aquariums[aquariumId];
         TimeSpan duration = aquarium.feedEndTime - aquarium.feedStartTime;
         GameSchedulerManager scheduler = GameSchedulerManager.instance;
-        scheduler.CreateScheduler((int)eSchedulerType.Feeding, aquariumId, aquarium.feedStartTime, duration, (result) => onFeedingEnd(aquariumId), false);
-        scheduler.CreateScheduler((int)eSchedulerType.SpeedUp, aquariumId, aquarium.feedStartTime, duration, (result) => GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker()), false);
+        scheduler.CreateScheduler(eSchedulerType.Feeding, aquariumId, aquarium.feedStartTime, duration, (result) => onFeedingEnd(aquariumId), false);
+        scheduler.CreateScheduler(eSchedulerType.SpeedUp, aquariumId, aquarium.feedStartTime, duration, (result) => GameMsgManager.instance.addMsg(new MsgUIRefreshCanAcquiresMarker()), false);
         for (int i = 0; i < aquarium.slots.Count; ++i)
         {
             if (aquarium.slots[i].fishId > 0)
             {
-                scheduler.CreateScheduler((int)eSchedulerType.AutoFishing, aquarium.slots[i].uid, aquarium.feedStartTime, duration, (result) => onFeedingEnd(aquariumId), false);
+                scheduler.CreateScheduler(eSchedulerType.AutoFishing, aquarium.slots[i].uid, aquarium.feedStartTime, duration, (result) => onFeedingEnd(aquariumId), false);
             }
         }
     }
