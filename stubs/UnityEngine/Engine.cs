@@ -12,7 +12,7 @@ namespace UnityEngine
     internal static class Engine
     {
         internal const float step = 1f / 30f;
-        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        const BindingFlags DeclaredMembers = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -115,7 +115,7 @@ namespace UnityEngine
             MethodInfo found;
             if (s_methods.TryGetValue(key, out found)) return found;
             for (Type t = type; t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(Fields))
+                foreach (MethodInfo m in t.GetMethods(DeclaredMembers))
                     if (m.Name == name && m.GetParameters().Length == 0 && !m.IsGenericMethodDefinition) { found = m; break; }
             return s_methods[key] = found;
         }
@@ -337,7 +337,7 @@ namespace UnityEngine
             for (Type t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 bool engine = t.Assembly == typeof(Object).Assembly;
-                foreach (FieldInfo f in t.GetFields(Fields))
+                foreach (FieldInfo f in t.GetFields(DeclaredMembers))
                 {
                     if (f.IsInitOnly || f.IsLiteral) continue;
                     if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
@@ -391,7 +391,7 @@ namespace UnityEngine
             try
             {
                 for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(Fields))
+                    foreach (FieldInfo f in t.GetFields(DeclaredMembers))
                     {
                         if (f.IsInitOnly || f.IsLiteral) continue;
                         if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
