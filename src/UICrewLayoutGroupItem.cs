@@ -128,7 +128,7 @@ public class UICrewLayoutGroupItem : UILayoutGroupItem
 
           m_imgRateBg.color = m_colorEquippedRateBg;
         }
-            else
+        else
         {
           m_defaultBg.SetActive(true);
           m_equippedPanel.SetActive(false);
@@ -136,8 +136,8 @@ public class UICrewLayoutGroupItem : UILayoutGroupItem
 
           m_imgRateBg.color = m_colorUnequippedRateBg;
         }
-          }
-          else
+      }
+      else
       {
         m_defaultBg.SetActive(true);
         m_equippedPanel.SetActive(false);
@@ -149,8 +149,8 @@ public class UICrewLayoutGroupItem : UILayoutGroupItem
         m_objLockImage.gameObject.SetActive(true);
 
         m_imgRateBg.color = m_colorUnequippedRateBg;
-          }
-        }
+      }
+    }
     else
     {
       Console.error("Unmatched table Id : " + m_tableId);
