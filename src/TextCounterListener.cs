@@ -19,7 +19,11 @@ public abstract class TextCounterListener : MonoBehaviour
 
 	void OnDestroy()
 	{
-        MonoSingleton<TextCounterManager>.instance.removeListener(this);
+        // A manager already gone holds no handler, and reading instance here would make a new one.
+        if (MonoSingleton<TextCounterManager>.exists)
+        {
+            MonoSingleton<TextCounterManager>.instance.removeListener(this);
+        }
 	}
 
     public virtual void setCount(float count)
